@@ -1,0 +1,94 @@
+using Google.Protobuf.Collections;
+using Google.Protobuf.WellKnownTypes;
+using Grpc.Core;
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json;
+using SOLRITRA.GrpcService.Data;
+using SOLRITRA.GrpcService.Services.CustomService;
+
+namespace SOLRITRA.GrpcService;
+
+public class FacilityBookingService : Facilitybooking.FacilitybookingBase
+{
+    private readonly ILogger<FacilityBookingService> _logger;
+    private readonly IFacilityBookingService _FacilityBookingService;
+    private readonly IMailService _mailService;
+    public FacilityBookingService(ILogger<FacilityBookingService> logger, IFacilityBookingService facility, IMailService mailService)
+    {
+        _logger = logger;
+        _FacilityBookingService = facility;
+        _mailService = mailService;
+    }
+
+    public override async Task<Empty> CreateFacilityBooking(FacilityBookingRequest request, ServerCallContext context)
+    {
+        await _FacilityBookingService.CreateFacilityBookingAsync(request);
+
+        return new Empty();
+    }
+
+    public override async Task<Empty> UpdateFacilityBooking(FacilityBookingRequest request, ServerCallContext context)
+    {
+        await _FacilityBookingService.SupdateFacility(request);
+        return new Empty();
+    }
+
+    public override async Task<Empty> DeleteFacilityBooking(FacilityBookingLookupModel request, ServerCallContext context)
+    {
+        await _FacilityBookingService.SdeleteFacilityBooking(request.FacilityBookingId);
+        return new Empty();
+    }
+
+    public override async Task<FacilityBookingsList> GetFacilityBookingByFacilityId(FacilityBookingLookupModel request, ServerCallContext context)
+    {
+        var response = new FacilityBookingsList();
+        var result = await _FacilityBookingService.GetFacilityBookingByFacilityId(request.FacilityBookingId);
+        if (result == null || result.Count == 0)
+            return response;
+        foreach (var facilites in result)
+        {
+            response.Items.Add(facilites);
+        }
+        return response;
+    }
+
+    public override async Task<FacilityBookingsList> GetFacilityBookingByUserId(UserFacilityBookingLookupModel request, ServerCallContext context)
+    {
+        var response = new FacilityBookingsList();
+        var result = await _FacilityBookingService.GetFacilityBookingByUserId(request.UserId);
+        if (result == null || result.Count == 0)
+            return response;
+        foreach (var facilites in result)
+        {
+            response.Items.Add(facilites);
+        }
+        return response;
+    }
+
+    public override async Task<FacilityBookingsList> GetFacilityBookingByResidenceId(ResidenceFacilityBookingLookupModel request, ServerCallContext context)
+    {
+        var response = new FacilityBookingsList();
+        var result = await _FacilityBookingService.GetFacilityBookingByResidenceId(request.ResidenceId, request.Status);
+        if (result == null || result.Count == 0)
+            return response;
+
+        foreach (var facilites in result)
+        {
+            response.Items.Add(facilites);
+        }
+        return response;
+    }
+    public override async Task<FacilityBookingsList> GetFacilityBooking(Empty request, ServerCallContext context)
+    {
+        var response = new FacilityBookingsList();
+        var result = await _FacilityBookingService.GetFacilityBooking();
+        if (result == null || result.Count == 0)
+            return response;
+
+        foreach (var facilites in result)
+        {
+            response.Items.Add(facilites);
+        }
+        return response;
+    }
+}

@@ -1,0 +1,107 @@
+using Grpc.Core;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
+using Microsoft.EntityFrameworkCore;
+using SOLRITRA.GrpcServer.Database.MigrationHelpers;
+using SOLRITRA.Utility.Models;
+using System.Net;
+using Type = SOLRITRA.Utility.Models.Enum.Type;
+
+namespace SOLRITRA.GrpcService.Services
+{
+    public partial class AccountsService : RpcAccounts.RpcAccountsBase
+    {
+        public override async Task<AccountsRequest> CreateAccountsFee(AccountsLookupModel request, ServerCallContext context)
+        {
+            var accountsResponse = new AccountsRequest();
+            try
+            {
+                var findAllAccounts = await _db.Accounts.Where(x => x.AccountsId == Guid.Parse(request.AccountsId)).Include(u => u.User).FirstOrDefaultAsync(default);
+                if (findAllAccounts != null)
+                {
+                    accountsResponse.AccountsId = findAllAccounts.AccountsId.ToString();
+                    accountsResponse.ResidenceId = findAllAccounts.Residence?.ResidenceId.ToString();
+                    accountsResponse.FeeTitle = findAllAccounts.FeeTitle;
+                    accountsResponse.Fees = findAllAccounts.Fees;
+                    accountsResponse.Description = findAllAccounts.Description;
+                    accountsResponse.PaymentStatus = findAllAccounts.PaymentStatus;
+                    accountsResponse.PaymentFor = findAllAccounts.BillFor;
+                    accountsResponse.User = new UserRequest
+                    {
+                        UserId = findAllAccounts.User?.UserId.ToString(),
+                        FirstName = findAllAccounts.User?.FirstName,
+                        LastName = findAllAccounts.User?.LastName,
+                        Email = findAllAccounts.User?.Email,
+                        NRIC = findAllAccounts.User?.NRIC,
+                        Passport = findAllAccounts.User?.Passport,
+                    };
+
+                }
+                else
+                {
+                    accountsResponse.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                }
+                return await Task.FromResult(accountsResponse);
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new AccountsRequest { Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+        public override async Task<AccountsList> ReadAllAccounts(ResidenceAccountsLookupModel request, ServerCallContext context)
+        {
+            var accountsResultList = new AccountsList();
+            var FromDate = DateTime.Parse(request.DateCreated);
+            var ToDate = DateTime.Parse(request.DateModified);
+            try
+            {
+                List<AccountsRequest> accountsRequests = new List<AccountsRequest>();
+                Residence residence = new Residence();
+                if (request.ResidenceId != null)
+                    residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
+                List<Accounts> listAccounts = await _db.Accounts.Where(x => x.DateCreated.Date >= FromDate.Date
+                                                               && x.DateCreated.Date <= ToDate.Date
+                                                               && x.Residence == residence
+                                                               && (int)x.PaymentStatus == (int)(SOLRITRA.Utility.Models.PaymentStatus)request.PaymentStatus
+                                                               && (int)x.BillFor == (int)(SOLRITRA.Utility.Models.Enum.Bill)request.PaymentFor).ToListAsync();
+                if (request.PaymentStatus == StatusModel.Nill && request.PaymentFor == BillModel.BillNill)
+                {
+                    listAccounts = await _db.Accounts.Where(x => x.Residence == residence).ToListAsync();
+
+                }
+                if (listAccounts.Count != 0)
+                {
+
+                    foreach (var item in listAccounts)
+                    {
+                        var unit = await _db.Units.FirstOrDefaultAsync(i => i.UnitId == item.Unit.UnitId, default);
+                        AccountsRequest accountsResponse = new AccountsRequest
+                        {
+                            AccountsId = item.AccountsId.ToString(),
+                            ResidenceId = item.Residence?.ResidenceId.ToString(),
+                            FeeTitle = item.FeeTitle,
+                            Repeat = $"{unit.UnitPrefix}-{unit.UnitFloorNumber}-{unit.UnitNumber}",
+                            Fees = item.Fees,
+                            Description = item.Description,
+                            PaymentStatus = item.PaymentStatus,
+                            PaymentFor = item.BillFor,
+                            DateCreated = item.DateCreated.ToString(),
+                            DateModified = item.DateModified.ToString()
+                        };
+                        accountsRequests.Add(accountsResponse);
+                    }
+                    accountsResultList.Items.AddRange(accountsRequests);
+
+                    return await Task.FromResult(accountsResultList);
+                }
+                accountsResultList.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                return await Task.FromResult(accountsResultList);
+            }
+            catch (Exception ex)
+            {
+                accountsResultList.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(accountsResultList);
+            }
+        }
+    }
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Grpc.Core;
+using Microsoft.EntityFrameworkCore;
+using SOLRITRA.Utility.Models;
+using SOLRITRA.Utility.Models.Enum;
+using SOLRITRA.Utility.Utilities;
+
+namespace SOLRITRA.GrpcService.Services
+{
+    public partial class AccountsService : RpcAccounts.RpcAccountsBase
+    {
+        public override async Task<UnitAccountsResponse> UnitsAccounts(UnitAccountsRequest request, ServerCallContext context)
+        {
+            try
+            {
+                var userifExists= await _db.Users.Where(x => x.UserId == Guid.Parse(request.UnitId)).FirstOrDefaultAsync();    
+                var response = new UnitAccountsResponse();
+
+                if(userifExists is not null)
+                {
+                    var ifExists = await _db.Units.Where
+                        (x => x.User.UserId == userifExists.UserId)
+                        .Include(u => u.User)
+                        .FirstOrDefaultAsync(); 
+
+                        if(ifExists is not null)    
+                        {
+                            var Info = new OwnerTenantIfo();
+
+                            
+                            var info =  await _db.Users.Where(i => i.UserId == ifExists.User.UserId).FirstOrDefaultAsync();
+                            if(info is not null)
+                            {
+                                Info.Owner = new UserRequest(){
+                                    FirstName = info.FirstName,
+                                    LastName = info.LastName,
+                                    PhoneNumber = info.PhoneNumber,
+                                    NRIC = info.NRIC
+                                };
+                            }
+
+                            var infodd =  await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
+                            if(infodd is not null)
+                            {
+                                Info.Owner = new UserRequest(){
+                                    FirstName = infodd.FirstName,
+                                    LastName = infodd.LastName,
+                                    PhoneNumber = infodd.PhoneNumber,
+                                    NRIC = infodd.NRIC
+                                };
+                            }            
+                            
+                            response.UnitIfo = new UnitRequest(){
+                                UnitId = ifExists.UnitId.ToString(),
+                                UnitPrefix = ifExists.UnitPrefix,
+                                UnitFloorNumber = ifExists.UnitFloorNumber,
+                                UnitNumber = ifExists.UnitNumber,
+                                UnitStatus = ifExists.UnitStatus,
+                                Description = ifExists.Description,
+                                IsPrimary = ifExists.IsPrimary,
+                                UnitRole = ifExists.UnitRole,
+                                UnitFurnishType = ifExists.UnitFurnishType,
+                                UnitType = ifExists.UnitType,
+                                LeaseFrom = ifExists.LeaseFrom.ToString(),
+                                LeaseTo = ifExists.LeaseTo.ToString(),
+                                UnitPrice =  ifExists.UnitPrice,
+                                NumberOfBedRoom = ifExists.NumberOfBedRoom,
+                                NumberOfBathroom = ifExists.NumberOfBathroom,
+                                UnitSoldDate = ifExists.UnitSoldDate.ToString(),
+                            };
+
+                            response.OwnerTenantIfo = Info;
+
+
+                            var accounts = await _db.Accounts.Where(i => i.Unit.UnitId == ifExists.UnitId).ToListAsync();
+                            if(accounts is not null)
+                            {
+
+                                response.MaintainPending = accounts.Where(i => (i.BillFor == Bill.Mantainence) && i.PaymentStatus == PaymentStatus.Invoiced).Sum(i => i.Fees).ToString() ?? "0";
+                                response.RenovationDeposite = accounts.Where(i => (i.BillFor == Bill.Renovation || i.BillFor == Bill.Penant || i.BillFor == Bill.Residence) && i.PaymentStatus == PaymentStatus.Paid).Sum(i => i.Fees).ToString() ?? "0";
+                                response.Renovationrefund = accounts.Where(i => (i.BillFor == Bill.Renovation || i.BillFor == Bill.Penant || i.BillFor == Bill.Residence) && i.PaymentStatus == PaymentStatus.Refund).Sum(i => i.Fees).ToString() ?? "0";
+                                response.PenantyPending = accounts.Where(i => i.BillFor == Bill.Penalty && i.PaymentStatus == PaymentStatus.Invoiced).Sum(i => i.Fees).ToString() ?? "0";
+                                response.FacilitiesDeposite = accounts.Where(i => i.BillFor == Bill.Facilities && i.PaymentStatus == PaymentStatus.Invoiced).Sum(i => i.Fees).ToString() ?? "0";
+                                response.FacilitiesUsagePending = accounts.Where(i => i.BillFor == Bill.FacilitiesUsage && i.PaymentStatus == PaymentStatus.Invoiced).Sum(i => i.Fees).ToString() ?? "0";
+                                var maintain = accounts.Where(i => i.BillFor == Bill.Mantainence).ToList();
+                                if(maintain is not null)
+                                {
+                                    var MainList = new List<AccountsRequest>();
+                                    foreach(var acc in maintain)
+                                    {
+                                        var Acc = new AccountsRequest();
+                                        Acc.AccountsId = acc.AccountsId.ToString();
+                                        Acc.ResidenceId = acc.Residence?.ResidenceId.ToString();
+                                        Acc.FeeTitle = acc.FeeTitle;
+                                        Acc.Fees = acc.Fees;
+                                        Acc.Description = acc.Description;
+                                        Acc.DateCreated = acc.DateCreated.ToString();
+                                        Acc.SendDate = acc.SendDate;
+                                        Acc.Repeat = acc.Repeat;
+                                        Acc.IsClose = acc.IsClose;
+                                        Acc.Description = acc.Description;
+                                        Acc.PaymentStatus = acc.PaymentStatus;
+                                        Acc.PaymentFor = acc.BillFor;
+                                        MainList.Add(Acc);
+                                    }
+
+                                    response.MaintainItems.Add(MainList);
+                                }
+
+
+                                var renovation = accounts.Where(i => i.BillFor == Bill.Renovation || i.BillFor == Bill.Penant || i.BillFor == Bill.Residence).ToList();
+                                if(renovation is not null)
+                                {
+                                    var RenList = new List<AccountsRequest>();
+                                    foreach(var acc in renovation)
+                                    {
+                                        var Acc = new AccountsRequest();
+                                        Acc.AccountsId = acc.AccountsId.ToString();
+                                        Acc.ResidenceId = acc.Residence?.ResidenceId.ToString();
+                                        Acc.FeeTitle = acc.FeeTitle;
+                                        Acc.Fees = acc.Fees;
+                                        Acc.Description = acc.Description;
+                                        Acc.DateCreated = acc.DateCreated.ToString();
+                                        Acc.SendDate = acc.SendDate;
+                                        Acc.Repeat = acc.Repeat;
+                                        Acc.IsClose = acc.IsClose;
+                                        Acc.Description = acc.Description;
+                                        Acc.PaymentStatus = acc.PaymentStatus;
+                                        Acc.PaymentFor = acc.BillFor;
+                                        RenList.Add(Acc);
+                                    }
+
+                                    response.RenovationItems.Add(RenList);
+                                }
+                                
+
+                                var faccilities = accounts.Where(i => i.BillFor == Bill.Penalty).ToList();
+                                if(faccilities is not null)
+                                {
+                                    var FacList = new List<AccountsRequest>();
+                                    foreach(var acc in faccilities)
+                                    {
+                                        var Acc = new AccountsRequest();
+                                        Acc.AccountsId = acc.AccountsId.ToString();
+                                        Acc.ResidenceId = acc.Residence?.ResidenceId.ToString();
+                                        Acc.FeeTitle = acc.FeeTitle;
+                                        Acc.Fees = acc.Fees;
+                                        Acc.Description = acc.Description;
+                                        Acc.DateCreated = acc.DateCreated.ToString();
+                                        Acc.SendDate = acc.SendDate;
+                                        Acc.Repeat = acc.Repeat;
+                                        Acc.IsClose = acc.IsClose;
+                                        Acc.Description = acc.Description;
+                                        Acc.PaymentStatus = acc.PaymentStatus;
+                                        Acc.PaymentFor = acc.BillFor;
+                                        FacList.Add(Acc);
+                                    }
+
+                                    response.PenantyItems.Add(FacList);
+                                }
+
+                                var penalty = accounts.Where(i => i.BillFor == Bill.Facilities || i.BillFor == Bill.FacilitiesUsage).ToList();
+                                if(penalty is not null)
+                                {
+                                    var PenList = new List<AccountsRequest>();
+                                    foreach(var acc in penalty)
+                                    {
+                                        var Acc = new AccountsRequest();
+                                        Acc.AccountsId = acc.AccountsId.ToString();
+                                        Acc.ResidenceId = acc.Residence?.ResidenceId.ToString();
+                                        Acc.FeeTitle = acc.FeeTitle;
+                                        Acc.Fees = acc.Fees;
+                                        Acc.Description = acc.Description;
+                                        Acc.DateCreated = acc.DateCreated.ToString();
+                                        Acc.SendDate = acc.SendDate is not null ? acc.SendDate : "0";
+                                        Acc.Repeat = acc.Repeat is not null ? acc.Repeat : "0";
+                                        Acc.IsClose = acc.IsClose;
+                                        Acc.Description = acc.Description;
+                                        Acc.PaymentStatus = acc.PaymentStatus;
+                                        Acc.PaymentFor = acc.BillFor;
+                                        PenList.Add(Acc);
+                                    }
+
+                                    response.FacilitiesItems.Add(PenList);
+                                }
+                                
+                            }    
+                        }
+                        else
+                            response.Error = new ErrorModel() { Message = "Registro no encontrado", Code = 404, IsOk = false }; 
+                }
+                else
+                    response.Error = new ErrorModel() { Message = "Registro no encontrado", Code = 404, IsOk = false }; 
+
+                return await Task.FromResult(response);
+            }
+            catch (Exception ex)
+            {
+                return new UnitAccountsResponse()
+                {
+                    Error = new ErrorModel()
+                    {
+                        Message = $"{ex.Message} {ex.InnerException?.Message}",
+                        Code = Convert.ToInt32(System.Net.HttpStatusCode.InternalServerError),
+                        IsOk = false
+                    }
+                };
+            }
+        }
+    }
+}

@@ -1,0 +1,297 @@
+using Grpc.Core;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.EntityFrameworkCore;
+using SOLRITRA.GrpcService.Context;
+using SOLRITRA.Utility.Models;
+using SOLRITRA.Utility.Models.Commitee;
+using System.Net;
+
+namespace SOLRITRA.GrpcService.Services
+{
+
+
+    public class CommiteeService : RpcCommitee.RpcCommiteeBase
+    {
+        private readonly AppDbContext _db;
+        private readonly AuthConfig _authConfig;
+
+        public CommiteeService(AppDbContext db, AuthConfig authConfig)
+        {
+            _db = db;
+            _authConfig = authConfig;
+        }
+
+        /// <summary>
+        /// Inserta un comité
+        /// </summary>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+        public override async Task<CommiteeResponse> InsertCommitee(CommiteeRequest request, ServerCallContext context)
+        {
+            try
+            {
+                Commitee Commitee = new()
+                {
+                    CommiteeId = System.Guid.NewGuid(),
+                    ResidenceId = System.Guid.Parse(request.ResidenceId),
+                    Name = request.Name,
+                    Unit = request.Unit,
+                    Position = request.Position,
+                    ContactNumber = request.ContactNumber,
+                    DateCreated = DateTime.Now
+                };
+
+                _db.Commitees.Add(Commitee);
+                await _db.SaveChangesAsync();
+
+                return await Task.FromResult(new CommiteeResponse
+                {
+                    IsOk = true,
+                    Response = "Hola, tu comité se creó con éxito."
+                });
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new CommiteeResponse
+                {
+                    IsOk = false,
+                    Error = new ErrorModel
+                    {
+                        Message = $"{ex.Message} {ex.InnerException?.Message}",
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                        IsOk = false
+                    }
+                });
+            }
+
+
+        }
+
+
+        /// <summary>
+        /// Actualiza los datos del comité
+        /// </summary>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+        public override async Task<CommiteeResponse> UpdateCommitee(CommiteeRequest request, ServerCallContext context)
+        {
+            try
+            {
+                Commitee? ifExists = await _db.Commitees.Where(x => x.CommiteeId == Guid.Parse(request.CommiteeId)).FirstOrDefaultAsync();
+
+                if (ifExists is not null)
+                {
+                    ifExists.Name = request.Name is not null ? request.Name : ifExists.Name;
+                    ifExists.Unit = request.Unit is not null ? request.Unit : ifExists.Unit;
+                    ifExists.Position = request.Position is not null ? request.Position : ifExists.Position;
+                    ifExists.ContactNumber = request.ContactNumber is not null ? request.ContactNumber : ifExists.ContactNumber;
+                    ifExists.DateModified = DateTime.Now;
+
+                    _db.Commitees.Update(ifExists);
+                    await _db.SaveChangesAsync();
+
+                    return await Task.FromResult(new CommiteeResponse
+                    {
+                        IsOk = true,
+                        Response = "Estado del Comité actualizado con éxito."
+                    });
+                }
+
+                return await Task.FromResult(new CommiteeResponse
+                {
+                    IsOk = false,
+                    Error = new ErrorModel
+                    {
+                        Message = $"Error actualizando perfil del Comité.",
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
+                        IsOk = false
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new CommiteeResponse
+                {
+                    IsOk = false,
+                    Error = new ErrorModel
+                    {
+                        Message = $"{ex.Message} {ex.InnerException?.Message}",
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                        IsOk = false
+                    }
+                });
+            }
+
+
+
+        }
+
+
+        /// <summary>
+        /// Obtiene los datos de un Comité según su ID de Comité
+        /// </summary>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public override async Task<CommiteeRequest> GetCommiteeById(CommiteeLookupModel request, ServerCallContext context)
+        {
+
+            try
+            {
+                CommiteeRequest CommiteeRequest = new();
+
+                Commitee? ifExists = await _db.Commitees.Where(i => i.CommiteeId == Guid.Parse(request.CommiteeId)).FirstOrDefaultAsync();
+
+                if (ifExists is not null)
+                {
+                    CommiteeRequest.CommiteeId = ifExists.CommiteeId.ToString();
+                    CommiteeRequest.Name = ifExists.Name;
+                    CommiteeRequest.Unit = ifExists.Unit;
+                    CommiteeRequest.Position = ifExists.Position;
+                    CommiteeRequest.ContactNumber = ifExists.ContactNumber;
+
+                    return await Task.FromResult(CommiteeRequest);
+                }
+
+                CommiteeRequest.Error = new ErrorModel
+                {
+                    Message = "Registro no encontrado. Id de solicitud inválido.",
+                    Code = 404,
+                    IsOk = false
+                };
+
+                return await Task.FromResult(CommiteeRequest);
+            }
+            catch (Exception ex)
+            {
+
+                CommiteeRequest model = new()
+                {
+                    Error = new ErrorModel
+                    {
+                        Message = $"{ex.Message} {ex.InnerException?.Message}",
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                        IsOk = false
+                    }
+                };
+
+                return await Task.FromResult(model);
+            }
+
+
+        }
+
+
+        /// <summary>
+        /// Obtiene todos los Comités
+        /// </summary>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+        public override async Task<CommiteesList> GetAllCommitees(ResCommiteeLookupModel request, ServerCallContext context)
+        {
+
+            CommiteesList obj = new();
+
+            try
+            {
+                List<CommiteeRequest> CommiteeList = new();
+
+                Residence residence = new();
+
+                
+                if (request.ResidenceId is not null)
+                {
+                    Residence? p = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
+                    residence = p;
+                }
+
+
+                List<Commitee>? Commitees = await _db.Commitees.Where(x=>x.ResidenceId == residence.ResidenceId).ToListAsync();
+
+                if (Commitees.Count != 0)
+                {
+                    foreach (Commitee Commitee in Commitees)
+                    {
+                        CommiteeRequest CommiteeRequest = new()
+                        {
+                            CommiteeId = Commitee.CommiteeId.ToString(),
+                            Name = Commitee.Name,
+                            Unit = Commitee.Unit,
+                            Position= Commitee.Position,
+                            ContactNumber = Commitee.ContactNumber,
+                        };
+
+                        CommiteeList.Add(CommiteeRequest);
+                    }
+
+                    obj.Items.AddRange(CommiteeList);
+                    return await Task.FromResult(obj);
+                }
+
+                obj.Error = new ErrorModel
+                {
+                    Message = "Registro no encontrado",
+                    Code = Convert.ToInt32(HttpStatusCode.NoContent),
+                    IsOk = false,
+                };
+
+                return await Task.FromResult(obj);
+            }
+            catch (Exception ex)
+            {
+                obj.Error = new ErrorModel
+                {
+                    Message = $"{ex.Message} {ex.InnerException?.Message}",
+                    Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                    IsOk = false
+                };
+                return await Task.FromResult(obj);
+            }
+        }
+
+
+        /// <summary>
+        /// Elimina un comité según su Id de Comité
+        /// </summary>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public override async Task<CommiteeResponse> DeleteCommitee(CommiteeLookupModel request, ServerCallContext context)
+        {
+            try
+            {
+                Commitee? ifExists = await _db.Commitees.Where(x => x.CommiteeId == Guid.Parse(request.CommiteeId)).FirstOrDefaultAsync();
+
+                if (ifExists is null)
+                    return await Task.FromResult(new CommiteeResponse
+                    {
+                        IsOk = false,
+                        Error = new ErrorModel
+                        {
+                            Message = "Registro no encontrado. Id de solicitud inválido.",
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
+                            IsOk = false
+                        }
+                    });
+
+                _db.Commitees.Remove(ifExists);
+                await _db.SaveChangesAsync();
+
+                return await Task.FromResult(new CommiteeResponse
+                {
+                    IsOk = true,
+                    Response = "Registro eliminado con éxito."
+                });
+            }
+            catch (Exception ex)
+            {
+
+                return await Task.FromResult(new CommiteeResponse
+                {
+                    IsOk = false,
+                    Error = new ErrorModel
+                    {
+                        Message = $"{ex.Message} {ex.InnerException?.Message}",
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                        IsOk = false
+                    }
+                });
+            }
+
+        }
+
+    }
+}

@@ -1,0 +1,764 @@
+using Grpc.Core;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.EntityFrameworkCore;
+using SOLRITRA.GrpcService.Context;
+using SOLRITRA.Utility.Models;
+using System.Net;
+
+namespace SOLRITRA.GrpcService.Services
+{
+    [AllowAnonymous]
+    public class ResidenceService : RpcResidence.RpcResidenceBase
+    {
+        private readonly AppDbContext _db;
+        private readonly AuthConfig _authConfig;
+        public ResidenceService(AppDbContext db, AuthConfig authConfig)
+        {
+            _db = db;
+            _authConfig = authConfig;
+        }
+
+        [Authorize(Roles = $"{nameof(Roles.SuperAdministrator)},{nameof(Roles.Administrator)},{nameof(Roles.ManagementAdmin)},{nameof(Roles.User)}")]
+        public override async Task<ResidenceResponse> InsertResidence(ResidenceRequest request, ServerCallContext context)
+        {
+            try
+            {
+                var isResidenceExist = await _db.Residences.Where(x => x.ResidenceName == request.ResidenceName).FirstOrDefaultAsync();
+
+                if (isResidenceExist == null)
+                {
+                    // Inserting new residence...
+                    var residenceRequest = new Residence();
+                    residenceRequest.ResidenceId = Guid.NewGuid();
+                    residenceRequest.ResidenceName = request.ResidenceName;
+                    residenceRequest.ResidenceType = request.ResidenceType;
+                    residenceRequest.PhoneNumber = request.PhoneNumber;
+                    residenceRequest.OfficeNumber = request.OfficeNumber;
+                    residenceRequest.EmailAddress = request.EmailAddress;
+                    residenceRequest.Address1 = request.Address1;
+                    residenceRequest.Address2 = request.Address2;
+                    residenceRequest.City = request.City;
+                    residenceRequest.State = request.State;
+                    residenceRequest.ZipCode = request.ZipCode;
+                    residenceRequest.Country = request.Country;
+                    residenceRequest.Description = request.Description;
+                    residenceRequest.Status = request.Status;
+                    residenceRequest.Price = request.Price;
+                    residenceRequest.DateCreated = DateTime.Now;
+                    residenceRequest.SubscriptionStart = request.SubscriptionStart;
+                    residenceRequest.SubscriptionEnd = request.SubscriptionEnd;
+                    _db.Residences.Add(residenceRequest);
+                    await _db.SaveChangesAsync();
+
+                    // Update residenceId for Buildings...
+                    foreach (var item in request.ResBuilding)
+                    {
+                        var _buildings = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
+
+                        if (_buildings != null)
+                        {
+                            _buildings.Residence = residenceRequest;
+                            _db.Buildings.Update(_buildings);
+                            await _db.SaveChangesAsync();
+                        }
+                    }
+
+                    // Update residenceId for Management...
+                    if (request.ManagementId != Guid.Empty.ToString())
+                    {
+                        var _management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
+
+                        if (_management != null)
+                        {
+                            _management.Residence = residenceRequest;
+                            _db.Managements.Update(_management);
+                            await _db.SaveChangesAsync();
+                        }
+                    }
+
+                    // Update residenceId for Facility...
+                    if (request.ResFacility != null)
+                    {
+                        foreach (var item in request.ResFacility)
+                        {
+                            var _facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
+
+                            if (_facility != null)
+                            {
+                                ResidenceFacility _facilityResidence = new();
+                                _facilityResidence.ResidenceFacilityId = Guid.NewGuid();
+                                _facilityResidence.Residence = residenceRequest;
+                                _facilityResidence.Facility = _facility;
+                                _facilityResidence.DateCreated = DateTime.Now;
+                                _db.ResidenceFacilities.Add(_facilityResidence);
+                                await _db.SaveChangesAsync();
+                            }
+                        }
+                    }
+
+                    if (request.ResidenceDocs != null)
+                    {
+                        foreach (var item in request.ResidenceDocs)
+                        {
+                            var _residenceDoc = new ResidenceDoc();
+                            _residenceDoc.ResidenceDocId = Guid.NewGuid();
+                            _residenceDoc.File = item.File.ToArray();
+                            _residenceDoc.FileName = item.FileName;
+                            _residenceDoc.FileType = item.FileType;
+                            _residenceDoc.Residence = residenceRequest;
+                            _db.ResidenceDocs.Add(_residenceDoc);
+                            await _db.SaveChangesAsync();
+                        }
+                    }
+
+                    int visitorParking = request.VisitorParking;
+                    if (visitorParking > 0)
+                    {
+                        for (int i = 1; i <= visitorParking; i++)
+                        {
+                            var parkingSpaces = new Parking();
+                            parkingSpaces.ParkingId = Guid.NewGuid();
+                            parkingSpaces.ParkingNumber = i;
+                            parkingSpaces.ParkingName = "Parqueadero de Visita " + i;
+                            parkingSpaces.ResidenceId = residenceRequest.ResidenceId;
+                            _db.Parkings.Add(parkingSpaces);
+                            await _db.SaveChangesAsync();
+                        }
+                    }
+
+                    int residenceParking = request.Residencecount;
+                    if (residenceParking > 0)
+                    {
+                        for (int i = 1; i <= residenceParking; i++)
+                        {
+                            var parkingSpaces = new UnitParking();
+                            parkingSpaces.UnitParkingId = Guid.NewGuid();
+                            parkingSpaces.ParkingNumber = i;
+                            parkingSpaces.ParkingName = "Parqueadero de Residencia " + i;
+                            parkingSpaces.ResidenceId = residenceRequest.ResidenceId;
+                            _db.UnitParkings.Add(parkingSpaces);
+                            await _db.SaveChangesAsync();
+                        }
+                    }
+
+                    return await Task.FromResult(new ResidenceResponse { Response = $"Tu residencia {request.ResidenceName} se creó con éxito.", IsOk = true });
+                }
+                else
+                {
+                    return await Task.FromResult(new ResidenceResponse { IsOk = false, Error = new ErrorModel { Message = "Ese nombre ya existe.", Code = Convert.ToInt32(HttpStatusCode.Conflict), IsOk = false } });
+                }
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new ResidenceResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        [Authorize(Roles = $"{nameof(Roles.SuperAdministrator)},{nameof(Roles.Administrator)},{nameof(Roles.ManagementAdmin)},{nameof(Roles.User)}")]
+        public override async Task<ResidenceResponse> UpdateResidence(ResidenceRequest request, ServerCallContext context)
+        {
+            try
+            {
+                var ifExists = await _db.Residences.Where(x => x.ResidenceId == Guid.Parse(request.ResidenceId)).FirstOrDefaultAsync();
+
+                if (ifExists != null)
+                {
+                    ifExists.ResidenceName = request.ResidenceName != null ? request.ResidenceName : ifExists.ResidenceName;
+                    ifExists.ResidenceType = request.ResidenceType != 0 ? request.ResidenceType : ifExists.ResidenceType;
+                    ifExists.PhoneNumber = request.PhoneNumber != null ? request.PhoneNumber : ifExists.PhoneNumber;
+                    ifExists.OfficeNumber = request.OfficeNumber != null ? request.OfficeNumber : ifExists.OfficeNumber;
+                    ifExists.EmailAddress = request.EmailAddress != null ? request.EmailAddress : ifExists.EmailAddress;
+                    ifExists.Address1 = request.Address1 != null ? request.Address1 : ifExists.Address1;
+                    ifExists.Address2 = request.Address2 != null ? request.Address2 : ifExists.Address2;
+                    ifExists.City = request.City != null ? request.City : ifExists.City;
+                    ifExists.State = request.State != null ? request.State : ifExists.State;
+                    ifExists.ZipCode = request.ZipCode != 0 ? request.ZipCode : ifExists.ZipCode;
+                    ifExists.Country = request.Country != null ? request.Country : ifExists.Country;
+                    ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
+                    ifExists.Status = request.Status != 0 ? request.Status : ifExists.Status;
+                    ifExists.Price = request.Price != 0 ? request.Price : ifExists.Price;
+                    ifExists.SubscriptionStart = request.SubscriptionStart != null ? request.SubscriptionStart : ifExists.SubscriptionStart;
+                    ifExists.SubscriptionEnd = request.SubscriptionEnd != null ? request.SubscriptionEnd : ifExists.SubscriptionEnd;
+                    ifExists.DateModified = DateTime.Now;
+                    _db.Residences.Update(ifExists);
+                    await _db.SaveChangesAsync();
+
+                    if (request.ResBuilding != null)
+                    {
+                        var isBuildingExist = await _db.Buildings!.Where(x => x.Residence == ifExists).ToListAsync();
+
+                        foreach (var deletebuilding in isBuildingExist)
+                        {
+                            deletebuilding.Residence = null;
+                            _db.Buildings.Update(deletebuilding);
+                            await _db.SaveChangesAsync();
+                        }
+
+                        // Update residenceId for Buildings...
+                        foreach (var item in request.ResBuilding)
+                        {
+                            var _buildings = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
+
+                            if (_buildings != null)
+                            {
+                                _buildings.Residence = ifExists;
+                                _db.Buildings.Update(_buildings);
+                                await _db.SaveChangesAsync();
+                            }
+                        }
+                    }
+
+                    // Update residenceId for Management...
+                    if (request.ManagementId != null)
+                    {
+                        var isManagementExist = await _db.Managements!.Where(x => x.Residence == ifExists).FirstOrDefaultAsync();
+
+                        if (isManagementExist != null)
+                        {
+                            isManagementExist.Residence = null;
+                            _db.Managements.Update(isManagementExist!);
+                            await _db.SaveChangesAsync();
+                        }
+
+                        var _management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
+
+                        if (_management != null)
+                        {
+                            _management.Residence = ifExists;
+                            _db.Managements.Update(_management);
+                            await _db.SaveChangesAsync();
+                        }
+                    }
+
+                    if (request.ResidenceDocs.Count() > 0)
+                    {
+                        var resDocList = await _db.ResidenceDocs!.Where(x => x.Residence == ifExists).ToListAsync();
+
+                        if (resDocList != null)
+                        {
+                            _db.ResidenceDocs.RemoveRange(resDocList);
+                            await _db.SaveChangesAsync();
+                        }
+
+                        foreach (var item in request.ResidenceDocs)
+                        {
+                            var _residenceDoc = new ResidenceDoc();
+                            _residenceDoc.ResidenceDocId = Guid.NewGuid();
+                            _residenceDoc.File = item.File.ToArray();
+                            _residenceDoc.FileName = item.FileName;
+                            _residenceDoc.FileType = item.FileType;
+
+                            _residenceDoc.Residence = ifExists;
+                            _db.ResidenceDocs.Add(_residenceDoc);
+                            await _db.SaveChangesAsync();
+                        }
+                    }
+
+                    if (request.ResFacility != null)
+                    {
+                        var residenceFacilities = await _db.ResidenceFacilities!.Where(x => x.Residence == ifExists).ToListAsync();
+
+                        if (residenceFacilities != null)
+                        {
+                            _db.ResidenceFacilities.RemoveRange(residenceFacilities);
+                            await _db.SaveChangesAsync();
+                        }
+
+                        // Update residenceId for Facility...
+                        foreach (var item in request.ResFacility)
+                        {
+                            var _facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
+
+                            if (_facility != null)
+                            {
+                                ResidenceFacility _facilityResidence = new();
+                                _facilityResidence.ResidenceFacilityId = Guid.NewGuid();
+                                _facilityResidence.Residence = ifExists;
+                                _facilityResidence.Facility = _facility;
+                                _facilityResidence.DateModified = DateTime.Now;
+                                _db.ResidenceFacilities.Add(_facilityResidence);
+                                await _db.SaveChangesAsync();
+                            }
+                        }
+                    }
+
+                    return await Task.FromResult(new ResidenceResponse { IsOk = true, Response = $"Tu residencia {request.ResidenceName} se actualizó con éxito." });
+                }
+                else
+                {
+                    return await Task.FromResult(new ResidenceResponse { IsOk = false, Error = new ErrorModel { Message = "Error actualizando residencia.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
+                }
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new ResidenceResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        [AllowAnonymous]
+        public override async Task<ResidenceRequest> GetResidenceById(ResidenceLookupModel request, ServerCallContext context)
+        {
+            try
+            {
+                var residenceRequest = new ResidenceRequest();
+                var ifExists = await _db.Residences!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).Include(r => r.ResidenceDocs).Include(m => m.Managements).Include(b => b.Buildings).Include(f => f.ResidenceFacilities).FirstOrDefaultAsync();
+
+                if (ifExists != null)
+                {
+                    residenceRequest.ResidenceId = ifExists.ResidenceId.ToString();
+                    residenceRequest.ResidenceName = ifExists.ResidenceName;
+                    residenceRequest.ResidenceType = ifExists.ResidenceType;
+                    residenceRequest.PhoneNumber = ifExists.PhoneNumber;
+                    residenceRequest.OfficeNumber = ifExists.OfficeNumber;
+                    residenceRequest.EmailAddress = ifExists.EmailAddress;
+                    residenceRequest.Address1 = ifExists.Address1;
+                    residenceRequest.Address2 = ifExists.Address2;
+                    residenceRequest.City = ifExists.City;
+                    residenceRequest.State = ifExists.State;
+                    residenceRequest.ZipCode = ifExists.ZipCode;
+                    residenceRequest.Country = ifExists.Country;
+                    residenceRequest.Description = ifExists.Description;
+                    residenceRequest.Status = ifExists.Status;
+                    residenceRequest.Price = ifExists.Price;
+                    residenceRequest.SubscriptionStart = ifExists.SubscriptionStart;
+                    residenceRequest.SubscriptionEnd = ifExists.SubscriptionEnd;
+
+                    if (ifExists.Buildings != null)
+                    {
+                        var resBuilding = new List<ResBuilding>();
+                        foreach (var building in ifExists.Buildings)
+                        {
+                            var resBuildingRequest = new ResBuilding();
+                            resBuildingRequest.BuildingId = building.BuildingId.ToString();
+                            resBuildingRequest.BuildingName = building.BuildingName;
+                            resBuildingRequest.BuildingPrefix = building.BuildingPrefix;
+                            resBuildingRequest.TotalFloor = building.TotalFloor;
+                            resBuildingRequest.UnitPerFloor = building.UnitPerFloor;
+                            resBuildingRequest.Description = building.Description;
+                            resBuildingRequest.Status = building.Status;
+                            resBuildingRequest.IsUnitCreated = building.IsUnitCreated;
+                            resBuildingRequest.DateCreated = building.DateCreated.ToString();
+                            resBuildingRequest.DateModified = building.DateModified.ToString();
+                            resBuilding.Add(resBuildingRequest);
+                        }
+
+                        residenceRequest.ResBuilding.AddRange(resBuilding);
+                    }
+
+                    if (ifExists.Managements != null)
+                    {
+                        foreach (var management in ifExists.Managements)
+                        {
+                            residenceRequest.ManagementId = management.ManagementId.ToString();
+                            residenceRequest.ManagementName = management.Name;
+                        }
+                    }
+
+                    if (ifExists.ResidenceFacilities != null)
+                    {
+                        var resFacility = new List<ResFacility>();
+
+                        foreach (var facility in ifExists.ResidenceFacilities)
+                        {
+                            if (facility.Facility != null)
+                            {
+                                var fa = new ResFacility
+                                {
+                                    FacilityId = facility.Facility?.FacilityId.ToString(),
+                                    FacilityName = facility.Facility?.Name,
+                                };
+                                resFacility.Add(fa);
+                            }
+                        }
+
+                        residenceRequest.ResFacility.AddRange(resFacility);
+                    }
+
+                    if (ifExists.ResidenceDocs != null)
+                    {
+                        var residenceDocLis = new List<ResidenceDocModel>();
+
+                        foreach (var doc in ifExists.ResidenceDocs)
+                        {
+                            var ResidenceDoc = new ResidenceDocModel
+                            {
+                                ResidenceDocId = doc.ResidenceDocId.ToString(),
+                                File = Google.Protobuf.ByteString.CopyFrom(doc?.File),
+                                FileName = doc?.FileName,
+                                FileType = doc?.FileType,
+                            };
+
+                            residenceDocLis.Add(ResidenceDoc);
+                        }
+
+                        residenceRequest.ResidenceDocs.AddRange(residenceDocLis);
+                    }
+
+                    return await Task.FromResult(residenceRequest);
+                }
+                else
+                {
+                    residenceRequest.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    return await Task.FromResult(residenceRequest);
+                }
+            }
+            catch (Exception ex)
+            {
+                var residenceRequest = new ResidenceRequest { Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } };
+                return await Task.FromResult(residenceRequest);
+            }
+        }
+
+        public override async Task<ResidencesList> GetAllResidences(Empty request, ServerCallContext context)
+        {
+            var obj = new ResidencesList();
+            try
+            {
+                var residentList = new List<ResidenceRequest>();
+                var residences = await _db.Residences!.Include(r => r.ResidenceDocs).Include(f => f.ResidenceFacilities).Include(m => m.Managements).Include(b => b.Buildings).ToListAsync();
+
+                if (residences.Count != 0)
+                {
+                    foreach (var item in residences)
+                    {
+                        var residenceRequest = new ResidenceRequest
+                        {
+                            ResidenceId = item.ResidenceId.ToString(),
+                            ResidenceName = item.ResidenceName,
+                            ResidenceType = item.ResidenceType,
+                            PhoneNumber = item.PhoneNumber,
+                            OfficeNumber = item.OfficeNumber,
+                            EmailAddress = item.EmailAddress,
+                            Address1 = item.Address1,
+                            Address2 = item.Address2,
+                            City = item.City,
+                            State = item.State,
+                            ZipCode = item.ZipCode,
+                            Country = item.Country,
+                            Description = item.Description,
+                            Status = item.Status,
+                            Price = item.Price,
+                            SubscriptionStart = item.SubscriptionStart,
+                            SubscriptionEnd = item.SubscriptionEnd,
+                        };
+
+                        if (item.Buildings != null)
+                        {
+                            var resBuilding = new List<ResBuilding>();
+                            foreach (var building in item.Buildings)
+                            {
+                                var g = new ResBuilding
+                                {
+                                    BuildingId = building.BuildingId.ToString(),
+                                    BuildingName = building.BuildingName,
+                                    BuildingPrefix = building.BuildingPrefix,
+                                    TotalFloor = building.TotalFloor,
+                                    UnitPerFloor = building.UnitPerFloor,
+                                    Description = building.Description,
+                                    Status = building.Status,
+                                    IsUnitCreated = building.IsUnitCreated,
+                                    DateCreated = building.DateCreated.ToString(),
+                                    DateModified = building.DateModified.ToString()
+                                };
+
+                                resBuilding.Add(g);
+                            }
+
+                            residenceRequest.ResBuilding.AddRange(resBuilding);
+                        }
+
+                        if (item.Managements != null)
+                        {
+                            foreach (var management in item.Managements)
+                            {
+                                residenceRequest.ManagementId = management.ManagementId.ToString();
+                                residenceRequest.ManagementName = management.Name;
+                            }
+                        }
+
+                        if (item.ResidenceFacilities != null)
+                        {
+                            var resFacility = new List<ResFacility>();
+
+                            foreach (var facility in item.ResidenceFacilities)
+                            {
+                                if (facility.Facility != null)
+                                {
+                                    var fa = new ResFacility
+                                    {
+                                        FacilityId = facility.Facility?.FacilityId.ToString(),
+                                        FacilityName = facility.Facility?.Name,
+                                    };
+
+                                    resFacility.Add(fa);
+                                }
+                            }
+
+                            residenceRequest.ResFacility.AddRange(resFacility);
+                        }
+
+                        if (item.ResidenceDocs != null)
+                        {
+                            var residenceDocLis = new List<ResidenceDocModel>();
+
+                            foreach (var doc in item.ResidenceDocs)
+                            {
+                                var ResidenceDoc = new ResidenceDocModel
+                                {
+                                    ResidenceDocId = doc.ResidenceDocId.ToString(),
+                                    File = Google.Protobuf.ByteString.CopyFrom(doc?.File),
+                                    FileName = doc?.FileName,
+                                    FileType = doc?.FileType,
+                                };
+
+                                residenceDocLis.Add(ResidenceDoc);
+                            }
+
+                            residenceRequest.ResidenceDocs.AddRange(residenceDocLis);
+                        }
+
+                        residentList.Add(residenceRequest);
+                        
+                    }
+
+                    obj.Items.AddRange(residentList);
+                    return await Task.FromResult(obj);
+                }
+                else
+                {
+                    obj.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(obj);
+                }
+            }
+            catch (Exception ex)
+            {
+                obj.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(obj);
+            }
+        }
+
+        public override async Task<ResidenceDocModel> GetResidenceDocById(ResidenceDocLookUpModel request, ServerCallContext context)
+        {
+            try
+            {
+                var ifExists = await _db.ResidenceDocs!.Where(i => i.ResidenceDocId == Guid.Parse(request.ResidenceDocId)).FirstOrDefaultAsync();
+
+                if (ifExists != null)
+                {
+                    ResidenceDocModel residenceDoc = new ResidenceDocModel
+                    {
+                        ResidenceDocId = ifExists.ResidenceDocId.ToString(),
+                        File = Google.Protobuf.ByteString.CopyFrom(ifExists?.File),
+                        FileName = ifExists?.FileName,
+                        FileType = ifExists?.FileType,
+                    };
+
+                    return await Task.FromResult(residenceDoc);
+                }
+                else
+                {
+                    return await Task.FromResult(new ResidenceDocModel { Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
+                }
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new ResidenceDocModel { Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        [Authorize(Roles = $"{nameof(Roles.SuperAdministrator)},{nameof(Roles.Administrator)},{nameof(Roles.ManagementAdmin)}")]
+        public override async Task<ResidenceResponse> DeleteResidence(ResidenceLookupModel request, ServerCallContext context)
+        {
+            var ifExists = await _db.Residences.Where(x => x.ResidenceId == Guid.Parse(request.ResidenceId)).FirstOrDefaultAsync();
+
+            if (ifExists == null)
+                return await Task.FromResult(new ResidenceResponse { IsOk = false, Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
+
+            try
+            {
+                var resDocList = await _db.ResidenceDocs!.Where(x => x.Residence == ifExists).ToListAsync();
+
+                if (resDocList != null)
+                {
+                    _db.ResidenceDocs.RemoveRange(resDocList);
+                    await _db.SaveChangesAsync();
+                }
+
+                var resBuilding = await _db.Buildings!.Where(x => x.Residence == ifExists).ToListAsync();
+
+                if (resBuilding != null)
+                {
+                    _db.Buildings.RemoveRange(resBuilding);
+                    await _db.SaveChangesAsync();
+                }
+
+                var resManagement = await _db.Managements!.Where(x => x.Residence == ifExists).FirstOrDefaultAsync();
+
+                if (resManagement != null)
+                {
+                    var managementDocList = await _db.ManagementDocs!.Where(x => x.Management == resManagement).ToListAsync();
+
+                    if (managementDocList != null)
+                    {
+                        _db.ManagementDocs.RemoveRange(managementDocList);
+                        await _db.SaveChangesAsync();
+                    }
+
+                    _db.Managements.Remove(resManagement);
+                    await _db.SaveChangesAsync();
+                }
+
+                var residenceFacilities = await _db.ResidenceFacilities!.Where(x => x.Residence == ifExists).ToListAsync();
+
+                if (residenceFacilities != null)
+                {
+                    _db.ResidenceFacilities.RemoveRange(residenceFacilities);
+                    await _db.SaveChangesAsync();
+                }
+
+                _db.Residences.Remove(ifExists);
+                await _db.SaveChangesAsync();
+
+                return await Task.FromResult(new ResidenceResponse { IsOk = true, Response = "Residencia eliminada con éxito." });
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new ResidenceResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        [Authorize(Roles = $"{nameof(Roles.SuperAdministrator)},{nameof(Roles.Administrator)},{nameof(Roles.ManagementAdmin)},{nameof(Roles.SecurityGuard)},{nameof(Roles.User)}")]
+        public override async Task<ResidencesParkingList> GetResidenceAvailableParkingListById(ResidenceLookupModel request, ServerCallContext context)
+        {
+            var obj = new ResidencesParkingList();
+            try
+            {
+                var residentList = new List<ResidenceParkingResponse>();
+                var residences = await _db.Parkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+
+                if (residences.Count != 0)
+                {
+                    foreach (var item in residences)
+                    {
+                        if (item.VisitorId == Guid.Empty)
+                        {
+                            var residenceRequest = new ResidenceParkingResponse
+                            {
+                                ParkingId = item.ParkingId.ToString(),
+                                ResidenceId = item.ResidenceId.ToString(),
+                                ParkingNumber = item.ParkingNumber,
+                                ParkingName = item.ParkingName,
+                                VisitorId = item.VisitorId.ToString(),
+                                CheckInDateTime = item.CheckInDateTime.ToString(),
+                                CheckOutDateTime = item.CheckOutDateTime.ToString()
+                            };
+
+                            residentList.Add(residenceRequest);
+                        }
+                    }
+
+                    obj.Items.AddRange(residentList);
+                    return await Task.FromResult(obj);
+                }
+                else
+                {
+                    obj.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(obj);
+                }
+            }
+            catch (Exception ex)
+            {
+                obj.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(obj);
+            }
+        }
+
+        [Authorize(Roles = $"{nameof(Roles.SuperAdministrator)},{nameof(Roles.Administrator)},{nameof(Roles.ManagementAdmin)},{nameof(Roles.SecurityGuard)},{nameof(Roles.User)}")]
+        public override async Task<ResidencesParkingList> GetResidenceAvailableParkingListForuserById(ResidenceLookupModel request, ServerCallContext context)
+        {
+            var obj = new ResidencesParkingList();
+            try
+            {
+                var residentList = new List<ResidenceParkingResponse>();
+                var residences = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+
+                if (residences.Count != 0)
+                {
+                    foreach (var item in residences)
+                    {
+                        if (item.UnitId == Guid.Empty)
+                        {
+                            var residenceRequest = new ResidenceParkingResponse
+                            {
+                                ParkingId = item.UnitParkingId.ToString(),
+                                ResidenceId = item.ResidenceId.ToString(),
+                                ParkingNumber = item.ParkingNumber,
+                                ParkingName = item.ParkingName
+                            };
+
+                            residentList.Add(residenceRequest);
+                        }
+                    }
+
+                    obj.Items.AddRange(residentList);
+                    return await Task.FromResult(obj);
+                }
+                else
+                {
+                    obj.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(obj);
+                }
+            }
+            catch (Exception ex)
+            {
+                obj.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(obj);
+            }
+        }
+
+        [Authorize(Roles = $"{nameof(Roles.SuperAdministrator)},{nameof(Roles.Administrator)},{nameof(Roles.ManagementAdmin)},{nameof(Roles.SecurityGuard)},{nameof(Roles.User)}")]
+        public override async Task<ResidencesParkingList> GetResidenceAllParkingListById(ResidenceLookupModel request, ServerCallContext context)
+        {
+            var obj = new ResidencesParkingList();
+            try
+            {
+                var residentList = new List<ResidenceParkingResponse>();
+                var residences = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+
+                if (residences.Count != 0)
+                {
+                    foreach (var item in residences)
+                    {
+                        var unit = await _db.Units!.Where(i => i.UnitId == item.UnitId).FirstOrDefaultAsync();
+
+                        var residenceRequest = new ResidenceParkingResponse
+                        {
+                            ParkingId = item.UnitParkingId.ToString(),
+                            ResidenceId = item.ResidenceId.ToString(),
+                            ParkingNumber = item.ParkingNumber,
+                            ParkingName = item.ParkingName
+                        };
+
+                        if (unit != null)
+                            residenceRequest.VisitorId = unit.UnitPrefix.ToString() + ' ' + unit.UnitFloorNumber.ToString() + ' ' + unit.UnitNumber.ToString();
+
+                        residentList.Add(residenceRequest);
+                    }
+
+                    obj.Items.AddRange(residentList);
+                    return await Task.FromResult(obj);
+                }
+                else
+                {
+                    obj.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(obj);
+                }
+            }
+            catch (Exception ex)
+            {
+                obj.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(obj);
+            }
+        }
+    }
+}

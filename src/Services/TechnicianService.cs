@@ -1,0 +1,911 @@
+using Grpc.Core;
+using Google.Protobuf;
+using SOLRITRA.GrpcService;
+using SOLRITRA.GrpcService.Context;
+using SOLRITRA.GrpcService.Interceptor;
+using SOLRITRA.GrpcService.Utility;
+using SOLRITRA.Utility.Models;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.AspNetCore.Authorization;
+using System.Net;
+
+
+namespace SOLRITRA.GrpcService.Services
+{
+    /// <summary>
+    /// Defines the <see cref="TechnicianService" />.
+    /// </summary>
+    public class TechnicianService : RpcTechnician.RpcTechnicianBase
+    {
+        /// <summary>
+        /// Defines the _db.
+        /// </summary>
+        private readonly AppDbContext _db;
+
+        /// <summary>
+        /// Defines the _authConfig.
+        /// </summary>
+        private readonly AuthConfig _authConfig;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TechnicianService"/> class.
+        /// </summary>
+        /// <param name="db">The db<see cref="AppDbContext"/>.</param>
+        /// <param name="authConfig">The authConfig<see cref="AuthConfig"/>.</param>
+        public TechnicianService(AppDbContext db, AuthConfig authConfig)
+        {
+            _db = db;
+            _authConfig = authConfig;
+        }
+
+
+        /// <summary>
+        /// The StatusUpdateTechnician.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianRequest"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianResponse}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
+        public async override Task<TechnicianResponse> StatusUpdateTechnician(TechnicianRequest request, ServerCallContext context)
+        {
+            try
+            {
+                var Technician = await _db.Technicians.Where(i => i.TechnicianId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
+
+                if (Technician != null)
+                {
+                    var User = new User();
+                    if (request.TechnicianUserId != null)
+                    {
+                        User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                    }
+
+                    if (request.Status != 0)
+                    {
+                        Technician.Status = request.Status;
+                    }
+                    else
+                    {
+                        Technician.Status = Technician.Status;
+                    }
+
+                    if (!string.IsNullOrEmpty(request.Remark)) Technician.Remark = request.Remark; else Technician.Remark = Technician.Remark;
+                    Technician.DateModified = DateTime.Now;
+
+                    if (request.Proof != null)
+                    {
+                        Technician.Proof = request.Proof.ToByteArray();
+                    }
+
+                    _db.Technicians.Update(Technician);
+                    await _db.SaveChangesAsync();
+                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + User?.FirstName + User?.LastName + " actualizado con éxito." });
+                }
+
+                return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = "Error actualizando .", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        /// <summary>
+        /// The DeleteTechnician.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianLookupModel"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianResponse}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public async override Task<TechnicianResponse> DeleteTechnician(TechnicianLookupModel request, ServerCallContext context)
+        {
+            try
+            {
+                //verificacion de documentación del trabajo del técnico
+
+                var ifExistsDoc = await _db.TechnicianDocs
+                                        .Where(x => x.Technician.TechnicianId == Guid.Parse(request.TechnicianId))
+                                        .ToListAsync();
+
+                if (ifExistsDoc != null)
+                {
+                    _db.TechnicianDocs.RemoveRange(ifExistsDoc);
+                    await _db.SaveChangesAsync();
+                }
+                //ELIMINACIÓN DEL TRABAJO DEL TÉCNICO
+                var ifExists = await _db.Technicians
+                                        .Where(x => x.TechnicianId == Guid.Parse(request.TechnicianId))
+                                        .FirstOrDefaultAsync();
+
+                if (ifExists == null)
+                    return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
+
+                _db.Technicians.Remove(ifExists);
+                await _db.SaveChangesAsync();
+
+                return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Registro eliminado con éxito." });
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        /// <summary>
+        /// The DeleteTechnicianDocument.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianLookupModel"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianResponse}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public async override Task<TechnicianResponse> DeleteTechnicianDocument(TechnicianLookupModel request, ServerCallContext context)
+        {
+            try
+            {
+                var ifExists = await _db.TechnicianDocs
+                                        .Where(x => x.TechnicianDocId == Guid.Parse(request.TechnicianId))
+                                        .FirstOrDefaultAsync();
+
+                if (ifExists == null)
+                    return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
+
+                _db.TechnicianDocs.Remove(ifExists);
+                await _db.SaveChangesAsync();
+
+                return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Respaldo eliminado con éxito." });
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        /// <summary>
+        /// The GetPendingTechnicianById.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianLookupModel"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechniciansList}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
+        public override async Task<TechniciansList> GetPendingTechnicianById(TechnicianLookupModel request, ServerCallContext context)
+        {
+            var Users = new List<TechnicianRequest>();
+
+            TechniciansList response = new TechniciansList();
+            try
+            {
+                var Technicians = await _db.Technicians
+                    .Where(i => i.TechnicianUser.UserId == Guid.Parse(request.TechnicianId) && i.Status == Status.Pending)
+                    .ToListAsync();
+
+                if (Technicians.Count != 0)
+                {
+                    foreach (var Technician in Technicians)
+                    {
+
+                        TechnicianRequest response1 = new TechnicianRequest
+                        {
+                            TechnicianId = Technician.TechnicianId.ToString(),
+                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianName = Technician.TechnicianUser?.FirstName + " " + Technician.TechnicianUser?.LastName,
+                            ManagementId = Technician.Management?.Name,
+                            JobTitle = Technician.JobTitle,
+                            Description = Technician.Description,
+                            Priorities = Technician.Priorities,
+                            Status = Technician.Status,
+                            DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
+                        };
+                        Users.Add(response1);
+                        var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
+
+                        if (TechnicianDocs != null)
+                        {
+                            var TechnicianDocsMap = new List<TechnicianDocsModel>();
+
+                            foreach (var TechnicianDoc in TechnicianDocs)
+                            {
+                                var TechnicianDocModel = new TechnicianDocsModel
+                                {
+                                    TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
+                                    FileName = TechnicianDoc.FileName,
+                                    File = ByteString.CopyFrom(TechnicianDoc?.File),
+                                    FileType = TechnicianDoc.FileType,
+                                };
+                                TechnicianDocsMap.Add(TechnicianDocModel);
+                            }
+                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                        }
+                    }
+
+                    response.Items.AddRange(Users);
+                    return await Task.FromResult(response);
+                }
+                else
+                {
+                    response.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(response);
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(response);
+            }
+        }
+
+        /// <summary>
+        /// The GetActiveTechnicianById.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianLookupModel"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechniciansList}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
+        public override async Task<TechniciansList> GetActiveTechnicianById(TechnicianLookupModel request, ServerCallContext context)
+        {
+            var Users = new List<TechnicianRequest>();
+
+            TechniciansList response = new TechniciansList();
+            try
+            {
+                var Technicians = await _db.Technicians
+                    .Where(i => i.TechnicianUser.UserId == Guid.Parse(request.TechnicianId) && i.Status == Status.Active)
+                    .ToListAsync();
+
+                if (Technicians.Count != 0)
+                {
+                    foreach (var Technician in Technicians)
+                    {
+
+                        TechnicianRequest response1 = new TechnicianRequest
+                        {
+                            TechnicianId = Technician.TechnicianId.ToString(),
+                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
+                            ManagementId = Technician.Management?.Name,
+                            JobTitle = Technician.JobTitle,
+                            Description = Technician.Description,
+                            Priorities = Technician.Priorities,
+                            Status = Technician.Status,
+                            DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
+                        };
+                        Users.Add(response1);
+                        var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
+
+                        if (TechnicianDocs != null)
+                        {
+                            var TechnicianDocsMap = new List<TechnicianDocsModel>();
+
+                            foreach (var TechnicianDoc in TechnicianDocs)
+                            {
+                                var TechnicianDocModel = new TechnicianDocsModel
+                                {
+                                    TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
+                                    FileName = TechnicianDoc.FileName,
+                                    File = ByteString.CopyFrom(TechnicianDoc?.File),
+                                    FileType = TechnicianDoc.FileType,
+                                };
+                                TechnicianDocsMap.Add(TechnicianDocModel);
+                            }
+                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                        }
+                    }
+                    response.Items.AddRange(Users);
+                    return await Task.FromResult(response);
+                }
+                else
+                {
+                    response.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(response);
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(response);
+            }
+        }
+
+        /// <summary>
+        /// The GetCompleteTechnicianById.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianLookupModel"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechniciansList}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
+        public override async Task<TechniciansList> GetCompleteTechnicianById(TechnicianLookupModel request, ServerCallContext context)
+        {
+            var Users = new List<TechnicianRequest>();
+
+            TechniciansList response = new TechniciansList();
+            try
+            {
+                var Technicians = await _db.Technicians
+                    .Where(i => i.TechnicianUser.UserId == Guid.Parse(request.TechnicianId) && i.Status == Status.Complete)
+                    .ToListAsync();
+
+                if (Technicians.Count != 0)
+                {
+                    foreach (var Technician in Technicians)
+                    {
+                        TechnicianRequest response1 = new TechnicianRequest
+                        {
+                            TechnicianId = Technician.TechnicianId.ToString(),
+                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
+                            ManagementId = Technician.Management?.Name,
+                            JobTitle = Technician.JobTitle,
+                            Description = Technician.Description,
+                            Remark = Technician.Remark,
+                            Priorities = Technician.Priorities,
+                            Status = Technician.Status,
+                            DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy"),
+                            DateModified = DateTime.Parse(Technician.DateModified.ToString()).ToString("dd/MM/yyyy")
+                        };
+                        Users.Add(response1);
+                    }
+                    response.Items.AddRange(Users);
+                    return await Task.FromResult(response);
+                }
+                else
+                {
+                    response.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(response);
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(response);
+            }
+        }
+        //Trabajos de los técnicos
+        //Insertar trabajo para un técnico
+        /// <summary>
+        /// The InsertTechnician.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianRequest"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianResponse}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public override async Task<TechnicianResponse> InsertTechnician(TechnicianRequest request, ServerCallContext context)
+        {
+            try
+            {
+                var User = new User();
+                var Management = new Management();
+                SendNotification sendNotification = new SendNotification();
+
+                if (request.TechnicianUserId != null)
+                {
+                    User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                }
+
+                if (request.ManagementId != null)
+                {
+                    var user = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId))
+                                              .Include(r => r.Residence)
+                                              .FirstOrDefaultAsync();
+
+                    if (user != null)
+                    {
+                        var management = await _db.Managements.Where(x => x.Residence == user.Residence).FirstOrDefaultAsync();
+                        if (management != null)
+                        {
+                            Management = management;
+                        }
+                    }
+                }
+                var technician = new Technician { TechnicianId = Guid.NewGuid(), TechnicianUser = User, Management = Management, JobTitle = request.JobTitle, Description = request.Description, Status = request.Status, Priorities = request.Priorities, DateCreated = DateTime.Now };
+                _db.Technicians.Add(technician);
+                await _db.SaveChangesAsync();
+
+
+                if (request.TechnicianDocs.Count != 0)
+                {
+                    foreach (var item in request.TechnicianDocs)
+                    {
+                        var technicianDocs = new TechnicianDocs { TechnicianDocId = Guid.NewGuid(), File = item.File.ToArray(), FileName = item.FileName, FileType = item.FileType, Technician = technician };
+                        _db.TechnicianDocs.Add(technicianDocs);
+                        await _db.SaveChangesAsync();
+                    }
+                }
+
+                sendNotification.HitNotification(User.DeviceToken, request.JobTitle, request.Priorities.ToString());
+                WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(User.PhoneNumber, request.JobTitle, request.Priorities.ToString());
+
+
+                return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo creado para el técnico " + User?.FirstName + User?.LastName + " con éxito." });
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        //Actualizar trabajos del técnico
+        /// <summary>
+        /// The UpdateTechnician.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianRequest"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianResponse}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+        public async override Task<TechnicianResponse> UpdateTechnician(TechnicianRequest request, ServerCallContext context)
+        {
+            try
+            {
+                var Technician = await _db.Technicians.Where(x => x.TechnicianId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
+                if (Technician != null)
+                {
+                    var User = new User();
+                    var Management = new Management();
+                    if (request.TechnicianUserId != null)
+                    {
+                        User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                    }
+
+                    if (request.ManagementId != null)
+                    {
+                        var user = await _db.Users.Where(x => x.UserId == Guid.Parse(request.ManagementId))
+                                                  .Include(r => r.Residence)
+                                                  .FirstOrDefaultAsync();
+
+                        if (user != null)
+                        {
+                            var management = await _db.Managements.Where(x => x.Residence == user.Residence).FirstOrDefaultAsync();
+                            if (management != null)
+                            {
+                                Management = management;
+                            }
+                        }
+                    }
+
+                    if (request.TechnicianUserId != null) Technician.TechnicianUser = User; else Technician.TechnicianUser = Technician.TechnicianUser;
+                    if (request.ManagementId != null) Technician.Management = Management; else Technician.Management = Technician.Management;
+                    if (request.JobTitle != null) Technician.JobTitle = request.JobTitle; else Technician.JobTitle = Technician.JobTitle;
+                    if (request.Description != null) Technician.Description = request.Description; else Technician.Description = Technician.Description;
+                    if (request.Status != 0) Technician.Status = request.Status; else Technician.Status = Technician.Status;
+                    if (request.Priorities != 0) Technician.Priorities = request.Priorities; else Technician.Priorities = Technician.Priorities;
+                    if (request.Remark != "") Technician.Remark = request.Remark; else Technician.Remark = Technician.Remark;
+                    Technician.DateModified = DateTime.Now;
+
+                    _db.Technicians.Update(Technician);
+                    await _db.SaveChangesAsync();
+
+                    if (request.TechnicianDocs.Count != 0)
+                    {
+                        foreach (var item in request.TechnicianDocs)
+                        {
+                            var technicianDocs = new TechnicianDocs { TechnicianDocId = Guid.NewGuid(), File = item.File.ToArray(), FileName = item.FileName, FileType = item.FileType, Technician = Technician };
+                            _db.TechnicianDocs.Add(technicianDocs);
+                            await _db.SaveChangesAsync();
+                        }
+                    }
+                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + User?.FirstName + User?.LastName + " actualizado con éxito." });
+                }
+
+                return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = "Error actualizando trabajo.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
+            }
+            catch (Exception ex)
+            {
+                return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
+            }
+        }
+
+        //Vista selectiva del trabajo de un técnico
+
+        /// <summary>
+        /// The ViewTechnicianById.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianLookupModel"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianDocsModel}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public async override Task<TechnicianDocsModel> ViewTechnicianById(TechnicianLookupModel request, ServerCallContext context)
+        {
+            try
+            {
+                var TechnicianDocsModel = new TechnicianDocsModel();
+                var ifExists = await _db.TechnicianDocs.Where(i => i.TechnicianDocId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
+
+                if (ifExists != null)
+                {
+                    TechnicianDocsModel.TechnicianDocId = ifExists.TechnicianDocId.ToString();
+                    TechnicianDocsModel.FileType = ifExists.FileType;
+                    TechnicianDocsModel.FileName = ifExists.FileName;
+                    TechnicianDocsModel.File = ByteString.CopyFrom(ifExists.File);
+
+                    return await Task.FromResult(TechnicianDocsModel);
+                }
+                else
+                {
+                    TechnicianDocsModel.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    return await Task.FromResult(TechnicianDocsModel);
+                }
+            }
+            catch (Exception ex)
+            {
+                var model = new TechnicianDocsModel { Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } };
+                return await Task.FromResult(model);
+            }
+        }
+
+        /// <summary>
+        /// The GetTechnicianById.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianLookupModel"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianRequest}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public async override Task<TechnicianRequest> GetTechnicianById(TechnicianLookupModel request, ServerCallContext context)
+        {
+            try
+            {
+                var response = new TechnicianRequest();
+                var ifExists = await _db.Technicians
+                    .Where(i => i.TechnicianId == Guid.Parse(request.TechnicianId))
+                    .FirstOrDefaultAsync();
+
+                if (ifExists != null)
+                {
+                    response.TechnicianId = ifExists.TechnicianId.ToString();
+                    response.TechnicianUserId = ifExists.TechnicianUser?.UserId.ToString();
+                    response.TechnicianName = ifExists.TechnicianUser?.FirstName + ifExists.TechnicianUser?.LastName;
+                    response.ManagementId = ifExists.Management?.ManagementId.ToString();
+                    response.JobTitle = ifExists.JobTitle;
+                    response.Description = ifExists.Description;
+
+                    if (ifExists.Proof != null)
+                    {
+                        response.Proof = ByteString.CopyFrom(ifExists.Proof);
+                    }
+                    response.Status = ifExists.Status;
+                    response.Priorities = ifExists.Priorities;
+
+                    var technicianDocs = await _db.TechnicianDocs
+                    .Where(i => i.Technician == ifExists)
+                    .ToListAsync();
+
+                    if (technicianDocs != null)
+                    {
+                        var TechnicianDocsMap = new List<TechnicianDocsModel>();
+
+                        foreach (var TechnicianDoc in technicianDocs)
+                        {
+                            var TechnicianDocModel = new TechnicianDocsModel
+                            {
+                                TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
+                                FileName = TechnicianDoc.FileName,
+                                File = ByteString.CopyFrom(TechnicianDoc?.File),
+                                FileType = TechnicianDoc.FileType,
+                            };
+                            TechnicianDocsMap.Add(TechnicianDocModel);
+                        }
+                        response.TechnicianDocs.AddRange(TechnicianDocsMap);
+                    }
+                    return await Task.FromResult(response);
+                }
+                else
+                {
+
+                    response.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    return await Task.FromResult(response);
+                }
+            }
+            catch (Exception ex)
+            {
+                var model = new TechnicianRequest { Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } };
+                return await Task.FromResult(model);
+            }
+        }
+        //Get all de los trabajos de  los técnicos
+        /// <summary>
+        /// The GetAllTechnicians.
+        /// </summary>
+        /// <param name="request">The request<see cref="Empty"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechniciansList}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public override async Task<TechniciansList> GetAllTechnicians(Empty request, ServerCallContext context)
+        {
+            var Users = new List<TechnicianRequest>();
+
+            TechniciansList response = new TechniciansList();
+            try
+            {
+
+                var Technicians = await _db.Technicians.ToListAsync();
+
+                if (Technicians.Count != 0)
+                {
+                    foreach (var Technician in Technicians)
+                    {
+
+                        TechnicianRequest response1 = new TechnicianRequest
+                        {
+                            TechnicianId = Technician.TechnicianId.ToString(),
+                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
+                            ManagementId = Technician.Management?.ManagementId.ToString(),
+                            JobTitle = Technician.JobTitle,
+                            Description = Technician.Description,
+                            Remark = Technician.Remark,
+                            DateCreated = Technician.DateCreated.ToString(),
+                            DateModified = Technician.DateModified.ToString(),
+                            Status = Technician.Status,
+                            Priorities = Technician.Priorities
+                        };
+                        if (Technician.Proof != null)
+                        {
+                            response1.Proof = ByteString.CopyFrom(Technician.Proof);
+                        }
+                        Users.Add(response1);
+
+                        var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
+
+                        if (TechnicianDocs != null)
+                        {
+                            var TechnicianDocsMap = new List<TechnicianDocsModel>();
+
+                            foreach (var TechnicianDoc in TechnicianDocs)
+                            {
+                                var TechnicianDocModel = new TechnicianDocsModel
+                                {
+                                    TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
+                                    FileName = TechnicianDoc.FileName,
+                                    File = ByteString.CopyFrom(TechnicianDoc?.File),
+                                    FileType = TechnicianDoc.FileType,
+                                };
+                                TechnicianDocsMap.Add(TechnicianDocModel);
+                            }
+                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                        }
+                    }
+                    response.Items.AddRange(Users);
+                    return await Task.FromResult(response);
+                }
+                else
+                {
+                    response.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(response);
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(response);
+            }
+        }
+
+        /// <summary>
+        /// The GetAllTechniciansFilter.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianRequest"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechniciansList}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
+        public override async Task<TechniciansList> GetAllTechniciansFilter(TechnicianRequest request, ServerCallContext context)
+        {
+            var Users = new List<TechnicianRequest>();
+
+            TechniciansList response = new TechniciansList();
+            var fromDate = DateTime.Parse(request.DateCreated);
+            var toDate = DateTime.Parse(request.DateModified);
+            try
+            {
+                var Technicians = await _db.Technicians
+                                    .Where(i => i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
+                                    .ToListAsync();
+
+                if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities != 0 && request.Status != 0)
+                {
+                    // Primero: Filtrado por TechnicianUser, Prioridad y Estado
+                    Technicians = await _db.Technicians
+                                    .Where(i => i.Priorities == request.Priorities && i.Status == request.Status && i.TechnicianUser.UserId == Guid.Parse(request.TechnicianUserId) && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
+                                    .ToListAsync();
+                }
+                if (request.Priorities != 0 && request.Status != 0)
+                {
+                    // Filtrado por Prioridad y Estado
+                    Technicians = await _db.Technicians
+                                    .Where(i => i.Priorities == request.Priorities && i.Status == request.Status && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
+                                    .ToListAsync();
+                }
+
+                if (request.Priorities != 0)
+                {
+                    // Segundo: Filtrado por Prioridad
+                    Technicians = await _db.Technicians
+                        .Where(i => i.Priorities == request.Priorities && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
+                        .ToListAsync();
+                }
+
+                if (request.Status != 0)
+                {
+                    // Tercero: Filtrado por Estado
+                    Technicians = await _db.Technicians
+                        .Where(i => i.Status == request.Status && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
+                        .ToListAsync();
+                }
+
+                if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities != 0 && request.Status != 0)
+                {
+                    // Cuarto: Filtrado por TechnicianUser y Estado
+                    Technicians = await _db.Technicians
+                        .Where(i => i.Status == request.Status && i.TechnicianUser.UserId == Guid.Parse(request.TechnicianUserId) && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
+                        .ToListAsync();
+                }
+
+                if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities != 0 && request.Status != 0)
+                {
+                    // Quinto: Filtrado por TechnicianUser y Prioridad
+                    Technicians = await _db.Technicians
+                        .Where(i => i.Priorities == request.Priorities && i.TechnicianUser.UserId == Guid.Parse(request.TechnicianUserId) && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
+                        .ToListAsync();
+                }
+
+
+                if (Technicians.Count != 0)
+                {
+
+
+                    foreach (var Technician in Technicians)
+                    {
+                        TechnicianRequest response1 = new TechnicianRequest
+                        {
+                            TechnicianId = Technician.TechnicianId.ToString(),
+                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
+                            ManagementId = Technician.Management?.ManagementId.ToString(),
+                            JobTitle = Technician.JobTitle,
+                            Remark = Technician.Remark != null ? Technician.Remark : "",
+                            Description = Technician.Description,
+                            DateCreated = Technician.DateCreated.ToString(),
+                            DateModified = Technician.DateModified.ToString() != null ? Technician.DateModified.ToString() : "",
+                            Status = Technician.Status,
+                            Priorities = Technician.Priorities
+                        };
+                        if (Technician.Proof != null)
+                        {
+                            response1.Proof = ByteString.CopyFrom(Technician.Proof);
+                        }
+                        Users.Add(response1);
+                        var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
+
+                        if (TechnicianDocs != null)
+                        {
+                            var TechnicianDocsMap = new List<TechnicianDocsModel>();
+
+                            foreach (var TechnicianDoc in TechnicianDocs)
+                            {
+                                var TechnicianDocModel = new TechnicianDocsModel
+                                {
+                                    TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
+                                    FileName = TechnicianDoc.FileName,
+                                    File = ByteString.CopyFrom(TechnicianDoc?.File),
+                                    FileType = TechnicianDoc.FileType,
+                                };
+                                TechnicianDocsMap.Add(TechnicianDocModel);
+                            }
+                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                        }
+                    }
+                    response.Items.AddRange(Users);
+                    return await Task.FromResult(response);
+                }
+                else
+                {
+                    response.Error = new ErrorModel { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NoContent), IsOk = false };
+                    return await Task.FromResult(response);
+                }
+            }
+            catch (Exception ex)
+            {
+                response.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(response);
+            }
+        }
+
+        //Get de la imagén del trabajo por AccountId
+        /// <summary>
+        /// The GetTechnicianImageByAccountId.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianImageRequest"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianImageResponse}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
+        public async override Task<TechnicianImageResponse> GetTechnicianImageByAccountId(TechnicianImageRequest request, ServerCallContext context)
+        {
+            try
+            {
+                var Technicians = await _db.Technicians
+                    .Where(i => i.TechnicianId == Guid.Parse(request.TechnicianId))
+                    .FirstOrDefaultAsync();
+                if (Technicians == null)
+                {
+                    return new TechnicianImageResponse
+                    {
+                        IsOk = false,
+                        Message = "No se encontraron documentos para este Id.",
+                        Error = new ErrorModel
+                        {
+                            Code = 404,
+                            Message = "No se encontraron documentos asociados con el Id proporcionado."
+                        }
+                    };
+                }
+
+                return new TechnicianImageResponse
+                {
+                    IsOk = true,
+                    Message = "Documentos obtenidos correctamente.",
+                    File = ByteString.CopyFrom(Technicians.Proof)
+                };
+            }
+            catch (Exception ex)
+            {
+                return new TechnicianImageResponse
+                {
+                    IsOk = false,
+                    Message = "Error interno al procesar la solicitud.",
+                    Error = new ErrorModel
+                    {
+                        Code = 500,
+                        Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty)
+                    }
+                };
+            }
+        }
+
+        //Get del documento del trabajo por AccountId
+        /// <summary>
+        /// The GetTechnicianDocByAccountId.
+        /// </summary>
+        /// <param name="request">The request<see cref="TechnicianImageRequest"/>.</param>
+        /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
+        /// <returns>The <see cref="Task{TechnicianImageResponse}"/>.</returns>
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
+        public async override Task<TechnicianImageResponse> GetTechnicianDocByAccountId(TechnicianImageRequest request, ServerCallContext context)
+        {
+            try
+            {
+                var techdoc = await _db.TechnicianDocs
+                    .Where(i => i.Technician.TechnicianId == Guid.Parse(request.TechnicianId))
+                    .FirstOrDefaultAsync();
+                if (techdoc == null)
+                {
+                    return new TechnicianImageResponse
+                    {
+                        IsOk = false,
+                        Message = "No se encontraron documentos para este Id.",
+                        Error = new ErrorModel
+                        {
+                            Code = 404,
+                            Message = "No se encontraron documentos asociados con el Id proporcionado."
+                        }
+                    };
+                }
+
+                return new TechnicianImageResponse
+                {
+                    IsOk = true,
+                    Message = "Documentos obtenidos correctamente.",
+                    File = ByteString.CopyFrom(techdoc.File)
+                };
+            }
+            catch (Exception ex)
+            {
+                return new TechnicianImageResponse
+                {
+                    IsOk = false,
+                    Message = "Error interno al procesar la solicitud.",
+                    Error = new ErrorModel
+                    {
+                        Code = 500,
+                        Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty)
+                    }
+                };
+            }
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System.Linq.Expressions;
+using System.Text.Json;
+using Grpc.Core;
+using Grpc.Core.Interceptors;
+using Microsoft.EntityFrameworkCore;
+using SOLRITRA.GrpcService.CustomExtensions.Filters;
+using SOLRITRA.GrpcService.Models.DTO;
+using SOLRITRA.GrpcService.Models.Filters;
+using SOLRITRA.GrpcService.Utility;
+using SOLRITRA.Utility;
+using SOLRITRA.Utility.DTO;
+using SOLRITRA.Utility.Enum;
+using SOLRITRA.Utility.Models;
+using SOLRITRA.Utility.Models.Identity;
+using SOLRITRA.Utility.Statics;
+using static SOLRITRA.GrpcService.Utility.Constants;
+
+namespace SOLRITRA.GrpcService.Services
+{
+    public partial class VisitorService : RpcVisitor.RpcVisitorBase
+    {
+        /// <summary>
+        /// Returns errors inside the reply's Error field rather than as gRPC status codes; callers
+        /// must check Error before reading visitor fields. Check order is fixed: not found, already
+        /// checked in, expired, missing creation date.
+        /// </summary>
+        public override async Task<VisitorRequest> LoadVisitorData(VisitorLookupModel request, ServerCallContext context)
+        {
+            VisitorRequest v = new VisitorRequest();
+            try
+            {
+                // Guid.Parse throws on a malformed id; the catch below turns that into a 500 reply
+                // instead of the 404 used for an unknown id.
+                var iVisitor = await _db.Visitors.Where(i => i.VisitorId == Guid.Parse(request.VisitorId))
+                .FirstOrDefaultAsync();
+                if (iVisitor is not null)
+                {
+                    if (iVisitor.IsCheckIn)
+                    {
+                        v.Error = new ErrorModel
+                        {
+                            Message = "El código ya ha sido utilizado. El visitante ya ha hecho check-in.",
+                            Code = 400,
+                            IsOk = false
+                        };
+                        var result = await Task.FromResult(v);
+                        return result;
+                    }
+
+                    // A record with no creation date is refused, since its age cannot be checked.
+                    if (iVisitor.DateCreated is not null)
+                    {
+                        // Age is measured against local time, so DateCreated must be stored in the
+                        // same local clock. A code created at 09:00 passes at 13:00 (exactly 4.0
+                        // hours) and fails at 13:01.
+                        var hoursDifference = DateTime.Now - iVisitor.DateCreated.Value;
+                        if (hoursDifference.TotalHours > 4.0)
+                        {
+                            v.Error = new ErrorModel
+                            {
+                                Message = "El código ha expirado. Han pasado más de 4 horas desde su generación.",
+                                Code = 400,
+                                IsOk = false
+                            };
+                            return await Task.FromResult(v);
+                        }
+                    }
+                    else
+                    {
+                        v.Error = new ErrorModel
+                        {
+                            Message = "No se pudo verificar la fecha de creación del registro.",
+                            Code = 500,
+                            IsOk = false
+                        };
+                        return await Task.FromResult(v);
+                    }
+
+                    v.VisitorId = iVisitor.VisitorId.ToString();
+                    v.Name = iVisitor.Name;
+                    v.VehicleNumber = iVisitor.VehicleNumber;
+                    // Residence, Building and Unit are not loaded by the query above, so these
+                    // names are null unless they are filled in some other way.
+                    v.ResidenceId = iVisitor.Residence?.ResidenceName ?? null;
+                    v.BuildingId = iVisitor.Building?.BuildingName;
+                    // The unit label joins prefix, floor and number with no separator, so prefix
+                    // "A", floor 3, unit 12 gives "A312".
+                    v.UnitId = iVisitor.Unit != null ? $"{iVisitor.Unit.UnitPrefix}{iVisitor.Unit.UnitFloorNumber}{iVisitor.Unit.UnitNumber}" : null; 
+                    v.ICNumber = iVisitor.ICNumber;
+                    v.PerpouseOfVisit = iVisitor.PerpouseOfVisit;
+                    v.VisitBy = iVisitor.VisitBy;
+                    v.IsPreVisit = iVisitor.IsPreVisit;
+                    v.IsCheckIn = iVisitor.IsCheckIn;
+                    v.IsCheckOut = iVisitor.IsCheckOut;
+                    return await Task.FromResult(v);
+                }
+
+                v.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                return await Task.FromResult(v);
+            }
+            catch (Exception ex)
+            {
+                var resp = new VisitorRequest();
+                resp.Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(System.Net.HttpStatusCode.InternalServerError), IsOk = false };
+                return await Task.FromResult(resp);
+            }
+        }
+    }
+}
