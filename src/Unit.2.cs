@@ -1,12 +1,8 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel;
-using SOLRITRA.GrpcService.Models;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.Utility.Classes;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Services;
-using SOLRITRA.Utility.Interfaces;
 
 namespace SOLRITRA.GrpcService
 {

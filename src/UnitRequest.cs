@@ -1,12 +1,9 @@
 using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using Google.Protobuf.WellKnownTypes;
-using SOLRITRA.GrpcService.Models;
+using SOLRITRA.GrpcService.Protos;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.Utility.Classes;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Services;
-using SOLRITRA.Utility.Interfaces;
 using System;
 using static System.Net.Mime.MediaTypeNames;
 using pb = global::Google.Protobuf;

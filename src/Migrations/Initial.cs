@@ -5,6 +5,8 @@ using SOLRITRA.GrpcService.Context;
 
 namespace SOLRITRA.GrpcService.Migrations
 {
+    [Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(AppDbContext))]
+    [Migration("20231001000000_Initial")]
     public partial class Initial : Migration
     {
         /// <summary>
@@ -69,6 +71,9 @@ namespace SOLRITRA.GrpcService.Migrations
 
             migrationBuilder.DropTable(
                 name: "slots");
+
+            migrationBuilder.DropTable(
+                name: "technician_docs");
 
             migrationBuilder.DropTable(
                 name: "technicians");
