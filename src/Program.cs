@@ -1,4 +1,6 @@
 using Microsoft.EntityFrameworkCore;
+using SOLRITRA.GrpcService;
+using SOLRITRA.GrpcService.Authenticator;
 using SOLRITRA.GrpcService.Context;
 
 // The code writes DateTime.Now into timestamp-without-time-zone columns.
@@ -12,6 +14,21 @@ builder.Services.AddDbContext<AppDbContext>(options => options
     .UseSnakeCaseNamingConvention()
     .UseLazyLoadingProxies());
 
+// Token settings and the user look-ups, one per request (it uses the request's AppDbContext).
+builder.Services.AddScoped(sp =>
+{
+    var config = new AuthConfig(sp.GetRequiredService<AppDbContext>());
+    sp.GetRequiredService<IConfiguration>().GetSection("AuthConfig").Bind(config);
+    return config;
+});
+// Access tokens issued by JwtAuthenticationManager; role claims carry the [Authorize(Roles = ...)] names. No fallback policy.
+builder.Services.AddAuthentication("Bearer").AddJwtBearer("Bearer", o =>
+{
+    var auth = builder.Configuration.GetSection("AuthConfig");
+    o.TokenValidationParameters = JwtAuthenticationManager.Parameters(auth["AccessTokenSecret"], auth["Issuer"], auth["Audience"]);
+});
+builder.Services.AddAuthorization();
+
 var app = builder.Build();
 SOLRITRA.GrpcService.Utility.SendNotification.Configure(app.Configuration); // Firebase:*, Stripe:* settings
 WhatsAppSender.WhatsAppService.Configure(app.Configuration);              // WhatsApp:ApiUrl
@@ -20,6 +37,9 @@ using (var scope = app.Services.CreateScope())
 {
     scope.ServiceProvider.GetRequiredService<AppDbContext>().Database.Migrate();
 }
+
+app.UseAuthentication();
+app.UseAuthorization();
 
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
