@@ -41,6 +41,8 @@ using (var scope = app.Services.CreateScope())
 app.UseAuthentication();
 app.UseAuthorization();
 
+app.MapGrpcService<SOLRITRA.GrpcService.Services.AuthenticationService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.UserService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();

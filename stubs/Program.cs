@@ -68,6 +68,7 @@ namespace SOLRITRA.Stubs
                 ContentRootPath = AppContext.BaseDirectory,
                 ApplicationName = typeof(StubServer).Assembly.GetName().Name,
             });
+            builder.Configuration.Sources.Clear(); // not the settings of a program that hosts it in-process
             builder.Logging.ClearProviders();
             builder.Services.AddSingleton<MessageLog>();
             var app = builder.Build();

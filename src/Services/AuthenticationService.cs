@@ -11,8 +11,8 @@ using SOLRITRA.GrpcService.Context;
 using SOLRITRA.GrpcService.Authenticator;
 using SOLRITRA.Utility.Models;
 using WhatsAppSender;
-using AccountRole = SOLRITRA.Utility.Models.AccountRole;
-using Status = SOLRITRA.Utility.Models.Status;
+using AccountRole = SOLRITRA.GrpcService.AccountRoleModel;
+using Status = SOLRITRA.GrpcService.StatusModel;
 namespace SOLRITRA.GrpcService.Services
 {
     public class AuthenticationService :RpcAuthentication.RpcAuthenticationBase
@@ -614,6 +614,8 @@ namespace SOLRITRA.GrpcService.Services
                     RefreshTokenExpirationMinutes = _authConfig.RefreshTokenExpirationMinutes,
                     Id = checkUser?.UserId.ToString(),
                     RefreshToken = request.RefreshToken,
+                    ResidenceId = checkUser?.Residence?.ResidenceId.ToString(),
+                    ResidenceName = checkUser?.Residence?.ResidenceName,
                 };
                 if (checkUser?.Role != null)
                 {
@@ -715,7 +717,7 @@ namespace SOLRITRA.GrpcService.Services
                     ifExists.DeviceToken = request.DeviceToken;
                     await _db.SaveChangesAsync();
                     return await Task.FromResult(new DeviceTokenResponse()
-                        { Response = "Notificaciones Push activadas.", Error = new ErrorModel() { IsOk = false}});
+                        { Response = "Notificaciones Push activadas.", Error = new ErrorModel() { IsOk = true}});
                 }
                 return await Task.FromResult(new DeviceTokenResponse()
                     { Response = "Id de Usuario no encontrado.", Error = new ErrorModel() { IsOk = false}});

@@ -9,6 +9,8 @@ using System.Net.Mail;
 using System.Security.Cryptography;
 using HandlebarsDotNet;
 using Newtonsoft.Json.Linq;
+using AccountRole = SOLRITRA.GrpcService.AccountRoleModel;
+using Status = SOLRITRA.GrpcService.StatusModel;
 
 namespace SOLRITRA.GrpcService.Services
 {
@@ -70,7 +72,7 @@ namespace SOLRITRA.GrpcService.Services
                         newUser.Role = roleList;
                     }
 
-                    if (request.ResidenceId != null)
+                    if (!string.IsNullOrEmpty(request.ResidenceId))
                     {
                         var residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                         if (residence != null)
@@ -180,23 +182,23 @@ namespace SOLRITRA.GrpcService.Services
             {
                 try
                 {
-                    if (request.FirstName != null)
+                    if (!string.IsNullOrEmpty(request.FirstName))
                         user.FirstName = request.FirstName;
                     else
                         user.FirstName = user.FirstName;
 
-                    if (request.LastName != null)
+                    if (!string.IsNullOrEmpty(request.LastName))
                         user.LastName = request.LastName;
                     else
                         user.LastName = user.LastName;
 
 
-                    if (request.Email != null)
+                    if (!string.IsNullOrEmpty(request.Email))
                         user.Email = request.Email;
                     else
                         user.Email = user.Email;
 
-                    if (request.DOB != null)
+                    if (!string.IsNullOrEmpty(request.DOB))
                         user.DOB = request.DOB;
                     else
                         user.DOB = user.DOB;
@@ -231,7 +233,7 @@ namespace SOLRITRA.GrpcService.Services
                     else
                         user.Passport = user.Passport;
 
-                    if (request.PhoneNumber != null)
+                    if (!string.IsNullOrEmpty(request.PhoneNumber))
                         user.PhoneNumber = request.PhoneNumber;
                     else
                         user.PhoneNumber = user.PhoneNumber;
@@ -256,7 +258,7 @@ namespace SOLRITRA.GrpcService.Services
                     else
                         user.ProfilePicture = user.ProfilePicture;
 
-                    if (request.Role != null)
+                    if (request.Role.Count > 0)
                     {
                         var roleList = new List<AccountRole>();
 
@@ -267,7 +269,7 @@ namespace SOLRITRA.GrpcService.Services
                         user.Role = roleList;
                     }
 
-                    if (request.ModifiedBy != null)
+                    if (!string.IsNullOrEmpty(request.ModifiedBy))
                         user.ModifiedBy = Guid.Parse(request.ModifiedBy);
                     else
                         user.ModifiedBy = user.ModifiedBy;
@@ -290,7 +292,7 @@ namespace SOLRITRA.GrpcService.Services
                     user.ModifiedCount = user.ModifiedCount + 1;
                     user.DateModified = DateTime.Now;
 
-                    if (request.ResidenceId != null)
+                    if (!string.IsNullOrEmpty(request.ResidenceId))
                     {
                         var residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                         if (residence != null)
@@ -356,14 +358,14 @@ namespace SOLRITRA.GrpcService.Services
                 if (data != null)
                 {
                     userRequest.UserId = data.UserId.ToString();
-                    userRequest.FirstName = data.FirstName;
-                    userRequest.LastName = data.LastName;
-                    userRequest.Email = data.Email;
+                    userRequest.FirstName = data.FirstName ?? "";
+                    userRequest.LastName = data.LastName ?? "";
+                    userRequest.Email = data.Email ?? "";
                     userRequest.NRIC = data.NRIC;
                     userRequest.Passport = data.Passport;
-                    userRequest.PhoneNumber = data.PhoneNumber;
+                    userRequest.PhoneNumber = data.PhoneNumber ?? "";
                     userRequest.Status = data.Status;
-                    userRequest.DOB = data.DOB;
+                    userRequest.DOB = data.DOB ?? "";
                     userRequest.Gender = data.Gender;
                     userRequest.Nationality = data.Nationality;
                     userRequest.Occupation = data.Occupation;
@@ -375,7 +377,7 @@ namespace SOLRITRA.GrpcService.Services
                     if (data.Residence != null)
                     {
                         userRequest.ResidenceId = data.Residence.ResidenceId.ToString();
-                        userRequest.ResidenceName = data.Residence.ResidenceName;
+                        userRequest.ResidenceName = data.Residence.ResidenceName ?? "";
                     }
 
                     if (data.Role != null)
@@ -437,15 +439,15 @@ namespace SOLRITRA.GrpcService.Services
                         var user = new UserRequest()
                         {
                             UserId = data.UserId.ToString(),
-                            FirstName = data.FirstName,
-                            LastName = data.LastName,
-                            Email = data.Email,
+                            FirstName = data.FirstName ?? "",
+                            LastName = data.LastName ?? "",
+                            Email = data.Email ?? "",
                             NRIC = data.NRIC,
                             Passport = data.Passport,
-                            PhoneNumber = data.PhoneNumber,
-                            ProfilePicture = Google.Protobuf.ByteString.CopyFrom(data.ProfilePicture),
+                            PhoneNumber = data.PhoneNumber ?? "",
+                            ProfilePicture = Google.Protobuf.ByteString.CopyFrom(data.ProfilePicture ?? new byte[0]),
                             Status = data.Status,
-                            DOB = data.DOB,
+                            DOB = data.DOB ?? "",
                             Gender = data.Gender,
                             Nationality = data.Nationality,
                             Occupation = data.Occupation,
@@ -524,15 +526,15 @@ namespace SOLRITRA.GrpcService.Services
                         var user = new UserRequest()
                         {
                             UserId = data.UserId.ToString(),
-                            FirstName = data.FirstName,
-                            LastName = data.LastName,
-                            Email = data.Email,
+                            FirstName = data.FirstName ?? "",
+                            LastName = data.LastName ?? "",
+                            Email = data.Email ?? "",
                             NRIC = data.NRIC,
                             Passport = data.Passport,
-                            PhoneNumber = data.PhoneNumber,
-                            ProfilePicture = Google.Protobuf.ByteString.CopyFrom(data.ProfilePicture),
+                            PhoneNumber = data.PhoneNumber ?? "",
+                            ProfilePicture = Google.Protobuf.ByteString.CopyFrom(data.ProfilePicture ?? new byte[0]),
                             Status = data.Status,
-                            DOB = data.DOB,
+                            DOB = data.DOB ?? "",
                             Gender = data.Gender,
                             Nationality = data.Nationality,
                             Occupation = data.Occupation,

@@ -1,0 +1,36 @@
+using Grpc.Core;
+using SOLRITRA.Utility.Models;
+using Xunit;
+
+namespace SOLRITRA.GrpcService.Tests;
+
+[Collection("app")]
+public class UserTests(AppFixture app)
+{
+    Task<TResp> Users<TReq, TResp>(string method, TReq req, string token) where TReq : class, Google.Protobuf.IMessage<TReq>, new()
+        where TResp : class, Google.Protobuf.IMessage<TResp>, new() => app.Call<TReq, TResp>("user.RpcUser", method, req, token);
+
+    [Fact]
+    public async Task UsersAreUpdatedReadListedAndDeletedByTheRolesTheAttributesName()
+    {
+        var residence = new Residence { ResidenceId = Guid.NewGuid(), ResidenceName = "Torre Norte", DateCreated = DateTime.Now };
+        app.Db(db => { db.Residences.Add(residence); return db.SaveChanges(); });
+        var (admin, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
+        var (userToken, resident) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
+        var id = new UserLookupModel { UserId = resident.UserId.ToString() };
+
+        var update = await Users<UserRequest, UserResponse>("UpdateUser", new() { UserId = id.UserId, FirstName = "Rosa", Occupation = "Chef" }, userToken);
+        Assert.True(update.IsOk, update.Error?.Message);
+        var got = await Users<UserLookupModel, UserRequest>("GetUserById", id, admin);
+        Assert.Equal(("Rosa", "Test", "Chef", "Torre Norte", resident.Email), (got.FirstName, got.LastName, got.Occupation, got.ResidenceName, got.Email));
+        Assert.Equal([AccountRoleModel.User], got.Role);
+        Assert.Contains((await Users<Empty, UsersList>("GetAllUsers", new(), admin)).Items, u => u.UserId == id.UserId);
+        Assert.Equal([id.UserId], (await Users<ResidenceUserLookupModel, UsersList>("GetAllResidentUsers",
+            new() { ResidenceId = residence.ResidenceId.ToString() }, admin)).Items.Select(u => u.UserId));
+
+        Assert.Equal(StatusCode.Unauthenticated, (await Assert.ThrowsAsync<RpcException>(() => Users<Empty, UsersList>("GetAllUsers", new(), null))).StatusCode);
+        Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() => Users<UserLookupModel, UserResponse>("DeleteUser", id, userToken))).StatusCode);
+        Assert.True((await Users<UserLookupModel, UserResponse>("DeleteUser", id, admin)).IsOk);
+        Assert.Null(app.Db(db => db.Users.Find(resident.UserId)));
+    }
+}
