@@ -29,6 +29,9 @@ builder.Services.AddAuthentication("Bearer").AddJwtBearer("Bearer", o =>
 });
 builder.Services.AddAuthorization();
 
+builder.Services.AddScoped<SOLRITRA.GrpcService.Data.IFacilityBookingService, SOLRITRA.GrpcService.Data.FacilityBookingRepository>();
+builder.Services.AddScoped<SOLRITRA.GrpcService.Services.CustomService.IMailService, SOLRITRA.GrpcService.Services.CustomService.MailService>();
+
 var app = builder.Build();
 SOLRITRA.GrpcService.Utility.SendNotification.Configure(app.Configuration); // Firebase:*, Stripe:* settings
 WhatsAppSender.WhatsAppService.Configure(app.Configuration);              // WhatsApp:ApiUrl
@@ -43,6 +46,9 @@ app.UseAuthorization();
 
 app.MapGrpcService<SOLRITRA.GrpcService.Services.AuthenticationService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.UserService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.FacilityService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.SlotService>();
+app.MapGrpcService<SOLRITRA.GrpcService.FacilityBookingService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();

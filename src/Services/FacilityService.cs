@@ -61,8 +61,8 @@ namespace SOLRITRA.GrpcService.Services
                     .FirstOrDefaultAsync(x => x.FacilityId == Guid.Parse(request.FacilityId));
                 if (ifExists != null)
                 {
-                    if (request.Name != null) ifExists.Name = request.Name; else ifExists.Name = ifExists.Name;
-                    if (request.Description != null) ifExists.Description = request.Description; else ifExists.Description = ifExists.Description;
+                    if (!string.IsNullOrEmpty(request.Name)) ifExists.Name = request.Name; else ifExists.Name = ifExists.Name;
+                    if (!string.IsNullOrEmpty(request.Description)) ifExists.Description = request.Description; else ifExists.Description = ifExists.Description;
                     if (request.Status != FacilityStatus.Unspecified) ifExists.Status = request.Status; else ifExists.Status = ifExists.Status;
                     ifExists.DateModified = System.DateTime.Now;
                     _db.Facilitys.Update(ifExists);

@@ -310,7 +310,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                                 .Include(s => s.Facility)
                                 .FirstOrDefaultAsync(s => s.SlotId == Guid.Parse(request.SlotId));
 
-            if (slot == null || slot.Status != SOLRITRA.Utility.Models.Status.Enable)
+            if (slot == null || slot.Status != StatusModel.Enable)
             {
                 response.IsSlotActive = false;
                 response.Error = new ErrorModel
@@ -325,7 +325,7 @@ public class SlotService : RpcSlot.RpcSlotBase
             // Verificar si hay horarios habilitados para el día solicitado
             var dayOfWeek = (System.DayOfWeek)Enum.Parse(typeof(System.DayOfWeek), request.DayOfWeek.ToString());
             var facilitySchedules = await _db.FacilitySchedules
-                .Where(fs => fs.Day == dayOfWeek && fs.SlotId == Guid.Parse(request.SlotId) && fs.Status == SOLRITRA.Utility.Models.Status.Enable)
+                .Where(fs => fs.Day == dayOfWeek && fs.SlotId == Guid.Parse(request.SlotId) && fs.Status == StatusModel.Enable)
                 .ToListAsync();
 
             if (!facilitySchedules.Any())
@@ -370,7 +370,7 @@ public class SlotService : RpcSlot.RpcSlotBase
             string dateString = request.Date.ToString().Replace("-", "/");
             // Obtener reservas existentes para la fecha solicitada, filtrando solo reservas activas
             var bookings = await _db.FacilityBookings
-                               .Where(fb => fb.Status == SOLRITRA.Utility.Models.Status.Enable && fb.Date.Contains(dateString))
+                               .Where(fb => fb.Status == StatusModel.Enable && fb.SlotId == slot.SlotId)
                                .ToListAsync();
 
             // Filtrar los rangos de tiempo disponibles
@@ -383,7 +383,7 @@ public class SlotService : RpcSlot.RpcSlotBase
 
                     return !bookings.Any(b =>
                     {
-                        if (!DateTime.TryParseExact(b.Date, "d/M/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime bookingDate))
+                        if (!DateTime.TryParseExact(b.Date, "d/M/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime bookingDate) || bookingDate.Date != requestedDate.Date)
                             return false;
 
                         TimeSpan bookingTime = bookingDate.TimeOfDay;
@@ -445,7 +445,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                     Slot = x,
                     Residence = x.Residence,
                     Facility = x.Facility,
-                    FacilitySchedules = x.FacilitySchedules.OrderBy(fs => fs.Id).ToList()
+                    FacilitySchedules = x.FacilitySchedules.OrderBy(fs => fs.Day).ToList()
                 })
                 .FirstOrDefaultAsync();
 

@@ -8,6 +8,6 @@ namespace SOLRITRA.Utility.Models
         public DateTime DateModified { get; set; }
         public string Description { get; set; }
         public string Name { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.FacilityStatus Status { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace SOLRITRA.Utility.Models
         public string Remark { get; set; }
         public Guid? ResidenceId { get; set; }
         public Guid? SlotId { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.StatusModel Status { get; set; }
         public Guid? UserId { get; set; }
         public virtual Facility Facility { get; set; }
         public virtual Residence Residence { get; set; }

@@ -7,7 +7,7 @@ namespace SOLRITRA.Utility.Models
         public Guid FacilityId { get; set; }
         public Guid SlotId { get; set; }
         public DayOfWeek Day { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.StatusModel Status { get; set; }
         public string WorkingHoursJson { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace SOLRITRA.Utility.Models
         public string People { get; set; }
         public Guid? ResidenceId { get; set; }
         public string SlotName { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.StatusModel Status { get; set; }
         public string To { get; set; }
         public virtual Facility Facility { get; set; }
         public virtual Residence Residence { get; set; }
