@@ -291,7 +291,7 @@ namespace SOLRITRA.GrpcService
         private static readonly Method<InquiryLookupModel, InquiryRequest> __Method_GetInquiryById = new Method<InquiryLookupModel, InquiryRequest>(MethodType.Unary, __ServiceName, "GetInquiryById", __Marshaller_inquiry_InquiryLookupModel, __Marshaller_inquiry_InquiryRequest);
         private static readonly Method<ResInquiryLookupModel, InquirysList> __Method_GetAllInquirys = new Method<ResInquiryLookupModel, InquirysList>(MethodType.Unary, __ServiceName, "GetAllInquirys", __Marshaller_inquiry_ResInquiryLookupModel, __Marshaller_inquiry_InquirysList);
 
-        public static ServiceDescriptor Descriptor => InquiryReflection.Descriptor.Services[0];
+        public static Google.Protobuf.Reflection.ServiceDescriptor Descriptor => InquiryReflection.Descriptor.Services[0];
 
         [BindServiceMethod(typeof(RpcInquiry), "BindService")]
         public abstract class RpcInquiryBase

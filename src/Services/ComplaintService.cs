@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 using SOLRITRA.GrpcService.Context;
 using SOLRITRA.GrpcService.Utility;
-using SOLRITRA.GrpcService.WhatsAppSender;
+using WhatsAppSender;
 using SOLRITRA.Utility.Models;
 using System.Net;
 
@@ -25,8 +25,8 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var User = new SOLRITRA.Utility.Models.User();
-                var Residence = new SOLRITRA.Utility.Models.Residence();
+                SOLRITRA.Utility.Models.User User = null;
+                SOLRITRA.Utility.Models.Residence Residence = null;
 
                 if(request.UserId != null && request.UserId != "" && request.ResidenceId != null && request.ResidenceId != "")
                 {

@@ -2,16 +2,13 @@ using Grpc.Core;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 using SOLRITRA.GrpcService.Context;
-using SOLRITRA.GrpcService.Pdf;
 using SOLRITRA.GrpcService.Protos;
-using SOLRITRA.Utility.Helpers;
 using SOLRITRA.Utility.Models;
 using SOLRITRA.Utility.Models.Inquiry;
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Threading.Tasks;
-using SOLRITRA.Utility.Models.Responses;
 using System.Linq;
 
 namespace SOLRITRA.GrpcService.Services
@@ -41,7 +38,7 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var inquiry = new Utility.Models.Inquiry.Inquiry
+                var inquiry = new SOLRITRA.Utility.Models.Inquiry.Inquiry
                 {
                     InquiryId = Guid.NewGuid(),
                     ResidenceId = Guid.Parse(request.ResidenceId),
@@ -73,6 +70,8 @@ namespace SOLRITRA.GrpcService.Services
                 if (ifExists != null)
                 {
                     ifExists.Status = request.Status != 0 ? request.Status : ifExists.Status;
+                    ifExists.Question = !string.IsNullOrEmpty(request.Subject) ? request.Subject : ifExists.Question;
+                    ifExists.Answer = !string.IsNullOrEmpty(request.Message) ? request.Message : ifExists.Answer;
                     ifExists.DateModified = DateTime.Now;
 
                     _db.Inquirys.Update(ifExists);
@@ -110,6 +109,8 @@ namespace SOLRITRA.GrpcService.Services
                     inquiryRequest.Subject = ifExists.Question;
                     inquiryRequest.Message = ifExists.Answer;
                     inquiryRequest.Status = ifExists.Status;
+                    inquiryRequest.DateCreated = ifExists.DateCreated.ToString();
+                    inquiryRequest.DateModified = ifExists.DateModified.ToString();
                     return await Task.FromResult(inquiryRequest);
                 }
                 else
@@ -152,7 +153,7 @@ namespace SOLRITRA.GrpcService.Services
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
 
                 //Busca solicitud
-                var inquirysFind = await _db.Inquirys.Where(x => x.ResidenceId == residence.ResidenceId).ToListAsync();
+                var inquirysFind = await _db.Inquirys.Where(x => x.ResidenceId == residence.ResidenceId).OrderByDescending(x => x.DateCreated).ToListAsync();
 
                 if (inquirysFind.Count > 0)
                 {
@@ -164,6 +165,8 @@ namespace SOLRITRA.GrpcService.Services
                             Subject = item.Question,
                             Message = item.Answer,
                             Status = item.Status,
+                            DateCreated = item.DateCreated.ToString(),
+                            DateModified = item.DateModified.ToString(),
                         };
                         inquirysRequest.Add(res);
                     }

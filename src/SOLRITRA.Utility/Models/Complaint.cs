@@ -8,7 +8,7 @@ namespace SOLRITRA.Utility.Models
         public DateTime DateModified { get; set; }
         public string Message { get; set; }
         public Guid? ResidenceId { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.StatusModel Status { get; set; }
         public string Subject { get; set; }
         public Guid? UserId { get; set; }
         public virtual Residence Residence { get; set; }

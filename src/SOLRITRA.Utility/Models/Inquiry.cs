@@ -9,6 +9,6 @@ namespace SOLRITRA.Utility.Models.Inquiry
         public DateTime DateModified { get; set; }
         public string Question { get; set; }
         public Guid ResidenceId { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.StatusModel Status { get; set; }
     }
 }
