@@ -49,6 +49,8 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.UserService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.FacilityService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.SlotService>();
 app.MapGrpcService<SOLRITRA.GrpcService.FacilityBookingService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.ComplaintService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.InquiryService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();
