@@ -3,13 +3,10 @@ using SOLRITRA.GrpcService.Context;
 using System.Net;
 using Microsoft.EntityFrameworkCore;
 using SOLRITRA.GrpcService.Utility;
-using SOLRITRA.Utility.EmailProvider;
-using SOLRITRA.Utility.GenericLogic;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Models.Assets;
 using System.Security.Cryptography;
 using Microsoft.AspNetCore.Authorization;
-using SOLRITRA.GrpcService.Middleware.Auth;
+using AccountRole = SOLRITRA.GrpcService.AccountRoleModel;
 
 namespace SOLRITRA.GrpcService.Services
 {
@@ -29,14 +26,14 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                Unit userunit = await _db.Units.Where(i => i.User.UserId == Guid.Parse(request.User)).SingleOrDefaultAsync();
+                Unit userunit = await _db.Units.Where(i => i.User.UserId == Guid.Parse(request.User)).FirstOrDefaultAsync();
                 if (userunit != null)
                 {
                     User user = await _db.Users
                             .Where(i => i.UserId == Guid.Parse(request.User))
                             .SingleOrDefaultAsync();
 
-                    Utility.Models.Panics.Panic Panic = new Utility.Models.Panics.Panic()
+                    SOLRITRA.Utility.Models.Panics.Panic Panic = new SOLRITRA.Utility.Models.Panics.Panic()
                     {
                         PanicId = Guid.NewGuid(),
                         ResidenceId = Guid.Parse(request.ResidenceId),

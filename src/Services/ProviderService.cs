@@ -2,7 +2,6 @@ using Grpc.Core;
 using Google.Protobuf;
 using SOLRITRA.GrpcService.Context;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Shared.Helper;
 using Microsoft.AspNetCore.Authorization;
 using System.Net;
 using System.Security.Claims;
@@ -72,12 +71,12 @@ namespace SOLRITRA.GrpcService.Services
                 var ifExists = await _db.SerProviders.Where(x => x.SerProviderId == Guid.Parse(request.SerProviderId)).FirstOrDefaultAsync();
                 if (ifExists != null)
                 {
-                    ifExists.CompanyName = request.CompanyName is null ? ifExists.CompanyName : request.CompanyName;
-                    ifExists.Description = request.Description is null ? ifExists.Description : request.Description;
-                    ifExists.PhoneNumber = request.PhoneNumber is null ? ifExists.PhoneNumber : request.PhoneNumber;
-                    ifExists.Link = request.Link is null ? ifExists.Link : request.Link;
-                    ifExists.Price = request.Price is null ? ifExists.Price : request.Price;
-                    ifExists.Natureofbusiness = request.Natureofbusiness is null ? ifExists.Natureofbusiness : request.Natureofbusiness;
+                    ifExists.CompanyName = string.IsNullOrEmpty(request.CompanyName) ? ifExists.CompanyName : request.CompanyName;
+                    ifExists.Description = string.IsNullOrEmpty(request.Description) ? ifExists.Description : request.Description;
+                    ifExists.PhoneNumber = string.IsNullOrEmpty(request.PhoneNumber) ? ifExists.PhoneNumber : request.PhoneNumber;
+                    ifExists.Link = string.IsNullOrEmpty(request.Link) ? ifExists.Link : request.Link;
+                    ifExists.Price = string.IsNullOrEmpty(request.Price) ? ifExists.Price : request.Price;
+                    ifExists.Natureofbusiness = string.IsNullOrEmpty(request.Natureofbusiness) ? ifExists.Natureofbusiness : request.Natureofbusiness;
                     ifExists.Status = request.Status != ProviderStatus.Pending? request.Status : ifExists.Status;
                     ifExists.Logo = request.Logo.Count() == 0 ? ifExists.Logo : request.Logo.ToByteArray();
                     ifExists.DateModified = DateTime.Now;

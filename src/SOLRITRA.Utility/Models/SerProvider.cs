@@ -14,7 +14,7 @@ namespace SOLRITRA.Utility.Models
         public string PhoneNumber { get; set; }
         public string Price { get; set; }
         public Guid? ResidenceId { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.ProviderStatus Status { get; set; }
         public virtual Residence Residence { get; set; }
     }
 }
