@@ -45,6 +45,7 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.AuthenticationService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.UserService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.PanicService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ProviderService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.TechnicianService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();

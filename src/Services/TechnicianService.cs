@@ -2,7 +2,7 @@ using Grpc.Core;
 using Google.Protobuf;
 using SOLRITRA.GrpcService;
 using SOLRITRA.GrpcService.Context;
-using SOLRITRA.GrpcService.Interceptor;
+using Status = SOLRITRA.GrpcService.StatusModel;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility.Models;
 using Microsoft.EntityFrameworkCore;
@@ -188,7 +188,7 @@ namespace SOLRITRA.GrpcService.Services
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
                             TechnicianName = Technician.TechnicianUser?.FirstName + " " + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.Name,
+                            ManagementId = Technician.Management?.Name ?? "",
                             JobTitle = Technician.JobTitle,
                             Description = Technician.Description,
                             Priorities = Technician.Priorities,
@@ -261,7 +261,7 @@ namespace SOLRITRA.GrpcService.Services
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
                             TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.Name,
+                            ManagementId = Technician.Management?.Name ?? "",
                             JobTitle = Technician.JobTitle,
                             Description = Technician.Description,
                             Priorities = Technician.Priorities,
@@ -332,10 +332,10 @@ namespace SOLRITRA.GrpcService.Services
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
                             TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.Name,
+                            ManagementId = Technician.Management?.Name ?? "",
                             JobTitle = Technician.JobTitle,
                             Description = Technician.Description,
-                            Remark = Technician.Remark,
+                            Remark = Technician.Remark ?? "",
                             Priorities = Technician.Priorities,
                             Status = Technician.Status,
                             DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy"),
@@ -372,7 +372,7 @@ namespace SOLRITRA.GrpcService.Services
             try
             {
                 var User = new User();
-                var Management = new Management();
+                Management Management = null;
                 SendNotification sendNotification = new SendNotification();
 
                 if (request.TechnicianUserId != null)
@@ -438,7 +438,7 @@ namespace SOLRITRA.GrpcService.Services
                 if (Technician != null)
                 {
                     var User = new User();
-                    var Management = new Management();
+                    Management Management = null;
                     if (request.TechnicianUserId != null)
                     {
                         User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
@@ -551,7 +551,7 @@ namespace SOLRITRA.GrpcService.Services
                     response.TechnicianId = ifExists.TechnicianId.ToString();
                     response.TechnicianUserId = ifExists.TechnicianUser?.UserId.ToString();
                     response.TechnicianName = ifExists.TechnicianUser?.FirstName + ifExists.TechnicianUser?.LastName;
-                    response.ManagementId = ifExists.Management?.ManagementId.ToString();
+                    response.ManagementId = ifExists.Management?.ManagementId.ToString() ?? "";
                     response.JobTitle = ifExists.JobTitle;
                     response.Description = ifExists.Description;
 
@@ -626,10 +626,10 @@ namespace SOLRITRA.GrpcService.Services
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
                             TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.ManagementId.ToString(),
+                            ManagementId = Technician.Management?.ManagementId.ToString() ?? "",
                             JobTitle = Technician.JobTitle,
                             Description = Technician.Description,
-                            Remark = Technician.Remark,
+                            Remark = Technician.Remark ?? "",
                             DateCreated = Technician.DateCreated.ToString(),
                             DateModified = Technician.DateModified.ToString(),
                             Status = Technician.Status,
@@ -756,7 +756,7 @@ namespace SOLRITRA.GrpcService.Services
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
                             TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.ManagementId.ToString(),
+                            ManagementId = Technician.Management?.ManagementId.ToString() ?? "",
                             JobTitle = Technician.JobTitle,
                             Remark = Technician.Remark != null ? Technician.Remark : "",
                             Description = Technician.Description,

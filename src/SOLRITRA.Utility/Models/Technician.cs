@@ -9,10 +9,10 @@ namespace SOLRITRA.Utility.Models
         public string Description { get; set; }
         public string JobTitle { get; set; }
         public Guid? ManagementId { get; set; }
-        public int Priorities { get; set; }
+        public SOLRITRA.GrpcService.PrioritiesModel Priorities { get; set; }
         public byte[] Proof { get; set; }
         public string Remark { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.StatusModel Status { get; set; }
         public bool isViewed { get; set; }
         public virtual Management Management { get; set; }
         public virtual User TechnicianUser { get; set; }
