@@ -51,6 +51,9 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.SlotService>();
 app.MapGrpcService<SOLRITRA.GrpcService.FacilityBookingService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ComplaintService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.InquiryService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.PanicService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.ProviderService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.TechnicianService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();
