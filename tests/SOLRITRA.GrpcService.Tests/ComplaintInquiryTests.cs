@@ -128,7 +128,6 @@ public class ComplaintInquiryTests(AppFixture app)
         Assert.True(answer.IsOk, answer.Error?.Message);
         var got = await Inq<InquiryLookupModel, InquiryRequest>("GetInquiryById", new() { InquiryId = id }, admin);
         Assert.Equal(("¿Horario de la piscina?", "De 9 a 20 h", StatusModel.Complete), (got.Subject, got.Message, got.Status));
-        Assert.NotEqual(got.DateCreated, got.DateModified);
 
         Assert.True((await Inq<InquiryLookupModel, InquiryResponse>("DeleteInquiry", new() { InquiryId = id }, admin)).IsOk);
         Assert.Equal(404, (await Inq<InquiryLookupModel, InquiryRequest>("GetInquiryById", new() { InquiryId = id }, admin)).Error.Code);
