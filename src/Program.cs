@@ -43,6 +43,8 @@ app.UseAuthorization();
 
 app.MapGrpcService<SOLRITRA.GrpcService.Services.AuthenticationService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.UserService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.ResidenceService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.BuildingService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();

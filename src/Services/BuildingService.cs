@@ -155,8 +155,8 @@ namespace SOLRITRA.GrpcService.Services
                 if (result != null)
                 {
                     model.BuildingId = result.BuildingId.ToString();
-                    model.BuildingName = result.BuildingName;
-                    model.BuildingPrefix = result.BuildingPrefix;
+                    model.BuildingName = result.BuildingName ?? "";
+                    model.BuildingPrefix = result.BuildingPrefix ?? "";
                     model.TotalFloor = result.TotalFloor;
                     model.UnitPerFloor = result.UnitPerFloor;
                     model.Description = result.Description;
@@ -211,8 +211,8 @@ namespace SOLRITRA.GrpcService.Services
                         var items = new BuildingRequest()
                         {
                             BuildingId = x.BuildingId.ToString(),
-                            BuildingName = x.BuildingName,
-                            BuildingPrefix = x.BuildingPrefix,
+                            BuildingName = x.BuildingName ?? "",
+                            BuildingPrefix = x.BuildingPrefix ?? "",
                             TotalFloor = x.TotalFloor,
                             UnitPerFloor = x.UnitPerFloor,
                             Description = x.Description,
@@ -225,7 +225,7 @@ namespace SOLRITRA.GrpcService.Services
                             var residence = new ResidenceRequest()
                             {
                                 ResidenceId = x.Residence.ResidenceId.ToString(),
-                                ResidenceName = x.Residence.ResidenceName,
+                                ResidenceName = x.Residence.ResidenceName ?? "",
                             };
 
                             items.Residence = residence;

@@ -38,7 +38,7 @@ namespace SOLRITRA.GrpcService.Services
                     residenceRequest.Address1 = request.Address1;
                     residenceRequest.Address2 = request.Address2;
                     residenceRequest.City = request.City;
-                    residenceRequest.State = request.State;
+                    residenceRequest.State = int.TryParse(request.State, out var state) ? state : 0;
                     residenceRequest.ZipCode = request.ZipCode;
                     residenceRequest.Country = request.Country;
                     residenceRequest.Description = request.Description;
@@ -171,7 +171,7 @@ namespace SOLRITRA.GrpcService.Services
                     ifExists.Address1 = request.Address1 != null ? request.Address1 : ifExists.Address1;
                     ifExists.Address2 = request.Address2 != null ? request.Address2 : ifExists.Address2;
                     ifExists.City = request.City != null ? request.City : ifExists.City;
-                    ifExists.State = request.State != null ? request.State : ifExists.State;
+                    ifExists.State = request.State != null ? (int.TryParse(request.State, out var state) ? state : 0) : ifExists.State;
                     ifExists.ZipCode = request.ZipCode != 0 ? request.ZipCode : ifExists.ZipCode;
                     ifExists.Country = request.Country != null ? request.Country : ifExists.Country;
                     ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
@@ -306,22 +306,22 @@ namespace SOLRITRA.GrpcService.Services
                 if (ifExists != null)
                 {
                     residenceRequest.ResidenceId = ifExists.ResidenceId.ToString();
-                    residenceRequest.ResidenceName = ifExists.ResidenceName;
+                    residenceRequest.ResidenceName = ifExists.ResidenceName ?? "";
                     residenceRequest.ResidenceType = ifExists.ResidenceType;
                     residenceRequest.PhoneNumber = ifExists.PhoneNumber;
                     residenceRequest.OfficeNumber = ifExists.OfficeNumber;
-                    residenceRequest.EmailAddress = ifExists.EmailAddress;
-                    residenceRequest.Address1 = ifExists.Address1;
+                    residenceRequest.EmailAddress = ifExists.EmailAddress ?? "";
+                    residenceRequest.Address1 = ifExists.Address1 ?? "";
                     residenceRequest.Address2 = ifExists.Address2;
-                    residenceRequest.City = ifExists.City;
-                    residenceRequest.State = ifExists.State;
+                    residenceRequest.City = ifExists.City ?? "";
+                    residenceRequest.State = ifExists.State.ToString();
                     residenceRequest.ZipCode = ifExists.ZipCode;
-                    residenceRequest.Country = ifExists.Country;
+                    residenceRequest.Country = ifExists.Country ?? "";
                     residenceRequest.Description = ifExists.Description;
                     residenceRequest.Status = ifExists.Status;
                     residenceRequest.Price = ifExists.Price;
-                    residenceRequest.SubscriptionStart = ifExists.SubscriptionStart;
-                    residenceRequest.SubscriptionEnd = ifExists.SubscriptionEnd;
+                    residenceRequest.SubscriptionStart = ifExists.SubscriptionStart ?? "";
+                    residenceRequest.SubscriptionEnd = ifExists.SubscriptionEnd ?? "";
 
                     if (ifExists.Buildings != null)
                     {
@@ -330,8 +330,8 @@ namespace SOLRITRA.GrpcService.Services
                         {
                             var resBuildingRequest = new ResBuilding();
                             resBuildingRequest.BuildingId = building.BuildingId.ToString();
-                            resBuildingRequest.BuildingName = building.BuildingName;
-                            resBuildingRequest.BuildingPrefix = building.BuildingPrefix;
+                            resBuildingRequest.BuildingName = building.BuildingName ?? "";
+                            resBuildingRequest.BuildingPrefix = building.BuildingPrefix ?? "";
                             resBuildingRequest.TotalFloor = building.TotalFloor;
                             resBuildingRequest.UnitPerFloor = building.UnitPerFloor;
                             resBuildingRequest.Description = building.Description;
@@ -350,7 +350,7 @@ namespace SOLRITRA.GrpcService.Services
                         foreach (var management in ifExists.Managements)
                         {
                             residenceRequest.ManagementId = management.ManagementId.ToString();
-                            residenceRequest.ManagementName = management.Name;
+                            residenceRequest.ManagementName = management.Name ?? "";
                         }
                     }
 
@@ -365,7 +365,7 @@ namespace SOLRITRA.GrpcService.Services
                                 var fa = new ResFacility
                                 {
                                     FacilityId = facility.Facility?.FacilityId.ToString(),
-                                    FacilityName = facility.Facility?.Name,
+                                    FacilityName = facility.Facility?.Name ?? "",
                                 };
                                 resFacility.Add(fa);
                             }
@@ -424,22 +424,22 @@ namespace SOLRITRA.GrpcService.Services
                         var residenceRequest = new ResidenceRequest
                         {
                             ResidenceId = item.ResidenceId.ToString(),
-                            ResidenceName = item.ResidenceName,
+                            ResidenceName = item.ResidenceName ?? "",
                             ResidenceType = item.ResidenceType,
                             PhoneNumber = item.PhoneNumber,
                             OfficeNumber = item.OfficeNumber,
-                            EmailAddress = item.EmailAddress,
-                            Address1 = item.Address1,
+                            EmailAddress = item.EmailAddress ?? "",
+                            Address1 = item.Address1 ?? "",
                             Address2 = item.Address2,
-                            City = item.City,
-                            State = item.State,
+                            City = item.City ?? "",
+                            State = item.State.ToString(),
                             ZipCode = item.ZipCode,
-                            Country = item.Country,
+                            Country = item.Country ?? "",
                             Description = item.Description,
                             Status = item.Status,
                             Price = item.Price,
-                            SubscriptionStart = item.SubscriptionStart,
-                            SubscriptionEnd = item.SubscriptionEnd,
+                            SubscriptionStart = item.SubscriptionStart ?? "",
+                            SubscriptionEnd = item.SubscriptionEnd ?? "",
                         };
 
                         if (item.Buildings != null)
@@ -450,8 +450,8 @@ namespace SOLRITRA.GrpcService.Services
                                 var g = new ResBuilding
                                 {
                                     BuildingId = building.BuildingId.ToString(),
-                                    BuildingName = building.BuildingName,
-                                    BuildingPrefix = building.BuildingPrefix,
+                                    BuildingName = building.BuildingName ?? "",
+                                    BuildingPrefix = building.BuildingPrefix ?? "",
                                     TotalFloor = building.TotalFloor,
                                     UnitPerFloor = building.UnitPerFloor,
                                     Description = building.Description,
@@ -472,7 +472,7 @@ namespace SOLRITRA.GrpcService.Services
                             foreach (var management in item.Managements)
                             {
                                 residenceRequest.ManagementId = management.ManagementId.ToString();
-                                residenceRequest.ManagementName = management.Name;
+                                residenceRequest.ManagementName = management.Name ?? "";
                             }
                         }
 
@@ -487,7 +487,7 @@ namespace SOLRITRA.GrpcService.Services
                                     var fa = new ResFacility
                                     {
                                         FacilityId = facility.Facility?.FacilityId.ToString(),
-                                        FacilityName = facility.Facility?.Name,
+                                        FacilityName = facility.Facility?.Name ?? "",
                                     };
 
                                     resFacility.Add(fa);

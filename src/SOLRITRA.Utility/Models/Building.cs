@@ -11,7 +11,7 @@ namespace SOLRITRA.Utility.Models
         public string Description { get; set; }
         public bool IsUnitCreated { get; set; }
         public Guid? ResidenceId { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.StatusModel Status { get; set; }
         public int TotalFloor { get; set; }
         public int UnitPerFloor { get; set; }
         public virtual Residence Residence { get; set; }
