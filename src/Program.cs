@@ -54,6 +54,8 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.InquiryService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.PanicService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ProviderService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.TechnicianService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.ResidenceService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.BuildingService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();
