@@ -25,7 +25,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
         try
         {
             var ifExists = await _db.Checkpoints
-                .FirstOrDefaultAsync(x => x.Title == request.Title);
+                .FirstOrDefaultAsync(x => x.Title == request.Title + " 1" && x.ResidenceId.ToString() == request.ResidenceId);
             if (ifExists == null)
             {
                 if (request.CheckpointCont != "0")
@@ -90,7 +90,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
             if (ifExists != null)
             {
                 // Update the values of property  
-                if (request.Title != null)
+                if (!string.IsNullOrEmpty(request.Title))
                     ifExists.Title = request.Title;
                 else
                     ifExists.Title = ifExists.Title;
@@ -215,7 +215,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
             {
 
                 Checkpoint.CheckpointId = ifExists.CheckpointId.ToString();
-                Checkpoint.Proof = ByteString.CopyFrom(ifExists.Proof);
+                Checkpoint.Proof = ByteString.CopyFrom(ifExists.Proof ?? Array.Empty<byte>());
                 Checkpoint.CheckDate = ifExists.CheckDate.ToString();
 
                 return await Task.FromResult(Checkpoint);
@@ -262,7 +262,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                     var res = new ResidenceRequest
                     {
                         ResidenceId = ifExists.Residence.ResidenceId.ToString(),
-                        ResidenceName = ifExists.Residence.ResidenceName
+                        ResidenceName = ifExists.Residence.ResidenceName ?? ""
                     };
 
                     Checkpoint.Residence = res;
@@ -318,7 +318,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                     {
                         CheckpointId = cus.CheckpointId.ToString(),
                         Title = cus.Title,
-                        File = ByteString.CopyFrom(cus.File),
+                        File = ByteString.CopyFrom(cus.File ?? Array.Empty<byte>()),
                         Description = cus.Description,
                         Status = cus.Status
                     };
@@ -327,7 +327,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                         var res = new ResidenceRequest
                         {
                             ResidenceId = cus.Residence.ResidenceId.ToString(),
-                            ResidenceName = cus.Residence.ResidenceName
+                            ResidenceName = cus.Residence.ResidenceName ?? ""
                         };
 
                         CheckpointRequest.Residence = res;
@@ -408,7 +408,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                             CheckpointId = VCheckpoint.Title,
                             UserId = VUser.FirstName + " " + VUser.LastName,
                             CheckDate = ser.CheckDate.ToString(),
-                            Proof = ByteString.CopyFrom(ser.Proof),
+                            Proof = ByteString.CopyFrom(ser.Proof ?? Array.Empty<byte>()),
                             Status = ser.Status,
                             VisiteCheckpointId = ser.GuardCheckpointId.ToString(),
                             Location = ser.Location
@@ -482,7 +482,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                             CheckpointId = VCheckpoint.Title,
                             UserId = VUser.FirstName + " " + VUser.LastName,
                             CheckDate = ser.CheckDate.ToString(),
-                            Proof = ByteString.CopyFrom(ser.Proof),
+                            Proof = ByteString.CopyFrom(ser.Proof ?? Array.Empty<byte>()),
                             Status = ser.Status,
                             VisiteCheckpointId = ser.GuardCheckpointId.ToString()
                         };

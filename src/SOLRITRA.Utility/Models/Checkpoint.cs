@@ -9,7 +9,7 @@ namespace SOLRITRA.Utility.Models
         public string Description { get; set; }
         public byte[] File { get; set; }
         public Guid? ResidenceId { get; set; }
-        public int Status { get; set; }
+        public SOLRITRA.GrpcService.StatusModel Status { get; set; }
         public string Title { get; set; }
         public virtual Residence Residence { get; set; }
     }
