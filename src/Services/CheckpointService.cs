@@ -411,7 +411,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                             Proof = ByteString.CopyFrom(ser.Proof ?? Array.Empty<byte>()),
                             Status = ser.Status,
                             VisiteCheckpointId = ser.GuardCheckpointId.ToString(),
-                            Location = ser.Location
+                            Location = ser.Location ?? ""
                         };
                         if (ser.Proof2 != null)
                         {

@@ -113,4 +113,22 @@ public class CheckpointTests(AppFixture app)
         var one = await Rpc<CheckpointRequest, CheckpointVisitRequest>("GetVisiteCheckpointById", new() { CheckpointId = visitId }, t2);
         Assert.Equal((cps[1].CheckpointId, "Ruta 2"), (one.CheckpointId, one.Proof.ToStringUtf8()));
     }
+
+    [Fact]
+    public async Task RowsWithoutFileProofOrResidenceNameAreStillReadAndListed()
+    {
+        var residenceId = NewResidence(null);
+        var (admin, guard) = await app.SignIn(AccountRoleModel.SuperAdministrator);
+        var cp = new Checkpoint { CheckpointId = Guid.NewGuid(), Title = "Sin QR", ResidenceId = residenceId, DateCreated = DateTime.Now };
+        var visit = new GuardCheckpoint { GuardCheckpointId = Guid.NewGuid(), CheckpointId = cp.CheckpointId, ResidenceId = residenceId, UserId = guard.UserId, CheckDate = DateTime.Now };
+        app.Db(db => { db.Checkpoints.Add(cp); db.GuardCheckpoints.Add(visit); return db.SaveChanges(); });
+        var list = await Rpc<ResCheckpointLookupModel, CheckpointsList>("GetAllCheckpoints", new() { ResidenceId = residenceId.ToString() }, admin);
+        Assert.Equal(("Sin QR", 0, ""), (list.Items.Single().Title, list.Items[0].File.Length, list.Items[0].Residence.ResidenceName));
+        Assert.Null((await Rpc<CheckpointLookupModel, CheckpointRequest>("GetCheckpointById", new() { CheckpointId = cp.CheckpointId.ToString() }, admin)).Error);
+        Assert.Single((await Rpc<ResCheckpointLookupModel, VisiteCheckpointsList>("GetAllVisiteCheckpoints", new() { ResidenceId = residenceId.ToString() }, admin)).Items);
+        string any = Guid.Empty.ToString(), today = DateTime.Now.ToString("yyyy-MM-dd");
+        Assert.Single((await Rpc<CheckpointVisitRequest, VisiteCheckpointsList>("GetAllVisiteFilterCheckpoints", new() { ResidenceId = residenceId.ToString(),
+            UserId = any, CheckpointId = any, DateCreated = today, DateModified = today }, admin)).Items);
+        Assert.Null((await Rpc<CheckpointRequest, CheckpointVisitRequest>("GetVisiteCheckpointById", new() { CheckpointId = visit.GuardCheckpointId.ToString() }, admin)).Error);
+    }
 }
