@@ -56,6 +56,7 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.ProviderService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.TechnicianService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ResidenceService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.BuildingService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.CheckpointService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();
