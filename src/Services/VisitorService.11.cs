@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using System.Net;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.Utility.Handlers;
 using SOLRITRA.Utility.Models;
 
 namespace SOLRITRA.GrpcService.Services

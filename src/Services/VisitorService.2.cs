@@ -8,10 +8,8 @@ using Google.Protobuf;
 using Grpc.Core;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.GrpcService.Repository;
 using SOLRITRA.GrpcService.Services;
 using SOLRITRA.Utility;
-using SOLRITRA.Utility.Classes;
 using SOLRITRA.Utility.Models;
 
 namespace SOLRITRA.GrpcService.Services
@@ -67,7 +65,7 @@ namespace SOLRITRA.GrpcService.Services
                             IsCheckOut = i.IsCheckOut,
                             CheckIn = i.CheckIn.ToString(),
                             CheckOut = i.CheckOut.ToString(),
-                            ICProof = ByteString.CopyFrom(i.File)
+                            ICProof = ByteString.CopyFrom(i.File ?? new byte[0])
                         });
                     }
                     list.Items.AddRange(data);

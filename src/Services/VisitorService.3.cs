@@ -1,7 +1,6 @@
 using Grpc.Core;
 using Microsoft.EntityFrameworkCore;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Services;
 using System.Net;
 
 namespace SOLRITRA.GrpcService.Services;

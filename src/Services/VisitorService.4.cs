@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.GrpcService.DB;
 using SOLRITRA.Utility;
 using System.Net;
 using System.Net.Sockets;

@@ -1,7 +1,6 @@
 using System.Net;
 using Grpc.Core;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.Utilities;
 using SOLRITRA.Utility.Models;
 
 namespace SOLRITRA.GrpcService.Services

@@ -4,12 +4,11 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Primitives;
 using Newtonsoft.Json;
 using SOLRITRA.Utility.Models;
-using RpcVisitor;
 using static Google.Protobuf.WellKnownTypes.Empty;
 
 namespace SOLRITRA.GrpcService.Services
 {
-    public partial class VisitorService : RpcVisitor.RpcVisitor.RpcVisitorBase
+    public partial class VisitorService : RpcVisitor.RpcVisitorBase
     {
         public override async Task<VisitorsList> CreateVisitor(VisitorRequest request, ServerCallContext context)
         {

@@ -3,17 +3,9 @@ using System.Text.Json;
 using Grpc.Core;
 using Grpc.Core.Interceptors;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.GrpcService.CustomExtensions.Filters;
-using SOLRITRA.GrpcService.Models.DTO;
-using SOLRITRA.GrpcService.Models.Filters;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility;
-using SOLRITRA.Utility.DTO;
-using SOLRITRA.Utility.Enum;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Models.Identity;
-using SOLRITRA.Utility.Statics;
-using static SOLRITRA.GrpcService.Utility.Constants;
 
 namespace SOLRITRA.GrpcService.Services
 {

@@ -34,7 +34,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     {
         try
         {
-            var residence = _db.Residences.FirstOrDefault(x => x.Uuid == request.ResidenceUuid);
+            var residence = _db.Residences.FirstOrDefault(x => x.ResidenceId.ToString() == request.ResidenceUuid);
             if (residence is null)
                 return await Task.FromResult(new VisitorResponse
                 {
@@ -74,7 +74,9 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 UserId = Guid.Parse(request.UserId),
                 UnitId = string.IsNullOrEmpty(request.UnitId) ? null : Guid.Parse(request.UnitId),
                 BuildingId = string.IsNullOrEmpty(request.BuildingId) ? null : Guid.Parse(request.BuildingId),
-                IsPreVisitor = true,
+                IsPreVisit = true,
+                VisitorType = request.VisitorType,
+                DateCreated = DateTime.Now,
                 ResidenceId = residence.ResidenceId
             };
 
@@ -94,7 +96,6 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 var parking = new Parking
                 {
                     ParkingId = Guid.NewGuid(),
-                    ParkingNumber = request.VehicleNumber,
                     ParkingType = ParkingType.Overnight,
                     Available = false,
                     ParkingStatus = ParkingStatus.Occupied,
@@ -103,6 +104,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 };
 
                 await _db.Parkings.AddAsync(parking);
+                addVisitor.ParkingId = parking.ParkingId;
             }
 
             await _db.SaveChangesAsync();
@@ -142,7 +144,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     {
         try
         {
-            var residence = _db.Residences.FirstOrDefault(x => x.Uuid == request.ResidenceUuid);
+            var residence = _db.Residences.FirstOrDefault(x => x.ResidenceId.ToString() == request.ResidenceUuid);
             if (residence is null)
                 return await Task.FromResult(new VisitorResponse
                 {
@@ -182,7 +184,9 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 UserId = Guid.Parse(request.UserId),
                 UnitId = string.IsNullOrEmpty(request.UnitId) ? null : Guid.Parse(request.UnitId),
                 BuildingId = string.IsNullOrEmpty(request.BuildingId) ? null : Guid.Parse(request.BuildingId),
-                IsPreVisitor = true,
+                IsPreVisit = true,
+                VisitorType = request.VisitorType,
+                DateCreated = DateTime.Now,
                 ResidenceId = residence.ResidenceId
             };
 
@@ -202,7 +206,6 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 var parking = new Parking
                 {
                     ParkingId = Guid.NewGuid(),
-                    ParkingNumber = request.VehicleNumber,
                     ParkingType = ParkingType.Overnight,
                     Available = false,
                     ParkingStatus = ParkingStatus.Occupied,
@@ -211,6 +214,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 };
 
                 await _db.Parkings.AddAsync(parking);
+                addVisitor.ParkingId = parking.ParkingId;
             }
 
             await _db.SaveChangesAsync();
@@ -254,8 +258,8 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
 
             if (ifExists is not null)
             {
-                ifExists.Name = request.Name is not null ? request.Name : ifExists.Name;
-                ifExists.VehicleNumber = request.VehicleNumber is not null
+                ifExists.Name = !string.IsNullOrEmpty(request.Name) ? request.Name : ifExists.Name;
+                ifExists.VehicleNumber = !string.IsNullOrEmpty(request.VehicleNumber)
                     ? request.VehicleNumber
                     : ifExists.VehicleNumber;
 
@@ -334,7 +338,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
 
                 var parking = await _db.Parkings.FirstOrDefaultAsync(i => i.ParkingId == ifExists.ParkingId);
 
-                if (parking is not null)
+                if (parking is not null && !request.IsCheckIn)
                 {
                     parking.VisitorId = Guid.Empty;
                     await _db.SaveChangesAsync();
@@ -391,7 +395,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
             .FirstOrDefaultAsync();
 
         var residence = await _db.Residences
-            .Where(i => i.Uuid == buildingGet!.ResidenceId.ToString())
+            .Where(i => i.ResidenceId == buildingGet!.ResidenceId)
             .FirstOrDefaultAsync();
 
         var visitorResponse = new VisitorRequest
@@ -402,7 +406,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
             CheckOut = ifExists.CheckOut.ToString(),
             Code = ifExists.Code,
             VehicleNumber = ifExists.VehicleNumber,
-            ResidenceUuid = residence!.Uuid
+            ResidenceUuid = residence!.ResidenceId.ToString()
         };
 
         return visitorResponse;
@@ -435,13 +439,13 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 .FirstOrDefaultAsync();
 
             var visitors = await _db.Visitors.Where(i => i.ResidenceId == residence.ResidenceId
-                                                         && i.CreatedAt.Value.Date >= fromDate.Date
-                                                         && i.CreatedAt.Value.Date <= toDate.Date && i.IsPreVisitor
+                                                         && i.DateCreated.Value.Date >= fromDate.Date
+                                                         && i.DateCreated.Value.Date <= toDate.Date && i.IsPreVisit
                                                          && i.UnitId == unit!.UnitId)
                 .OrderByDescending(x => x.VisitorId)
                 .ToListAsync();
 
-            visitorList.List_.Add(visitors.Select(visitor => new VisitorRequest
+            visitorList.Items.Add(visitors.Select(visitor => new VisitorRequest
             {
                 VisitorId = visitor.VisitorId.ToString(),
                 ParkingUuid = _db.Parkings.FirstOrDefault(i => i.VisitorId == visitor.VisitorId)?.ParkingId
@@ -495,12 +499,12 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
             var toDate = Convert.ToDateTime(request.ToDate);
 
             var visitors = await _db.Visitors.Where(i => i.ResidenceId == residence.ResidenceId
-                                                         && i.CreatedAt.Value.Date >= fromDate.Date
-                                                         && i.CreatedAt.Value.Date <= toDate.Date && i.IsPreVisitor)
+                                                         && i.DateCreated.Value.Date >= fromDate.Date
+                                                         && i.DateCreated.Value.Date <= toDate.Date && i.IsPreVisit)
                 .OrderByDescending(x => x.VisitorId)
                 .ToListAsync();
 
-            visitorList.List_.Add(visitors.Select(visitor => new VisitorRequest
+            visitorList.Items.Add(visitors.Select(visitor => new VisitorRequest
             {
                 VisitorId = visitor.VisitorId.ToString(),
                 ParkingUuid = _db.Parkings.FirstOrDefault(i => i.VisitorId == visitor.VisitorId)?.ParkingId
@@ -544,8 +548,30 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     public override async Task<VisitorsList> GetAllCheckOutVisitors(ResidenceVisitorLookupModel request,
         ServerCallContext context)
     {
-        var visitorList = new VisitorsList { List_ = {} };
-        return await Task.FromResult(visitorList);
+        var visitorList = new VisitorsList();
+
+        try
+        {
+            var residence = await _db.Residences
+                .Where(i => i.ResidenceId.ToString() == request.ResidenceUuid)
+                .FirstOrDefaultAsync();
+
+            var visitors = await _db.Visitors
+                .Where(i => i.ResidenceId == residence!.ResidenceId && i.IsCheckOut)
+                .ToListAsync();
+            visitorList.Items.Add(visitors.Select(ListItem));
+        }
+        catch (Exception e)
+        {
+            visitorList.Error = new ErrorModel
+            {
+                IsOk = false,
+                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                Message = e.Message
+            };
+        }
+
+        return visitorList;
     }
 
     /// <summary>
@@ -566,13 +592,13 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 .ToList();
 
             var residence = await _db.Residences
-                .Where(i => i.Uuid == request.ResidenceUuid)
+                .Where(i => i.ResidenceId.ToString() == request.ResidenceUuid)
                 .FirstOrDefaultAsync();
 
             foreach (var visitor in visitors)
             {
                 var ifExists = await _db.Residences
-                    .Where(i => i.ResidenceId == residence!.ResidenceId)
+                    .Where(i => i.ResidenceId == residence!.ResidenceId && i.ResidenceId == visitor.ResidenceId)
                     .FirstOrDefaultAsync();
 
                 if (ifExists is null) continue;
@@ -589,7 +615,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                     .Where(i => i.ResidenceId == building!.ResidenceId)
                     .FirstOrDefaultAsync();
 
-                visitorList.List_.Add(new VisitorRequest
+                visitorList.Items.Add(new VisitorRequest
                 {
                     VisitorId = visitor.VisitorId.ToString(),
                     Name = visitor.Name,
@@ -602,7 +628,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                     UnitId = visitor.UnitId.ToString(),
                     BuildingId = visitor.BuildingId.ToString(),
                     ResidenceId = visitor.ResidenceId.ToString(),
-                    ResidenceUuid = residenceBuilding?.Uuid
+                    ResidenceUuid = residenceBuilding?.ResidenceId.ToString()
                 });
             }
         }
@@ -628,8 +654,30 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     public override async Task<VisitorsList> GetAllOvernightParkingVisitors(ResidenceVisitorLookupModel request,
         ServerCallContext context)
     {
-        var visitorList = new VisitorsList { List_ = {} };
-        return await Task.FromResult(visitorList);
+        var visitorList = new VisitorsList();
+
+        try
+        {
+            var residence = await _db.Residences
+                .Where(i => i.ResidenceId.ToString() == request.ResidenceUuid)
+                .FirstOrDefaultAsync();
+
+            var visitors = await _db.Visitors
+                .Where(i => i.ResidenceId == residence!.ResidenceId && i.VisitorType == VisitorType.Overnight)
+                .ToListAsync();
+            visitorList.Items.Add(visitors.Select(ListItem));
+        }
+        catch (Exception e)
+        {
+            visitorList.Error = new ErrorModel
+            {
+                IsOk = false,
+                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                Message = e.Message
+            };
+        }
+
+        return visitorList;
     }
 
     /// <summary>
@@ -641,7 +689,25 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     public override async Task<VisitorsList> GetAllVisitorsByUserId(VisitorRequest request, ServerCallContext context)
     {
         var visitorList = new VisitorsList();
-        return await Task.FromResult(visitorList);
+
+        try
+        {
+            var visitors = await _db.Visitors
+                .Where(i => i.UserId == Guid.Parse(request.UserId))
+                .ToListAsync();
+            visitorList.Items.Add(visitors.Select(ListItem));
+        }
+        catch (Exception e)
+        {
+            visitorList.Error = new ErrorModel
+            {
+                IsOk = false,
+                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                Message = e.Message
+            };
+        }
+
+        return visitorList;
     }
 
     /// <summary>
@@ -689,4 +755,25 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
             });
         }
     }
+
+    /// <summary>A visitor as the lists of GetAllCheckOutVisitors, GetAllOvernightParkingVisitors and GetAllVisitorsByUserId show it.</summary>
+    private VisitorRequest ListItem(Visitor visitor) => new VisitorRequest
+    {
+        VisitorId = visitor.VisitorId.ToString(),
+        ParkingUuid = _db.Parkings.FirstOrDefault(i => i.VisitorId == visitor.VisitorId)?.ParkingId.ToString(),
+        ParkingNumber = _db.Parkings.FirstOrDefault(i => i.VisitorId == visitor.VisitorId)?.ParkingNumber,
+        Name = visitor.Name,
+        VehicleNumber = visitor.VehicleNumber,
+        CheckIn = visitor.CheckIn.ToString(),
+        CheckOut = visitor.CheckOut.ToString(),
+        VisitorType = visitor.VisitorType,
+        Code = visitor.Code,
+        UserId = visitor.UserId.ToString(),
+        UnitId = visitor.UnitId.ToString(),
+        BuildingId = visitor.BuildingId.ToString(),
+        ResidenceId = visitor.ResidenceId.ToString(),
+        ResidenceUuid = visitor.ResidenceId.ToString(),
+        IsCheckIn = visitor.IsCheckIn,
+        IsCheckOut = visitor.IsCheckOut
+    };
 }

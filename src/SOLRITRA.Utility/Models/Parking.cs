@@ -10,8 +10,8 @@ namespace SOLRITRA.Utility.Models
         public int ParkingNumber { get; set; }
         public Guid ResidenceId { get; set; }
         public Guid VisitorId { get; set; }
-        public int ParkingType { get; set; }
+        public SOLRITRA.GrpcService.ParkingType ParkingType { get; set; }
         public bool Available { get; set; }
-        public int ParkingStatus { get; set; }
+        public SOLRITRA.GrpcService.ParkingStatus ParkingStatus { get; set; }
     }
 }

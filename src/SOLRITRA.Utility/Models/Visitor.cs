@@ -22,7 +22,7 @@ namespace SOLRITRA.Utility.Models
         public int VisitBy { get; set; }
         public string Code { get; set; }
         public DateTime? CreatedAt { get; set; }
-        public int VisitorType { get; set; }
+        public SOLRITRA.GrpcService.VisitorType VisitorType { get; set; }
         public DateTime? DateCreated { get; set; }
         public virtual Building Building { get; set; }
         public virtual Residence Residence { get; set; }
