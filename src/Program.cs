@@ -57,6 +57,7 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.TechnicianService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ResidenceService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.BuildingService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.CheckpointService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.VisitorService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();
