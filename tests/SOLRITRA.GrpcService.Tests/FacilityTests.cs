@@ -42,17 +42,17 @@ public class FacilityTests(AppFixture app)
         var residence = NewResidence("Parque Sur");
         var (admin, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
         var (userToken, _) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
-        var id = await NewFacility(admin, "Piscina");
-        Assert.Equal(HttpStatus.Conflict, (await Rpc<FacilityRequest, FacilityResponse>("facility.RpcFacility", "InsertFacility", new() { Name = "Piscina" }, admin)).Error.Code);
+        var id = await NewFacility(admin, "Piscina techada");
+        Assert.Equal(HttpStatus.Conflict, (await Rpc<FacilityRequest, FacilityResponse>("facility.RpcFacility", "InsertFacility", new() { Name = "Piscina techada" }, admin)).Error.Code);
         app.Db(db => { db.ResidenceFacilities.Add(new ResidenceFacility { ResidenceFacilityId = Guid.NewGuid(), FacilityId = id, ResidenceId = residence.ResidenceId, DateCreated = DateTime.Now }); return db.SaveChanges(); });
 
         // An update that sets only the description keeps the name.
         Assert.True((await Rpc<FacilityRequest, FacilityResponse>("facility.RpcFacility", "UpdateFacility", new() { FacilityId = id.ToString(), Description = "Climatizada" }, userToken)).IsOk);
         var lookup = new FacilityLookupModel { FacilityId = id.ToString() };
         var got = await Rpc<FacilityLookupModel, FacilityRequest>("facility.RpcFacility", "GetFacilityById", lookup, admin);
-        Assert.Equal(("Piscina", "Climatizada"), (got.Name, got.Description));
+        Assert.Equal(("Piscina techada", "Climatizada"), (got.Name, got.Description));
         Assert.Contains((await Rpc<Empty, FacilitiesList>("facility.RpcFacility", "GetAllFacilities", new(), admin)).Items, f => f.FacilityId == lookup.FacilityId);
-        Assert.Equal(["Piscina"], (await Rpc<ResidenceFacilityLookupModel, FacilitiesList>("facility.RpcFacility", "GetAllFacilitiesByResidenceById",
+        Assert.Equal(["Piscina techada"], (await Rpc<ResidenceFacilityLookupModel, FacilitiesList>("facility.RpcFacility", "GetAllFacilitiesByResidenceById",
             new() { ResidenceId = residence.ResidenceId.ToString() }, userToken)).Items.Select(f => f.Name));
 
         Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() =>

@@ -38,7 +38,7 @@ public class ResidenceTests(AppFixture app)
         var (token, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
         var (b1, b2) = (await NewBuilding(token), await NewBuilding(token));
         var management = new Management { ManagementId = Guid.NewGuid(), Name = "Admin Sur" };
-        var facility = new Facility { FacilityId = Guid.NewGuid(), Name = "Piscina" };
+        var facility = new Facility { FacilityId = Guid.NewGuid(), Name = "Piscina " + Guid.NewGuid() };
         app.Db(db => { db.Managements.Add(management); db.Facilitys.Add(facility); return db.SaveChanges(); });
         var req = new ResidenceRequest { ResidenceName = "Los Robles " + Guid.NewGuid().ToString("N")[..6], State = "13", ManagementId = management.ManagementId.ToString(),
             ResidenceType = ResidenceTypeModel.Rtnull, Status = StatusModel.Active, VisitorParking = 2, Residencecount = 3 };
