@@ -43,6 +43,10 @@ app.UseAuthorization();
 
 app.MapGrpcService<SOLRITRA.GrpcService.Services.AuthenticationService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.UserService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.AnnouncementService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.DocBannerService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.CommiteeService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.ManagementService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using SOLRITRA.GrpcService.Context;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Protos;
 using WhatsAppSender;
 
 namespace SOLRITRA.GrpcService.Services

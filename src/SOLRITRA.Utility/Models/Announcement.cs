@@ -4,7 +4,7 @@ namespace SOLRITRA.Utility.Models
     public class Announcement
     {
         public Guid AnnouncementId { get; set; }
-        public int AnnouncementType { get; set; }
+        public SOLRITRA.GrpcService.AnnouncementTypeModel AnnouncementType { get; set; }
         public Guid CreatedByUserId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateModified { get; set; }

@@ -7,7 +7,7 @@ namespace SOLRITRA.Utility.Models
         public DateTime DateCreated { get; set; }
         public DateTime DateModified { get; set; }
         public string Description { get; set; }
-        public int DocBannerType { get; set; }
+        public SOLRITRA.GrpcService.DocBannerType DocBannerType { get; set; }
         public Guid? ResidenceId { get; set; }
         public string Title { get; set; }
         public virtual Residence Residence { get; set; }
