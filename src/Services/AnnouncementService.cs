@@ -30,7 +30,7 @@ namespace SOLRITRA.GrpcService.Services
             {
                 var users = new List<UserRequestData>();
 
-                var residence = new Residence();
+                Residence residence = null;
                 SendNotification instanceNotification = new();
 
                 if(request.ResidenceId != null && request.ResidenceId != "")

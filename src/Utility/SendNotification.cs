@@ -53,7 +53,7 @@ namespace SOLRITRA.GrpcService.Utility
                     message = new
                     {
                         token = deviceId,
-                        notification = new { title = title.ToUpper(), body = body.ToUpper() },
+                        notification = new { title = title?.ToUpper(), body = body?.ToUpper() },
                         data = new { click_action = "FLUTTER_NOTIFICATION_CLICK", id = "1", status = "done" },
                         android = new { priority = "high" },
                         apns = new
@@ -63,7 +63,7 @@ namespace SOLRITRA.GrpcService.Utility
                             {
                                 aps = new
                                 {
-                                    alert = new { title = title.ToUpper(), body = body.ToUpper() },
+                                    alert = new { title = title?.ToUpper(), body = body?.ToUpper() },
                                     sound = "default"
                                 }
                             }

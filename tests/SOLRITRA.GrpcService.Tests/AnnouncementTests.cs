@@ -110,6 +110,19 @@ public class AnnouncementTests(AppFixture app)
     }
 
     [Fact]
+    public async Task AnAnnouncementWithoutDescriptionOrResidenceStillPushesAndMakesNoEmptyResidence()
+    {
+        var (r, _, units, residents) = await Estate();
+        var (admin, adminUser) = await app.SignIn(AccountRoleModel.Administrator, r.ResidenceId);
+        var residences = app.Db(db => db.Residences.Count());
+        var req = Publish(r, units[0].UnitId.ToString(), Zero, AnnouncementTypeModel.Notice, "Paquete en conserjería", adminUser.UserId);
+        (req.ResidenceId, req.Description) = ("", null);
+        Assert.True((await app.Call<AnnouncementRequest, AnnouncementResponse>(Ann, "InsertAnnouncement", req, admin)).IsOk);
+        Assert.Equal("PAQUETE EN CONSERJERÍA", (await app.Received("fcm", residents[0].User.DeviceToken))?.Title);
+        Assert.Equal(residences, app.Db(db => db.Residences.Count()));
+    }
+
+    [Fact]
     public async Task ResidenceDocumentsAndBannersArePublishedEditedListedDownloadedAndDeleted()
     {
         const string S = "docbanner.RpcDocBanner";
