@@ -112,7 +112,7 @@ namespace SOLRITRA.GrpcService.Services
                         foreach (var unit in units)
                         {
 
-                            var user = await _db.Users.FindAsync(unit.User.UserId);
+                            var user = await _db.Users.FindAsync(unit.User?.UserId);
                             if (user != null)
                             {
                                 users.Add(

@@ -12,7 +12,7 @@ public class AnnouncementTests(AppFixture app)
     const string Ann = "announcement.RpcAnnouncement";
     static readonly string Zero = Guid.Empty.ToString();
 
-    /// <summary>A residence with one building: two occupied units (status 1) and one with another status; the residents sign in.</summary>
+    /// <summary>A residence with one building: two occupied units (status 1), one with another status, one of status 1 with no resident.</summary>
     async Task<(Residence R, Building B, Unit[] Units, (string Token, User User)[] Residents)> Estate()
     {
         var r = new Residence { ResidenceId = Guid.NewGuid(), ResidenceName = "Los Aromos", DateCreated = DateTime.Now };
@@ -24,9 +24,7 @@ public class AnnouncementTests(AppFixture app)
         {
             var (token, user) = await app.SignIn(AccountRoleModel.User, r.ResidenceId);
             var unit = new Unit { UnitId = Guid.NewGuid(), UnitNumber = $"10{i}", BuildingId = b.BuildingId, UserId = user.UserId, ResidenceId = r.ResidenceId, DateCreated = DateTime.Now };
-            // UnitStatus may be an int or the units area's enum: set it either way.
-            var status = typeof(Unit).GetProperty(nameof(Unit.UnitStatus));
-            status.SetValue(unit, status.PropertyType.IsEnum ? Enum.ToObject(status.PropertyType, i < 2 ? 1 : 3) : (i < 2 ? 1 : 3));
+            SetStatus(unit, i < 2 ? 1 : 3);
             app.Db(db =>
             {
                 var u = db.Users.Find(user.UserId);
@@ -37,7 +35,17 @@ public class AnnouncementTests(AppFixture app)
             residents.Add((token, app.Db(db => db.Users.Find(user.UserId))));
             units.Add(unit);
         }
+        var vacant = new Unit { UnitId = Guid.NewGuid(), UnitNumber = "999", BuildingId = b.BuildingId, ResidenceId = r.ResidenceId, DateCreated = DateTime.Now };
+        SetStatus(vacant, 1);
+        app.Db(db => { db.Units.Add(vacant); return db.SaveChanges(); }); // a unit of status 1 with no resident
         return (r, b, units.ToArray(), residents.ToArray());
+    }
+
+    // UnitStatus may be an int or the units area's enum: set it either way.
+    static void SetStatus(Unit unit, int status)
+    {
+        var p = typeof(Unit).GetProperty(nameof(Unit.UnitStatus));
+        p.SetValue(unit, p.PropertyType.IsEnum ? Enum.ToObject(p.PropertyType, status) : status);
     }
 
     static AnnouncementRequest Publish(Residence r, string unit, string building, AnnouncementTypeModel type, string title, Guid by) => new()
