@@ -58,6 +58,10 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.ResidenceService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.BuildingService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.CheckpointService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.VisitorService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.AnnouncementService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.DocBannerService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.CommiteeService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.ManagementService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();

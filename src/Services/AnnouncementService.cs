@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using SOLRITRA.GrpcService.Context;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Protos;
 using WhatsAppSender;
 
 namespace SOLRITRA.GrpcService.Services
@@ -31,7 +30,7 @@ namespace SOLRITRA.GrpcService.Services
             {
                 var users = new List<UserRequestData>();
 
-                var residence = new Residence();
+                Residence residence = null;
                 SendNotification instanceNotification = new();
 
                 if(request.ResidenceId != null && request.ResidenceId != "")
@@ -113,7 +112,7 @@ namespace SOLRITRA.GrpcService.Services
                         foreach (var unit in units)
                         {
 
-                            var user = await _db.Users.FindAsync(unit.User.UserId);
+                            var user = await _db.Users.FindAsync(unit.User?.UserId);
                             if (user != null)
                             {
                                 users.Add(
