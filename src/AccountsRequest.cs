@@ -81,6 +81,33 @@ namespace SOLRITRA.GrpcService
         public const int AdminpaymentStatusFieldNumber = 21;
         private AdminpaymentStatusModel adminpaymentStatus_ = AdminpaymentStatusModel.NillAdminpaymentStatusModel;
 
+        public const int AccountYearFieldNumber = 22;
+        private int accountYear_;
+
+        public const int AccountMonthFieldNumber = 23;
+        private int accountMonth_;
+
+        public const int DueDateFieldNumber = 24;
+        private long dueDate_;
+
+        public const int IsReadFieldNumber = 25;
+        private bool isRead_;
+
+        public const int PaymentConfirmationSendFieldNumber = 26;
+        private bool paymentConfirmationSend_;
+
+        public const int AccrossAllUnitsFieldNumber = 27;
+        private bool accrossAllUnits_;
+
+        public const int OverwriteExistingFieldNumber = 28;
+        private bool overwriteExisting_;
+
+        public const int IsOkFieldNumber = 29;
+        private bool isOk_;
+
+        public const int ReceiptFieldNumber = 30;
+        private Google.Protobuf.ByteString receipt_ = Google.Protobuf.ByteString.Empty;
+
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public static Google.Protobuf.MessageParser<AccountsRequest> Parser { get { return _parser; } }
@@ -136,6 +163,15 @@ namespace SOLRITRA.GrpcService
             paymentBy_ = other.paymentBy_;
             paymentProof_ = other.paymentProof_;
             adminpaymentStatus_ = other.adminpaymentStatus_;
+            accountYear_ = other.accountYear_;
+            accountMonth_ = other.accountMonth_;
+            dueDate_ = other.dueDate_;
+            isRead_ = other.isRead_;
+            paymentConfirmationSend_ = other.paymentConfirmationSend_;
+            accrossAllUnits_ = other.accrossAllUnits_;
+            overwriteExisting_ = other.overwriteExisting_;
+            isOk_ = other.isOk_;
+            receipt_ = other.receipt_;
             _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(other._unknownFields);
         }
 
@@ -382,6 +418,105 @@ namespace SOLRITRA.GrpcService
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int AccountYear
+        {
+            get { return accountYear_; }
+            set
+            {
+                accountYear_ = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public int AccountMonth
+        {
+            get { return accountMonth_; }
+            set
+            {
+                accountMonth_ = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public long DueDate
+        {
+            get { return dueDate_; }
+            set
+            {
+                dueDate_ = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool IsRead
+        {
+            get { return isRead_; }
+            set
+            {
+                isRead_ = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool PaymentConfirmationSend
+        {
+            get { return paymentConfirmationSend_; }
+            set
+            {
+                paymentConfirmationSend_ = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool AccrossAllUnits
+        {
+            get { return accrossAllUnits_; }
+            set
+            {
+                accrossAllUnits_ = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool OverwriteExisting
+        {
+            get { return overwriteExisting_; }
+            set
+            {
+                overwriteExisting_ = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public bool IsOk
+        {
+            get { return isOk_; }
+            set
+            {
+                isOk_ = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
+        public Google.Protobuf.ByteString Receipt
+        {
+            get { return receipt_; }
+            set
+            {
+                receipt_ = Google.Protobuf.ProtoPreconditions.CheckNotNull(value, "value");
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+        [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
         public override bool Equals(object other)
         {
             return Equals(other as AccountsRequest);
@@ -424,6 +559,15 @@ namespace SOLRITRA.GrpcService
             if (PaymentBy != other.PaymentBy) return false;
             if (PaymentProof != other.PaymentProof) return false;
             if (AdminpaymentStatus != other.AdminpaymentStatus) return false;
+            if (AccountYear != other.AccountYear) return false;
+            if (AccountMonth != other.AccountMonth) return false;
+            if (DueDate != other.DueDate) return false;
+            if (IsRead != other.IsRead) return false;
+            if (PaymentConfirmationSend != other.PaymentConfirmationSend) return false;
+            if (AccrossAllUnits != other.AccrossAllUnits) return false;
+            if (OverwriteExisting != other.OverwriteExisting) return false;
+            if (IsOk != other.IsOk) return false;
+            if (Receipt != other.Receipt) return false;
             // Unknown fields take part in equality, so two records that differ only in fields this
             // class can't read are not equal.
             return Equals(_unknownFields, other._unknownFields);
@@ -462,6 +606,15 @@ namespace SOLRITRA.GrpcService
             if (PaymentBy != PaymentByModel.NillPaymentBy) hash ^= PaymentBy.GetHashCode();
             if (PaymentProof.Length != 0) hash ^= PaymentProof.GetHashCode();
             if (AdminpaymentStatus != AdminpaymentStatusModel.NillAdminpaymentStatusModel) hash ^= AdminpaymentStatus.GetHashCode();
+            if (AccountYear != 0) hash ^= AccountYear.GetHashCode();
+            if (AccountMonth != 0) hash ^= AccountMonth.GetHashCode();
+            if (DueDate != 0L) hash ^= DueDate.GetHashCode();
+            if (IsRead != false) hash ^= IsRead.GetHashCode();
+            if (PaymentConfirmationSend != false) hash ^= PaymentConfirmationSend.GetHashCode();
+            if (AccrossAllUnits != false) hash ^= AccrossAllUnits.GetHashCode();
+            if (OverwriteExisting != false) hash ^= OverwriteExisting.GetHashCode();
+            if (IsOk != false) hash ^= IsOk.GetHashCode();
+            if (Receipt.Length != 0) hash ^= Receipt.GetHashCode();
             if (_unknownFields != null)
             {
                 hash ^= _unknownFields.GetHashCode();
@@ -602,6 +755,51 @@ namespace SOLRITRA.GrpcService
                 output.WriteRawTag(168, 1);
                 output.WriteEnum((int)AdminpaymentStatus);
             }
+            if (AccountYear != 0)
+            {
+                output.WriteRawTag(176, 1);
+                output.WriteInt32(AccountYear);
+            }
+            if (AccountMonth != 0)
+            {
+                output.WriteRawTag(184, 1);
+                output.WriteInt32(AccountMonth);
+            }
+            if (DueDate != 0L)
+            {
+                output.WriteRawTag(192, 1);
+                output.WriteInt64(DueDate);
+            }
+            if (IsRead != false)
+            {
+                output.WriteRawTag(200, 1);
+                output.WriteBool(IsRead);
+            }
+            if (PaymentConfirmationSend != false)
+            {
+                output.WriteRawTag(208, 1);
+                output.WriteBool(PaymentConfirmationSend);
+            }
+            if (AccrossAllUnits != false)
+            {
+                output.WriteRawTag(216, 1);
+                output.WriteBool(AccrossAllUnits);
+            }
+            if (OverwriteExisting != false)
+            {
+                output.WriteRawTag(224, 1);
+                output.WriteBool(OverwriteExisting);
+            }
+            if (IsOk != false)
+            {
+                output.WriteRawTag(232, 1);
+                output.WriteBool(IsOk);
+            }
+            if (Receipt.Length != 0)
+            {
+                output.WriteRawTag(242, 1);
+                output.WriteBytes(Receipt);
+            }
             if (_unknownFields != null)
             {
                 // Unknown fields are written after every known one, so a re-serialized record
@@ -705,6 +903,42 @@ namespace SOLRITRA.GrpcService
             if (AdminpaymentStatus != AdminpaymentStatusModel.NillAdminpaymentStatusModel)
             {
                 size += 2 + Google.Protobuf.CodedOutputStream.ComputeEnumSize((int)AdminpaymentStatus);
+            }
+            if (AccountYear != 0)
+            {
+                size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(AccountYear);
+            }
+            if (AccountMonth != 0)
+            {
+                size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt32Size(AccountMonth);
+            }
+            if (DueDate != 0L)
+            {
+                size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(DueDate);
+            }
+            if (IsRead != false)
+            {
+                size += 2 + 1;
+            }
+            if (PaymentConfirmationSend != false)
+            {
+                size += 2 + 1;
+            }
+            if (AccrossAllUnits != false)
+            {
+                size += 2 + 1;
+            }
+            if (OverwriteExisting != false)
+            {
+                size += 2 + 1;
+            }
+            if (IsOk != false)
+            {
+                size += 2 + 1;
+            }
+            if (Receipt.Length != 0)
+            {
+                size += 2 + Google.Protobuf.CodedOutputStream.ComputeBytesSize(Receipt);
             }
             if (_unknownFields != null)
             {
@@ -821,6 +1055,42 @@ namespace SOLRITRA.GrpcService
             if (other.AdminpaymentStatus != AdminpaymentStatusModel.NillAdminpaymentStatusModel)
             {
                 AdminpaymentStatus = other.AdminpaymentStatus;
+            }
+            if (other.AccountYear != 0)
+            {
+                AccountYear = other.AccountYear;
+            }
+            if (other.AccountMonth != 0)
+            {
+                AccountMonth = other.AccountMonth;
+            }
+            if (other.DueDate != 0L)
+            {
+                DueDate = other.DueDate;
+            }
+            if (other.IsRead != false)
+            {
+                IsRead = other.IsRead;
+            }
+            if (other.PaymentConfirmationSend != false)
+            {
+                PaymentConfirmationSend = other.PaymentConfirmationSend;
+            }
+            if (other.AccrossAllUnits != false)
+            {
+                AccrossAllUnits = other.AccrossAllUnits;
+            }
+            if (other.OverwriteExisting != false)
+            {
+                OverwriteExisting = other.OverwriteExisting;
+            }
+            if (other.IsOk != false)
+            {
+                IsOk = other.IsOk;
+            }
+            if (other.Receipt.Length != 0)
+            {
+                Receipt = other.Receipt;
             }
             // Unknown fields from both records are combined rather than replaced.
             _unknownFields = Google.Protobuf.UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
@@ -978,6 +1248,51 @@ namespace SOLRITRA.GrpcService
                     case 168:
                         {
                             AdminpaymentStatus = (AdminpaymentStatusModel)input.ReadEnum();
+                            break;
+                        }
+                    case 176:
+                        {
+                            AccountYear = input.ReadInt32();
+                            break;
+                        }
+                    case 184:
+                        {
+                            AccountMonth = input.ReadInt32();
+                            break;
+                        }
+                    case 192:
+                        {
+                            DueDate = input.ReadInt64();
+                            break;
+                        }
+                    case 200:
+                        {
+                            IsRead = input.ReadBool();
+                            break;
+                        }
+                    case 208:
+                        {
+                            PaymentConfirmationSend = input.ReadBool();
+                            break;
+                        }
+                    case 216:
+                        {
+                            AccrossAllUnits = input.ReadBool();
+                            break;
+                        }
+                    case 224:
+                        {
+                            OverwriteExisting = input.ReadBool();
+                            break;
+                        }
+                    case 232:
+                        {
+                            IsOk = input.ReadBool();
+                            break;
+                        }
+                    case 242:
+                        {
+                            Receipt = input.ReadBytes();
                             break;
                         }
                 }

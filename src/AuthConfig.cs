@@ -21,6 +21,7 @@ namespace SOLRITRA.GrpcService
         public string ForgotPasswordSecret { get; set; }
         public int ForgotPasswordExpirationMinutes { get; set; }
         public string StripeSecretKey { get; set; }
+        public string ReceiptsFolder { get; set; } // accounts: folder of the payment receipt images (under it: RecibosPagos)
 
         /// <summary>The residence of the user, or null.</summary>
         public async Task<Residence> GetResidenceByUser(string userId)

@@ -32,7 +32,7 @@ namespace SOLRITRA.GrpcService.Services
                     _db.Accounts.Update(ifExists);
                     await _db.SaveChangesAsync();
 
-                    var user = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.User);
+                    var user = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.UserId);
 
                     notification.HitNotification(user.DeviceToken,"Estado de la cuenta "+ifExists.Description,"Tu estado de la cuenta es "+ifExists.PaymentStatus.ToString());
                     WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(user.PhoneNumber,"Estado de tu cuenta "+ifExists.Description, "Tu estado de la cuenta es "+ifExists.PaymentStatus.ToString());

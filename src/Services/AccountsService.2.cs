@@ -6,21 +6,17 @@ namespace SOLRITRA.GrpcService.Services
 {
     public partial class AccountsService : RpcAccounts.RpcAccountsBase
     {
-        RMSdbContex _db;
-        public AccountsService(RMSdbContex db) {
-            _db = db;
-        }
         public async override Task<AccountsResponse> Read(AccountsLookupModel request, ServerCallContext context)
         {
             try
             {
-                var value = await _db.Accounts.Where(x => x.AccountsId == Guid.Parse(request.Id)).Include(i=> i.Unit).ThenInclude(u=> u.User).FirstOrDefaultAsync();
+                var value = await _db.Accounts.Where(x => x.AccountsId == Guid.Parse(request.AccountsId)).Include(i=> i.Unit).ThenInclude(u=> u.User).FirstOrDefaultAsync();
                 if (value != null)
                     return new AccountsResponse
                     {
                         IsOk = true,
                         Response = "Registros devueltos con exito",
-                        Model = value
+                        Model = new AccountsRequest { AccountsId = value.AccountsId.ToString(), UnitId = value.UnitId.ToString(), ResidenceId = value.ResidenceId.ToString(), FeeTitle = value.FeeTitle ?? "", Fees = value.Fees, Description = value.Description, PaymentStatus = value.PaymentStatus, PaymentFor = value.BillFor, AdminpaymentStatus = value.VerifiedAdminStatus ?? AdminpaymentStatus.NillAdminpaymentStatusModel }
                     };
                 else
                     return new AccountsResponse
@@ -59,25 +55,25 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     if (request.AdminpaymentStatus == AdminpaymentStatusModel.PaymentVerified)
                     {
-                        if(ifExists.BillFor == SOLRITRA.Utility.Models.Enum.Bill.Condominiun)
+                        if(ifExists.BillFor == Bill.Condominiun)
                         {
-                            ifExists.PaymentStatus = SOLRITRA.Utility.Models.PaymentStatus.Paid;
+                            ifExists.PaymentStatus = PaymentStatus.Paid;
                         }
-                        if (ifExists.BillFor == SOLRITRA.Utility.Models.Enum.Bill.Parking_Valets || ifExists.BillFor == SOLRITRA.Utility.Models.Enum.Bill.Other ||ifExists.BillFor == SOLRITRA.Utility.Models.Enum.Bill.Multiple)
+                        if (ifExists.BillFor == Bill.Parking_Valets || ifExists.BillFor == Bill.Other ||ifExists.BillFor == Bill.Multiple)
                         {
-                            ifExists.PaymentStatus = SOLRITRA.Utility.Models.PaymentStatus.Partial;
+                            ifExists.PaymentStatus = PaymentStatus.Partial;
                         }
-                        if (ifExists.BillFor == SOLRITRA.Utility.Models.Enum.Bill.Extra_charges)
+                        if (ifExists.BillFor == Bill.Extra_charges)
                         {
-                            ifExists.PaymentStatus = SOLRITRA.Utility.Models.PaymentStatus.Partial;
+                            ifExists.PaymentStatus = PaymentStatus.Partial;
                         }
-                        if (ifExists.BillFor == SOLRITRA.Utility.Models.Enum.Bill.Fine)
+                        if (ifExists.BillFor == Bill.Fine)
                         {
-                            ifExists.PaymentStatus = SOLRITRA.Utility.Models.PaymentStatus.Paid;
+                            ifExists.PaymentStatus = PaymentStatus.Paid;
                         }
-                        if (ifExists.BillFor == SOLRITRA.Utility.Models.Enum.Bill.Pasive_quota)
+                        if (ifExists.BillFor == Bill.Pasive_quota)
                         {
-                            ifExists.PaymentStatus = SOLRITRA.Utility.Models.PaymentStatus.Paid;
+                            ifExists.PaymentStatus = PaymentStatus.Paid;
 
                         }
                            

@@ -2,10 +2,8 @@ using Grpc.Core;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.GrpcServer.Database.MigrationHelpers;
 using SOLRITRA.Utility.Models;
 using System.Net;
-using Type = SOLRITRA.Utility.Models.Enum.Type;
 
 namespace SOLRITRA.GrpcService.Services
 {
@@ -62,9 +60,9 @@ namespace SOLRITRA.GrpcService.Services
                 List<Accounts> listAccounts = await _db.Accounts.Where(x => x.DateCreated.Date >= FromDate.Date
                                                                && x.DateCreated.Date <= ToDate.Date
                                                                && x.Residence == residence
-                                                               && (int)x.PaymentStatus == (int)(SOLRITRA.Utility.Models.PaymentStatus)request.PaymentStatus
-                                                               && (int)x.BillFor == (int)(SOLRITRA.Utility.Models.Enum.Bill)request.PaymentFor).ToListAsync();
-                if (request.PaymentStatus == StatusModel.Nill && request.PaymentFor == BillModel.BillNill)
+                                                               && x.PaymentStatus == request.PaymentStatus
+                                                               && x.BillFor == request.PaymentFor).ToListAsync();
+                if (request.PaymentStatus == PaymentStatusModel.Nill && request.PaymentFor == BillModel.BillNill)
                 {
                     listAccounts = await _db.Accounts.Where(x => x.Residence == residence).ToListAsync();
 

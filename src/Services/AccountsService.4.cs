@@ -1,10 +1,8 @@
 using Grpc.Core;
 using Microsoft.EntityFrameworkCore;
 using SOLRITRA.GrpcService.Extensions;
-using SOLRITRA.GrpcService.Services.Helpers;
 using System.Linq.Expressions;
 using System.Net;
-using SOLRITRA.Utility.Utility;
 
 #pragma warning disable CS1591
 
@@ -18,19 +16,19 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                Utility.Models.Residence? residence = new Utility.Models.Residence();
+                SOLRITRA.Utility.Models.Residence? residence = new SOLRITRA.Utility.Models.Residence();
 
                 if (request.ResidenceId != null)
                     residence = await _db.Residences
                         .FindAsync(Guid.Parse(request.ResidenceId));
 
-                List<Utility.Models.Accounts> items = await _db.Accounts.Where(x => x.Residence == residence 
-                        && x.PaymentStatus == (int)Helper.PaymentStatus.Pending 
+                List<SOLRITRA.Utility.Models.Accounts> items = await _db.Accounts.Where(x => x.Residence == residence 
+                        && x.PaymentStatus == PaymentStatus.Pending 
                         && x.User.UserId == Guid.Parse(request.User)
-                        && (x.BillFor == (int)Helper.BillFor.BILL ||
-                            x.BillFor == (int)Helper.BillFor.FEE ||
-                            x.BillFor == (int)Helper.BillFor.FINE ||
-                            x.BillFor == (int)Helper.BillFor.UTILITY)).ToListAsync();
+                        && (x.BillFor == Bill.Mantenimiento ||
+                            x.BillFor == Bill.ADM ||
+                            x.BillFor == Bill.Fine ||
+                            x.BillFor == Bill.Water)).ToListAsync();
 
                 if (items.Count > 0)
                 {

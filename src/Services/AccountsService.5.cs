@@ -1,7 +1,5 @@
 using Grpc.Core;
-using SOLRITRA.Utility.Database;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Models.Enum;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 using Google.Protobuf;
@@ -30,8 +28,8 @@ namespace SOLRITRA.GrpcService.Services
                 }
                 var accounts = await _db.Accounts.Where(x => (x.Residence == residence
                                                                && x.User.UserId == Guid.Parse(request.User))
-                                                               && ((x.BillFor == (int)Bill.Maintenance && x.PaymentStatus == (int)Payment.Active)
-                                                               || (x.BillFor == (int)Bill.Water && x.PaymentStatus == (int)Payment.Overdue)))
+                                                               && ((x.BillFor == Bill.Maintenance && x.PaymentStatus == PaymentStatus.Active)
+                                                               || (x.BillFor == Bill.Water && x.PaymentStatus == PaymentStatus.Overdue)))
                                                                .ToListAsync();
 
                 if (accounts.Count > 0)
@@ -93,8 +91,8 @@ namespace SOLRITRA.GrpcService.Services
             try
             {
                 var account = await _db.Accounts
-                                       .Where(a => a.AccountsId == Guid.Parse(request.AccountId)
-                                                   && (int)a.BillFor == (int)(Bill)request.PaymentFor)
+                                       .Where(a => a.AccountsId == Guid.Parse(request.AccountsId)
+                                                   && a.BillFor == request.PaymentFor)
                                        .FirstOrDefaultAsync();
 
                 if (account == null)
@@ -149,226 +147,6 @@ namespace SOLRITRA.GrpcService.Services
             }
         }
 
-
-
-
-
-        [Authorize]
-        public override async Task<UnitAccountsResponse> GetUnitAccounts(UnitAccountsRequest request, ServerCallContext context)
-        {
-            UnitAccountsResponse reply = new UnitAccountsResponse();
-            try
-            {
-
-
-                Unit unit = await _db.Units.FindAsync(Guid.Parse(request.UnitId));
-
-                if (unit == null)
-                {
-                    reply.Error = new ErrorModel
-                    {
-                        Message = "Registro no encontrado",
-                        Code = Convert.ToInt32(System.Net.HttpStatusCode.NoContent),
-                        IsOk = false
-                    };
-                    return await Task.FromResult(reply);
-                }
-                OwnerTenantIfo ownerIds = new OwnerTenantIfo();
-
-                if (unit.OwnerTenantInfo != null)
-                {
-                    ownerIds = JsonConvert.DeserializeObject<OwnerTenantIfo>(unit.OwnerTenantInfo)!;
-                }
-
-                User owner = new User();
-
-                if (ownerIds.Owner != null)
-                {
-                    owner = await _db.Users.FindAsync(ownerIds.Owner)!;
-                }
-
-                User tenant = new User();
-
-                if (ownerIds.Tenant != null)
-                {
-                    tenant = await _db.Users.FindAsync(ownerIds.Tenant)!;
-                }
-
-                var ownerPayments = await _db.Accounts.Where(x => ((x.BillFor == (int)Bill.Maintenance && x.PaymentStatus == (int)Payment.Active)
-                                                               || (x.BillFor == (int)Bill.Maintenance && x.PaymentStatus == (int)Payment.Overdue))
-                                                               && x.Residence == unit.Residence
-                                                               && x.Unit == unit
-                                                               && x.User == owner)
-                                                               .ToListAsync();
-
-                var waterDueOwner = await _db.Accounts.Where(x => ((x.BillFor == (int)Bill.Water
-                                                                && x.PaymentStatus == (int)Payment.Active)
-                                                                   || (x.BillFor == (int)Bill.Water && x.PaymentStatus == (int)Payment.Overdue))
-                                                                   && x.Residence == unit.Residence
-                                                                   && x.Unit == unit
-                                                                   && x.User == owner)
-                                                                   .ToListAsync();
-
-                var tenantPayments = new List<Accounts>();
-
-                if (unit.RentAvailable)
-                {
-                    tenantPayments = await _db.Accounts.Where(x => (x.BillFor == (int)Bill.Maintenance && x.PaymentStatus == (int)Payment.Active)
-                                                                && x.Residence == unit.Residence
-                                                                && x.Unit == unit
-                                                                && x.User == tenant)
-                                                                .ToListAsync();
-                }
-                var waterDueTenant = new List<Accounts>();
-
-                if (unit.RentAvailable)
-                {
-                    waterDueTenant = await _db.Accounts.Where(x => ((x.BillFor == (int)Bill.Water && x.PaymentStatus == (int)Payment.Active)
-                                                                || (x.BillFor == (int)Bill.Water && x.PaymentStatus == (int)Payment.Overdue))
-                                                                && x.Residence == unit.Residence
-                                                                && x.Unit == unit
-                                                                && x.User == tenant)
-                                                                .ToListAsync();
-                }
-
-                List<AccountsRequest> o_o_list = new List<AccountsRequest>();
-
-                if (ownerPayments.Count > 0)
-                {
-                    foreach (var item in ownerPayments)
-                    {
-                        AccountsRequest o = new AccountsRequest
-                        {
-                            AccountsId = item.AccountsId.ToString(),
-                            ResidenceId = item.Residence?.ResidenceId.ToString(),
-                            User = new UserRequest
-                            {
-                                UserId = item.User?.UserId.ToString(),
-                                FirstName = item.User?.FirstName,
-                                LastName = item.User?.LastName,
-                                Email = item.User?.Email,
-                                NRIC = item.User?.NRIC,
-                                Passport = item.User?.Passport
-                            },
-                            FeeTitle = item.FeeTitle,
-                            Fees = item.Fees,
-                            Description = item.Description,
-                            PaymentStatus = item.PaymentStatus,
-                            PaymentFor = item.BillFor,
-                            DateCreated = item.DateCreated.ToString(),
-                            DateModified = item.DateModified.ToString()
-                        };
-                        o_o_list.Add(o);
-                    }
-                    reply.Item1.AddRange(o_o_list);
-                }
-
-                List<AccountsRequest> o_w_list = new List<AccountsRequest>();
-                if (waterDueOwner.Count > 0)
-                {
-                    foreach (var item in waterDueOwner)
-                    {
-                        AccountsRequest o_w = new AccountsRequest
-                        {
-                            AccountsId = item.AccountsId.ToString(),
-                            ResidenceId = item.Residence?.ResidenceId.ToString(),
-                            User = new UserRequest
-                            {
-                                UserId = item.User?.UserId.ToString(),
-                                FirstName = item.User?.FirstName,
-                                LastName = item.User?.LastName,
-                                Email = item.User?.Email,
-                                NRIC = item.User?.NRIC,
-                                Passport = item.User?.Passport
-                            },
-                            FeeTitle = item.FeeTitle,
-                            Fees = item.Fees,
-                            Description = item.Description,
-                            PaymentStatus = item.PaymentStatus,
-                            PaymentFor = item.BillFor,
-                            DateCreated = item.DateCreated.ToString(),
-                            DateModified = item.DateModified.ToString()
-                        };
-                        o_w_list.Add(o_w);
-                    }
-                    reply.Item2.AddRange(o_w_list);
-                }
-
-                List<AccountsRequest> t_o_list = new List<AccountsRequest>();
-                if (tenantPayments.Count > 0)
-                {
-                    foreach (var item in tenantPayments)
-                    {
-                        AccountsRequest o = new AccountsRequest
-                        {
-                            AccountsId = item.AccountsId.ToString(),
-                            ResidenceId = item.Residence?.ResidenceId.ToString(),
-                            User = new UserRequest
-                            {
-                                UserId = item.User?.UserId.ToString(),
-                                FirstName = item.User?.FirstName,
-                                LastName = item.User?.LastName,
-                                Email = item.User?.Email,
-                                NRIC = item.User?.NRIC,
-                                Passport = item.User?.Passport
-                            },
-                            FeeTitle = item.FeeTitle,
-                            Fees = item.Fees,
-                            Description = item.Description,
-                            PaymentStatus = item.PaymentStatus,
-                            PaymentFor = item.BillFor,
-                            DateCreated = item.DateCreated.ToString(),
-                            DateModified = item.DateModified.ToString()
-                        };
-                        t_o_list.Add(o);
-                    }
-                    reply.Item3.AddRange(t_o_list);
-                }
-
-                List<AccountsRequest> t_w_list = new List<AccountsRequest>();
-                if (waterDueTenant.Count > 0)
-                {
-                    foreach (var item in waterDueTenant)
-                    {
-                        AccountsRequest o_w = new AccountsRequest
-                        {
-                            AccountsId = item.AccountsId.ToString(),
-                            ResidenceId = item.Residence?.ResidenceId.ToString(),
-                            User = new UserRequest
-                            {
-                                UserId = item.User?.UserId.ToString(),
-                                FirstName = item.User?.FirstName,
-                                LastName = item.User?.LastName,
-                                Email = item.User?.Email,
-                                NRIC = item.User?.NRIC,
-                                Passport = item.User?.Passport
-                            },
-                            FeeTitle = item.FeeTitle,
-                            Fees = item.Fees,
-                            Description = item.Description,
-                            PaymentStatus = item.PaymentStatus,
-                            PaymentFor = item.BillFor,
-                            DateCreated = item.DateCreated.ToString(),
-                            DateModified = item.DateModified.ToString()
-                        };
-                        t_w_list.Add(o_w);
-                    }
-                    reply.Item4.AddRange(t_w_list);
-                }
-
-                return await Task.FromResult(reply);
-            }
-            catch (Exception ex)
-            {
-                reply.Error = new ErrorModel
-                {
-                    Message = ex.Message + " " + ex.InnerException?.Message,
-                    Code = Convert.ToInt32(System.Net.HttpStatusCode.InternalServerError),
-                    IsOk = false
-                };
-                return await Task.FromResult(reply);
-            }
-        }
         #endregion
     }
 }

@@ -5,10 +5,8 @@ using System.Net;
 using System.Threading.Tasks;
 using Grpc.Core;
 using Microsoft.EntityFrameworkCore;
-using NLog;
 using SOLRITRA.Utility;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Models.Enum;
 
 namespace SOLRITRA.GrpcService.Services
 {
@@ -47,7 +45,7 @@ namespace SOLRITRA.GrpcService.Services
 								PhoneNumber = tenant.PhoneNumber,
 								NRIC = tenant.NRIC
 							};
-							ownerTenantIfo.Owner = oWner;
+							ownerTenantIfo.Tenant = oWner;
 						}
 							UnitRequest unitRequest = new UnitRequest()
 						{

@@ -1,7 +1,6 @@
 using System.Net;
 using Grpc.Core;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.GrpcService.Models;
 using SOLRITRA.GrpcService.Extensions;
 using SOLRITRA.Utility.Models;
 
@@ -20,13 +19,13 @@ namespace SOLRITRA.GrpcService.Services
 
                     Unit? unit = await _db.Units.FirstOrDefaultAsync(x => x.UnitId == Guid.Parse(request.UnitId));
 
-                    if (typeof(OwnerTenantIfo) == typeof(OwnerInfo))
+                    if (unit!.Tenant == null)
                     {
-                        ownerInfo = await _db.Users.FirstOrDefaultAsync(x => x.UserId == Guid.Parse(unit!.OwnerAccount));
+                        ownerInfo = await _db.Users.FirstOrDefaultAsync(x => x.UserId == unit.UserId);
                     }
                     else
                     {
-                        ownerInfo = await _db.Users.FirstOrDefaultAsync(x => x.UserId == Guid.Parse(unit!.TenantAccount!));
+                        ownerInfo = await _db.Users.FirstOrDefaultAsync(x => x.UserId == unit.Tenant);
                     }
 
                     unitsAccounts.SendDate = DateTime.UtcNow.Day.ToString();
@@ -35,7 +34,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     unitsAccounts.Tittle = unitRequest.UnitNumber;
 
-                    List<Accounts> accounts = await _db.Accounts.Where(x => (x.UnitId == Guid.Parse(request.UnitId) && x.PaymentStatus.ToLower() == "pagada")).ToListAsync();
+                    List<Accounts> accounts = await _db.Accounts.Where(x => (x.UnitId == Guid.Parse(request.UnitId) && x.PaymentStatus == PaymentStatus.Paid)).ToListAsync();
 
                     if (accounts.Count == 0)
                     {
@@ -58,7 +57,6 @@ namespace SOLRITRA.GrpcService.Services
                             Fees = item.Fees,
                             FeeTitle = item.FeeTitle,
                             IsClose = item.IsClose,
-                            IsPaid = item.IsPaid,
                             PaymentFor = item.BillFor,
                             PaymentStatus = item.PaymentStatus
                         };

@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using Grpc.Core;
 using Microsoft.EntityFrameworkCore;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Models.Enum;
-using SOLRITRA.Utility.Utilities;
 
 namespace SOLRITRA.GrpcService.Services
 {
@@ -45,7 +43,7 @@ namespace SOLRITRA.GrpcService.Services
                             var infodd =  await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
                             if(infodd is not null)
                             {
-                                Info.Owner = new UserRequest(){
+                                Info.Tenant = new UserRequest(){
                                     FirstName = infodd.FirstName,
                                     LastName = infodd.LastName,
                                     PhoneNumber = infodd.PhoneNumber,

@@ -4,9 +4,7 @@ using SOLRITRA.GrpcService.Services;
 using SOLRITRA.Utility.Models;
 using SOLRITRA.GrpcService.Utility;
 using Google.Protobuf;
-using NLog;
 using Newtonsoft.Json;
-using TransbankWebpay;
 using System.Numerics;
 using Google.Protobuf.WellKnownTypes;
 

@@ -11,7 +11,7 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using SOLRITRA.GrpcService.Context;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Models.Enum;
+using PaymentIntent = Stripe.PaymentIntent;
 using SkiaSharp;
 using TypeConverter = SOLRITRA.Utility.TypeConverter;
 
@@ -39,11 +39,11 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 			Accounts _accounts = new Accounts
 			{
 				AccountsId = new Guid(),
-                BillFor = (Bill)request.BillFor,
+                BillFor = request.PaymentFor,
                 DateCreated = DateTime.Now,
 				UnitId = Guid.Parse(request.UnitId),
                 ResidenceId = Guid.Parse(request.ResidenceId),
-                VerifiedAdminStatus = (AdminpaymentStatus)request.VerifiedAdminStatus,
+                VerifiedAdminStatus = request.AdminpaymentStatus,
                 AccountYear = request.AccountYear,
 				AccountMonth = request.AccountMonth,
                 Description = request.Description,
@@ -52,6 +52,8 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
                 DueDate = TypeConverter.UnixTimeStampToDateTime(request.DueDate),
                 IsRead = request.IsRead,
                 PaymentConfirmationSend = request.PaymentConfirmationSend,
+                PaymentStatus = request.PaymentStatus,
+                PaymentBy = request.PaymentBy,
                 
             };
 
@@ -63,7 +65,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 			{
 				if (request.AccrossAllUnits)
 				{
-					List<Unit> units = _db.Unit.Where(a => a.ResidenceId == Guid.Parse(request.ResidenceId)).ToList();
+					List<Unit> units = _db.Units.Where(a => a.ResidenceId == Guid.Parse(request.ResidenceId)).ToList();
 
 					foreach (Unit unit in units)
 					{
@@ -97,7 +99,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 							Accounts? attachExisting = _db.Accounts.Where(a => a.Unit == unit && a.Residence == existingAccount.Residence && a.AccountYear == request.AccountYear && a.AccountMonth == request.AccountMonth).FirstOrDefault();
 							if (request.OverwriteExisting)
 							{
-								Accounts attachToAll = CreateUnitAccount(request, unit, existingAccount);
+								Accounts attachToAll = CreateUnitAccount(request, unit, existingAccount, attachExisting);
 								_db.Update(attachToAll);
 
 								if (attachToAll.PaymentStatus == PaymentStatus.Approved && !string.IsNullOrWhiteSpace(attachToAll.Residence.StripeAccountId))
@@ -137,8 +139,8 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 					{
 						if (request.OverwriteExisting)
 						{
-							notAttachToAll.BillFor = (Bill)request.BillFor;
-							notAttachToAll.VerifiedAdminStatus = (AdminpaymentStatus?)request.VerifiedAdminStatus;
+							notAttachToAll.BillFor = request.PaymentFor;
+							notAttachToAll.VerifiedAdminStatus = request.AdminpaymentStatus;
 							notAttachToAll.AccountMonth = request.AccountMonth;
 							notAttachToAll.Description = request.Description;
 							notAttachToAll.AccountYear = request.AccountYear;
@@ -147,7 +149,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 							notAttachToAll.FeeTitle = request.FeeTitle;
 							notAttachToAll.IsRead = request.IsRead;
 							notAttachToAll.PaymentConfirmationSend = request.PaymentConfirmationSend;
-							notAttachToAll.PaymentStatus = (PaymentStatus?)request.PaymentStatus;
+							notAttachToAll.PaymentStatus = (PaymentStatus)request.PaymentStatus;
 							notAttachToAll.PaymentBy = (PaymentBy?)request.PaymentBy;
 
 							_db.Update(notAttachToAll);
@@ -186,11 +188,8 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 			}
 			else
 			{
-				return await Task.FromResult(new AccountsResponse
-				{
-					IsOk = false,
-					Error = new ErrorModel { Message = $"Error en el registro de la cuenta.", Code = Convert.ToInt32(HttpStatusCode.BadRequest), IsOk = false }
-				});
+				_accounts.UserId = (await _db.Units.FindAsync(_accounts.UnitId))?.UserId;
+				await _db.Accounts.AddAsync(_accounts);
 			}
 			await _db.SaveChangesAsync();
 
@@ -320,7 +319,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
     {
         try
         {
-			string base_Folder ="/var/www/html/website";
+			string base_Folder =_authConfig.ReceiptsFolder ?? "/var/www/html/website";
 
 			string importFolder = System.IO.Path.Combine(base_Folder, "RecibosPagos");
 			if (!Directory.Exists(importFolder)) {
@@ -476,11 +475,15 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 			{
 				ifExists.IsRead = request.IsRead;
 				ifExists.PaymentConfirmationSend = request.PaymentConfirmationSend;
-				ifExists.VerifiedAdminStatus = (AdminpaymentStatus)request.VerifiedAdminStatus;
+				ifExists.VerifiedAdminStatus = request.AdminpaymentStatus;
+				if ((ifExists.PaymentBy ?? PaymentBy.NoSelected) == PaymentBy.NoSelected)
+					ifExists.PaymentBy = request.PaymentBy;
+				ifExists.IsClose = true;
+				ifExists.DateModified = DateTime.Now;
 
 				_db.Accounts.Update(ifExists);
 				await _db.SaveChangesAsync();
-				if ((AdminpaymentStatus)request.VerifiedAdminStatus == AdminpaymentStatus.Verified)
+				if (request.AdminpaymentStatus == AdminpaymentStatus.Verified)
 				{
                     FirebaseTokenReq? fireToken = await _db.FirebaseToken.SingleOrDefaultAsync(i => i.UserId == ifExists!.User!.UserId);
 					if (fireToken is not null)
@@ -499,6 +502,13 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 
 
 					}
+					LogToFile($"Generacion PDF StatusUpdateAccounts: {filePath} {request.PaymentBy} {ifExists.PaymentBy}");
+					foreach (User person in new[] { ifExists.Unit?.User, await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.Unit.Tenant) })
+						if (person != null)
+						{
+							await WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(person.PhoneNumber, "Estado de tu cuenta " + ifExists.Description, "Tu estado de la cuenta es " + ifExists.PaymentStatus.ToString());
+							await WhatsAppSender.WhatsAppService.WhatsAppNotificacionesAccounts(person.PhoneNumber, "Comprobante", filePath);
+						}
 				}
 
 				return await Task.FromResult(new AccountsResponse
@@ -536,8 +546,8 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 			{
 				bool paymentBeingProcessed = false;
 
-				ifExists.BillFor = (Bill)request.BillFor;
-				ifExists.VerifiedAdminStatus = (AdminpaymentStatus)request.VerifiedAdminStatus;
+				ifExists.BillFor = request.PaymentFor;
+				ifExists.VerifiedAdminStatus = request.AdminpaymentStatus;
 				ifExists.AccountMonth = request.AccountMonth;
 				ifExists.Description = request.Description;
 				ifExists.AccountYear = request.AccountYear;
@@ -551,7 +561,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 
 				if (request.PaymentStatus.ToString() == "Approved")
 				{
-					Residence? residence = await _db.Residence.FindAsync(ifExists.ResidenceId);
+					Residence? residence = await _db.Residences.FindAsync(ifExists.ResidenceId);
 
 					if (!string.IsNullOrWhiteSpace(residence!.StripeAccountId))
 					{
@@ -616,12 +626,12 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 				{
 					IsOk = true,
 					AccountsId = model.AccountsId.ToString(),
-				  BillFor = (Bill)model.BillFor,
+				  PaymentFor = model.BillFor,
 					DateCreated = model.DateCreated.ToString(),
 					DateModified = model.DateModified.ToString(),
 					UnitId = model.UnitId.ToString(),
 					ResidenceId = model.ResidenceId.ToString(),
-					VerifiedAdminStatus = (AdminpaymentStatus)model.VerifiedAdminStatus,
+					AdminpaymentStatus = (AdminpaymentStatus)model.VerifiedAdminStatus,
 					AccountYear = model.AccountYear,
 					AccountMonth = model.AccountMonth,
 

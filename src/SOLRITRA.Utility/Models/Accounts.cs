@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using SOLRITRA.GrpcService;
 
 namespace SOLRITRA.Utility.Models
 {
@@ -7,7 +8,7 @@ namespace SOLRITRA.Utility.Models
     public class Accounts
     {
         public Guid AccountsId { get; set; }
-        public int BillFor { get; set; }
+        public BillModel BillFor { get; set; }
         public Guid CreatedByUserId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateModified { get; set; }
@@ -15,8 +16,8 @@ namespace SOLRITRA.Utility.Models
         public string FeeTitle { get; set; }
         public double Fees { get; set; }
         public bool IsClose { get; set; }
-        public int PaymentStatus { get; set; }
-        [Column("payments_by")] public int? PaymentBy { get; set; }
+        public PaymentStatusModel PaymentStatus { get; set; }
+        [Column("payments_by")] public PaymentByModel? PaymentBy { get; set; }
         [Column("proof")] public byte[] PaymentProof { get; set; }
         public string Repeat { get; set; }
         public Guid? ResidenceId { get; set; }
@@ -30,7 +31,7 @@ namespace SOLRITRA.Utility.Models
         public bool IsRead { get; set; }
         public bool PaymentConfirmationSend { get; set; }
         public byte[] Receipt { get; set; }
-        public int? VerifiedAdminStatus { get; set; }
+        public AdminpaymentStatusModel? VerifiedAdminStatus { get; set; }
         [NotMapped] public bool IsPaid { get; set; }
         public virtual Residence Residence { get; set; }
         public virtual Unit Unit { get; set; }

@@ -1,3 +1,5 @@
+using SOLRITRA.GrpcService;
+
 namespace SOLRITRA.Utility.Models
 {
     /// <summary>Table Unit.</summary>
@@ -16,15 +18,15 @@ namespace SOLRITRA.Utility.Models
         public Guid? Tenant { get; set; }
         public bool TenantActive { get; set; }
         public string UnitFloorNumber { get; set; }
-        public int UnitFurnishType { get; set; }
+        public UnitFurnishTypeModel UnitFurnishType { get; set; }
         public string UnitNumber { get; set; }
         public string UnitPrefix { get; set; }
         public double UnitPrice { get; set; }
-        public int UnitRole { get; set; }
+        public UnitRoleModel UnitRole { get; set; }
         public DateTime UnitSoldDate { get; set; }
-        public int UnitStatus { get; set; }
+        public UnitStatusModel UnitStatus { get; set; }
         public int UnitTenantRole { get; set; }
-        public int UnitType { get; set; }
+        public UnitTypeModel UnitType { get; set; }
         public Guid? UserId { get; set; }
         public Guid? ResidenceId { get; set; }
         public bool RentAvailable { get; set; }
