@@ -91,8 +91,8 @@ namespace SOLRITRA.GrpcService.Services
 										Fees = i.Fees,
 										Description = i.Description,
 										DateCreated = i.DateCreated.ToString(),
-										SendDate = i.SendDate,
-										Repeat = i.Repeat,
+										SendDate = i.SendDate ?? "",
+										Repeat = i.Repeat ?? "",
 										IsClose = i.IsClose,
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor
@@ -115,8 +115,8 @@ namespace SOLRITRA.GrpcService.Services
 										Fees = i.Fees,
 										Description = i.Description,
 										DateCreated = i.DateCreated.ToString(),
-										SendDate = i.SendDate,
-										Repeat = i.Repeat,
+										SendDate = i.SendDate ?? "",
+										Repeat = i.Repeat ?? "",
 										IsClose = i.IsClose,
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor
@@ -139,8 +139,8 @@ namespace SOLRITRA.GrpcService.Services
 										Fees = i.Fees,
 										Description = i.Description,
 										DateCreated = i.DateCreated.ToString(),
-										SendDate = i.SendDate,
-										Repeat = i.Repeat,
+										SendDate = i.SendDate ?? "",
+										Repeat = i.Repeat ?? "",
 										IsClose = i.IsClose,
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor

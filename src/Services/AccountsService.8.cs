@@ -96,8 +96,8 @@ namespace SOLRITRA.GrpcService.Services
                                         Acc.Fees = acc.Fees;
                                         Acc.Description = acc.Description;
                                         Acc.DateCreated = acc.DateCreated.ToString();
-                                        Acc.SendDate = acc.SendDate;
-                                        Acc.Repeat = acc.Repeat;
+                                        Acc.SendDate = acc.SendDate ?? "";
+                                        Acc.Repeat = acc.Repeat ?? "";
                                         Acc.IsClose = acc.IsClose;
                                         Acc.Description = acc.Description;
                                         Acc.PaymentStatus = acc.PaymentStatus;
@@ -122,8 +122,8 @@ namespace SOLRITRA.GrpcService.Services
                                         Acc.Fees = acc.Fees;
                                         Acc.Description = acc.Description;
                                         Acc.DateCreated = acc.DateCreated.ToString();
-                                        Acc.SendDate = acc.SendDate;
-                                        Acc.Repeat = acc.Repeat;
+                                        Acc.SendDate = acc.SendDate ?? "";
+                                        Acc.Repeat = acc.Repeat ?? "";
                                         Acc.IsClose = acc.IsClose;
                                         Acc.Description = acc.Description;
                                         Acc.PaymentStatus = acc.PaymentStatus;
@@ -148,8 +148,8 @@ namespace SOLRITRA.GrpcService.Services
                                         Acc.Fees = acc.Fees;
                                         Acc.Description = acc.Description;
                                         Acc.DateCreated = acc.DateCreated.ToString();
-                                        Acc.SendDate = acc.SendDate;
-                                        Acc.Repeat = acc.Repeat;
+                                        Acc.SendDate = acc.SendDate ?? "";
+                                        Acc.Repeat = acc.Repeat ?? "";
                                         Acc.IsClose = acc.IsClose;
                                         Acc.Description = acc.Description;
                                         Acc.PaymentStatus = acc.PaymentStatus;

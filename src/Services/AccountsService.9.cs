@@ -44,6 +44,9 @@ namespace SOLRITRA.GrpcService.Services {
                             Description = request.Description,
                             PaymentStatus = PaymentStatus.PorPagar,
                             BillFor = request.PaymentFor,
+                            User = user,
+                            PaymentBy = request.PaymentBy,
+                            VerifiedAdminStatus = request.AdminpaymentStatus,
                             DateCreated = DateTime.Now
                         };
 

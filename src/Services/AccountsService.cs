@@ -124,6 +124,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 							}
 						}
 					}
+					await _db.SaveChangesAsync();
 					return await Task.FromResult(new AccountsResponse
 					{
 						IsOk = true,
@@ -559,7 +560,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 				ifExists.PaymentStatus = (PaymentStatus)request.PaymentStatus;
 				ifExists.PaymentBy = (PaymentBy)request.PaymentBy;
 
-				if (request.PaymentStatus.ToString() == "Approved")
+				if (request.PaymentStatus == PaymentStatus.Approved)
 				{
 					Residence? residence = await _db.Residences.FindAsync(ifExists.ResidenceId);
 
