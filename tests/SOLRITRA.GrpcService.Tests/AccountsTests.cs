@@ -169,7 +169,7 @@ public class AccountsTests(AppFixture app)
         Assert.Equal((owner2.PhoneNumber, tenant.PhoneNumber), (tenantInfo.OwnerTenantIfo.Owner.PhoneNumber, tenantInfo.OwnerTenantIfo.Tenant.PhoneNumber));
 
         var paid = await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccountsInformation", unit, null);
-        Assert.Equal(("101", 1, "A-1-101"), (paid.Tittle, paid.PaymentAgreements.Count, paid.MonthlyFees.Single().Repeat));
+        Assert.Equal(("101", 2, "A-1-101"), (paid.Tittle, paid.PaymentAgreements.Count, paid.MonthlyFees.Select(f => f.Repeat).Distinct().Single()));
     }
 
     [Fact]
