@@ -62,6 +62,7 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.AnnouncementService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.DocBannerService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.CommiteeService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ManagementService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.AccountsService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();

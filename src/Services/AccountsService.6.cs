@@ -5,10 +5,8 @@ using System.Net;
 using System.Threading.Tasks;
 using Grpc.Core;
 using Microsoft.EntityFrameworkCore;
-using NLog;
 using SOLRITRA.Utility;
 using SOLRITRA.Utility.Models;
-using SOLRITRA.Utility.Models.Enum;
 
 namespace SOLRITRA.GrpcService.Services
 {
@@ -47,7 +45,7 @@ namespace SOLRITRA.GrpcService.Services
 								PhoneNumber = tenant.PhoneNumber,
 								NRIC = tenant.NRIC
 							};
-							ownerTenantIfo.Owner = oWner;
+							ownerTenantIfo.Tenant = oWner;
 						}
 							UnitRequest unitRequest = new UnitRequest()
 						{
@@ -93,8 +91,8 @@ namespace SOLRITRA.GrpcService.Services
 										Fees = i.Fees,
 										Description = i.Description,
 										DateCreated = i.DateCreated.ToString(),
-										SendDate = i.SendDate,
-										Repeat = i.Repeat,
+										SendDate = i.SendDate ?? "",
+										Repeat = i.Repeat ?? "",
 										IsClose = i.IsClose,
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor
@@ -117,8 +115,8 @@ namespace SOLRITRA.GrpcService.Services
 										Fees = i.Fees,
 										Description = i.Description,
 										DateCreated = i.DateCreated.ToString(),
-										SendDate = i.SendDate,
-										Repeat = i.Repeat,
+										SendDate = i.SendDate ?? "",
+										Repeat = i.Repeat ?? "",
 										IsClose = i.IsClose,
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor
@@ -141,8 +139,8 @@ namespace SOLRITRA.GrpcService.Services
 										Fees = i.Fees,
 										Description = i.Description,
 										DateCreated = i.DateCreated.ToString(),
-										SendDate = i.SendDate,
-										Repeat = i.Repeat,
+										SendDate = i.SendDate ?? "",
+										Repeat = i.Repeat ?? "",
 										IsClose = i.IsClose,
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor

@@ -4,9 +4,7 @@ using SOLRITRA.GrpcService.Services;
 using SOLRITRA.Utility.Models;
 using SOLRITRA.GrpcService.Utility;
 using Google.Protobuf;
-using NLog;
 using Newtonsoft.Json;
-using TransbankWebpay;
 using System.Numerics;
 using Google.Protobuf.WellKnownTypes;
 
@@ -46,6 +44,9 @@ namespace SOLRITRA.GrpcService.Services {
                             Description = request.Description,
                             PaymentStatus = PaymentStatus.PorPagar,
                             BillFor = request.PaymentFor,
+                            User = user,
+                            PaymentBy = request.PaymentBy,
+                            VerifiedAdminStatus = request.AdminpaymentStatus,
                             DateCreated = DateTime.Now
                         };
 
