@@ -37,8 +37,8 @@ public class ResidenceTests(AppFixture app)
     {
         var (token, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
         var (b1, b2) = (await NewBuilding(token), await NewBuilding(token));
-        var management = new Management { ManagementId = Guid.NewGuid(), Name = "Admin Sur" };
-        var facility = new Facility { FacilityId = Guid.NewGuid(), Name = "Piscina " + Guid.NewGuid() };
+        var management = new Management { ManagementId = Guid.NewGuid(), Name = "Admin Sur", EmailAddress = "", Address1 = "", City = "", Country = "" };
+        var facility = new Facility { FacilityId = Guid.NewGuid(), Name = "Piscina " + Guid.NewGuid(), Description = "" };
         app.Db(db => { db.Managements.Add(management); db.Facilitys.Add(facility); return db.SaveChanges(); });
         var req = new ResidenceRequest { ResidenceName = "Los Robles " + Guid.NewGuid().ToString("N")[..6], State = "13", ManagementId = management.ManagementId.ToString(),
             ResidenceType = ResidenceTypeModel.Rtnull, Status = StatusModel.Active, VisitorParking = 2, Residencecount = 3 };
@@ -65,7 +65,7 @@ public class ResidenceTests(AppFixture app)
         var (token, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
         var building = await NewBuilding(token);
         var id = await NewResidence(token, 0, 0, building);
-        var management = new Management { ManagementId = Guid.NewGuid(), Name = "Admin Norte" };
+        var management = new Management { ManagementId = Guid.NewGuid(), Name = "Admin Norte", EmailAddress = "", Address1 = "", City = "", Country = "" };
         app.Db(db => { db.Managements.Add(management); return db.SaveChanges(); });
 
         var upd = new ResidenceRequest { ResidenceId = id.ToString(), ResidenceName = "Editado " + id.ToString("N")[..8], City = "Valparaíso", State = "5", ZipCode = 2340000,

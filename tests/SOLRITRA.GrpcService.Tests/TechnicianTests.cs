@@ -14,7 +14,7 @@ public class TechnicianTests(AppFixture app)
     public async Task AWorkOrderIsNotifiedViewedProgressedWithProofListedByStatusAndDeleted()
     {
         var residence = new Residence { ResidenceId = Guid.NewGuid(), ResidenceName = "Tech Park", DateCreated = DateTime.Now };
-        var management = new Management { ManagementId = Guid.NewGuid(), Name = "Admin Co", ResidenceId = residence.ResidenceId, DateCreated = DateTime.Now };
+        var management = new Management { ManagementId = Guid.NewGuid(), Name = "Admin Co", EmailAddress = "", Address1 = "", City = "", Country = "", ResidenceId = residence.ResidenceId, DateCreated = DateTime.Now };
         app.Db(db => { db.Residences.Add(residence); db.Managements.Add(management); return db.SaveChanges(); });
         var (admin, _) = await app.SignIn(AccountRoleModel.ManagementAdmin);
         var (techToken, tech) = await app.SignIn(AccountRoleModel.Technician, residence.ResidenceId);
