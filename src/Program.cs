@@ -43,6 +43,7 @@ app.UseAuthorization();
 
 app.MapGrpcService<SOLRITRA.GrpcService.Services.AuthenticationService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.UserService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.UnitService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();

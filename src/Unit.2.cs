@@ -26,7 +26,10 @@ namespace SOLRITRA.GrpcService
         [Description("PRIMARYCOMMERCIAL")]
         Urprimarycommercial = 3,
         [Description("SECONDARYCOMMERCIAL")]
-        Ursecondarycommercial = 4
+        Ursecondarycommercial = 4,
+        // UnitService: a unit's owner (UnitRole) and a tenant request (UnitTenantRole).
+        Owner = 5,
+        Tenant = 6
     }
     [JsonConverter(typeof(JsonStringEnumConverter))]
     public enum UnitFurnishTypeModel

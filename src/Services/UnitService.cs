@@ -3,11 +3,9 @@ using Grpc.Core;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 
-using NLog;
 
 using SOLRITRA.GrpcService.Context;
 
-using SOLRITRA.Utility.Migrations;
 using SOLRITRA.Utility.Models;
 
 using System;
@@ -154,7 +152,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                     else
                     {
-                        if(request.UnitRole != UnitRoleModel.UnknownUR) 
+                        if(request.UnitRole != UnitRoleModel.Urnull) 
                             unit.UnitRole = request.UnitRole;
 
                         if (request.UnitNumber != null)
@@ -162,13 +160,13 @@ namespace SOLRITRA.GrpcService.Services
 
                         unit.IsPrimary = request.IsPrimary;
 
-                        if (request.UnitStatus != UnitStatusModel.UnknownUS)
+                        if (request.UnitStatus != UnitStatusModel.Usnull)
                             unit.UnitStatus = request.UnitStatus;
 
-                        if (request.UnitFurnishType != UnitFurnishTypeModel.Unknown)
+                        if (request.UnitFurnishType != UnitFurnishTypeModel.Uftnull)
                             unit.UnitFurnishType = request.UnitFurnishType;
 
-                        if (request.UnitType != UnitTypeModel.UnknownUT)
+                        if (request.UnitType != UnitTypeModel.Utnull)
                             unit.UnitType = request.UnitType;
 
                         if (request.LeaseFrom != null)
@@ -330,7 +328,7 @@ namespace SOLRITRA.GrpcService.Services
             {
                 List<Unit> unit = await _db.Units
                     .Where(x =>
-                    x.UnitStatus == UnitStatusModel.Sold &&
+                    x.UnitStatus == UnitStatusModel.Ussold &&
                     x.Building.Residence.ResidenceId == Guid.Parse(request.ResidentId))
                     .Include(b => b.Building)
                     .Include(u => u.User)
@@ -497,7 +495,7 @@ namespace SOLRITRA.GrpcService.Services
                     building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
                 }
 
-                List<Unit> unit = await _db.Units.Where(x => x.Building == building && x.UnitStatus == UnitStatusModel.Sold)
+                List<Unit> unit = await _db.Units.Where(x => x.Building == building && x.UnitStatus == UnitStatusModel.Ussold)
                     .Include(b => b.Building)
                     .Include(u => u.User)
                     .ToListAsync();
@@ -820,7 +818,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     foreach (var itemBuilding in building)
                     {
-                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Active && x.UnitRole == UnitRoleModel.Owner)
+                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Usavailable && x.UnitRole == UnitRoleModel.Owner)
                         .Include(b => b.Building)
                         .Include(u => u.User)
                         .ToListAsync();
@@ -929,7 +927,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     foreach (var itemBuilding in building)
                     {
-                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Sold)
+                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Ussold)
                         .Include(b => b.Building)
                         .Include(u => u.User)
                         .ToListAsync();

@@ -7,7 +7,7 @@ namespace SOLRITRA.Utility.Models
     public class Accounts
     {
         public Guid AccountsId { get; set; }
-        public int BillFor { get; set; }
+        public SOLRITRA.GrpcService.BillModel BillFor { get; set; }
         public Guid CreatedByUserId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateModified { get; set; }
@@ -15,7 +15,7 @@ namespace SOLRITRA.Utility.Models
         public string FeeTitle { get; set; }
         public double Fees { get; set; }
         public bool IsClose { get; set; }
-        public int PaymentStatus { get; set; }
+        public SOLRITRA.GrpcService.PaymentStatusModel PaymentStatus { get; set; }
         [Column("payments_by")] public int? PaymentBy { get; set; }
         [Column("proof")] public byte[] PaymentProof { get; set; }
         public string Repeat { get; set; }

@@ -16,15 +16,15 @@ namespace SOLRITRA.Utility.Models
         public Guid? Tenant { get; set; }
         public bool TenantActive { get; set; }
         public string UnitFloorNumber { get; set; }
-        public int UnitFurnishType { get; set; }
+        public SOLRITRA.GrpcService.UnitFurnishTypeModel UnitFurnishType { get; set; }
         public string UnitNumber { get; set; }
         public string UnitPrefix { get; set; }
         public double UnitPrice { get; set; }
-        public int UnitRole { get; set; }
+        public SOLRITRA.GrpcService.UnitRoleModel UnitRole { get; set; }
         public DateTime UnitSoldDate { get; set; }
-        public int UnitStatus { get; set; }
-        public int UnitTenantRole { get; set; }
-        public int UnitType { get; set; }
+        public SOLRITRA.GrpcService.UnitStatusModel UnitStatus { get; set; }
+        public SOLRITRA.GrpcService.UnitRoleModel UnitTenantRole { get; set; }
+        public SOLRITRA.GrpcService.UnitTypeModel UnitType { get; set; }
         public Guid? UserId { get; set; }
         public Guid? ResidenceId { get; set; }
         public bool RentAvailable { get; set; }
