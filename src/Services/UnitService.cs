@@ -132,7 +132,7 @@ namespace SOLRITRA.GrpcService.Services
                 Building building = null;
                 User user = null;
 
-                if (request.BuildingId != null && request.UserId != null)
+                if (!string.IsNullOrEmpty(request.BuildingId) && !string.IsNullOrEmpty(request.UserId))
                 {
                     Building b = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
                     building = b;
@@ -155,7 +155,7 @@ namespace SOLRITRA.GrpcService.Services
                         if(request.UnitRole != UnitRoleModel.Urnull) 
                             unit.UnitRole = request.UnitRole;
 
-                        if (request.UnitNumber != null)
+                        if (!string.IsNullOrEmpty(request.UnitNumber))
                             unit.UnitNumber = request.UnitNumber;
 
                         unit.IsPrimary = request.IsPrimary;

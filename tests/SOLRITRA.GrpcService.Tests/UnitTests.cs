@@ -50,17 +50,17 @@ public class UnitTests(AppFixture app)
 
         var edit = await Units<UnitRequest, UnitResponse>("UpdateUnit", new()
         {
-            UnitId = unit.UnitId.ToString(), BuildingId = building.BuildingId.ToString(), UserId = owner.UserId.ToString(), UnitNumber = "101B",
+            UnitId = unit.UnitId.ToString(), BuildingId = building.BuildingId.ToString(), UserId = owner.UserId.ToString(),
             UnitRole = UnitRoleModel.Owner, UnitType = UnitTypeModel.Utapartment, NumberOfBedRoom = 3, Description = parking.UnitParkingId.ToString(),
         });
         Assert.True(edit.IsOk, edit.Error?.Message);
         var saved = app.Db(db => db.Units.Find(unit.UnitId));
-        Assert.Equal((owner.UserId, "101B", UnitRoleModel.Owner, UnitStatusModel.Usavailable, UnitTypeModel.Utapartment, 3),
+        Assert.Equal((owner.UserId, "100", UnitRoleModel.Owner, UnitStatusModel.Usavailable, UnitTypeModel.Utapartment, 3),
             (saved.UserId.Value, saved.UnitNumber, saved.UnitRole, saved.UnitStatus, saved.UnitType, saved.NumberOfBedRoom));
         Assert.Equal(unit.UnitId, app.Db(db => db.UnitParkings.Find(parking.UnitParkingId).UnitId));
 
-        var ask = await Units<UnitRequest, UnitResponse>("UpdateUnit", new()
-            { UnitId = unit.UnitId.ToString(), BuildingId = building.BuildingId.ToString(), UserId = tenant.UserId.ToString(), UnitRole = UnitRoleModel.Tenant });
+        // Omitted BuildingId (and UnitNumber above) leave the unit's as they are.
+        var ask = await Units<UnitRequest, UnitResponse>("UpdateUnit", new() { UnitId = unit.UnitId.ToString(), UserId = tenant.UserId.ToString(), UnitRole = UnitRoleModel.Tenant });
         Assert.True(ask.IsOk, ask.Error?.Message);
         saved = app.Db(db => db.Units.Find(unit.UnitId));
         Assert.Equal((tenant.UserId, false, UnitRoleModel.Owner, owner.UserId), (saved.Tenant.Value, saved.TenantActive, saved.UnitRole, saved.UserId.Value));
