@@ -63,6 +63,7 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.DocBannerService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.CommiteeService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ManagementService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.AccountsService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.UnitService>();
 app.MapGet("/", () => "gRPC endpoints only: use a gRPC client.");
 
 app.Run();
