@@ -54,6 +54,7 @@ app.MapGrpcService<SOLRITRA.GrpcService.Services.InquiryService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.PanicService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ProviderService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.TechnicianService>();
+app.MapGrpcService<SOLRITRA.GrpcService.Services.DashboardService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.ResidenceService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.BuildingService>();
 app.MapGrpcService<SOLRITRA.GrpcService.Services.CheckpointService>();

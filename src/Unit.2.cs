@@ -84,6 +84,8 @@ namespace SOLRITRA.GrpcService
         [Description("SOLD")]
         Ussold = 4,
         [Description("OTHERS")]
-        Usother = 5
+        Usother = 5,
+        [Description("USERDELETED")]
+        UserDeleted = 6
     }
 }

@@ -5,6 +5,10 @@ using SOLRITRA.GrpcService.Context;
 using SOLRITRA.Utility.Models;
 using SOLRITRA.Utility.Extensions;
 using System.Net;
+using AccountRole = SOLRITRA.GrpcService.AccountRoleModel;
+using ComplaintStatus = SOLRITRA.GrpcService.StatusModel;
+using TechnicianWorkStatus = SOLRITRA.GrpcService.StatusModel;
+using UnitStatus = SOLRITRA.GrpcService.UnitStatusModel;
 
 namespace SOLRITRA.GrpcService.Services
 {
@@ -81,8 +85,8 @@ namespace SOLRITRA.GrpcService.Services
                 int user = await _db.Users.Where(x => x.Residence == residence && x.Role.Contains(AccountRole.User)).CountAsync();
                 int complaint = await _db.Complaints.Where(x => x.Residence == residence && x.Status == ComplaintStatus.Pending).CountAsync();
                 int serviceProvider = await _db.SerProviders.Where(x => x.Residence == residence).CountAsync();
-                int facilitycount = await _db.FacilityBookings.Where(x=>x.Residence==residence && x.Status == FacilityBookStatus.booked).CountAsync();
-                int paymentcount = await _db.Accounts.Where(x=>x.Residence ==residence && x.VerifiedAdminStatus == ManagementAccountStatus.Yes).CountAsync();
+                int facilitycount = await _db.FacilityBookings.Where(x=>x.Residence==residence && x.Status == StatusModel.Activo).CountAsync();
+                int paymentcount = await _db.Accounts.Where(x=>x.Residence ==residence && x.VerifiedAdminStatus == AdminpaymentStatus.Verified).CountAsync();
                 int unitcount = await _db.Units.Where(x=>x.Building.Residence==residence && x.UnitStatus==UnitStatus.UserDeleted).CountAsync();
                 int taskpendingcount = await _db.Technicians.Where(x => x.Management.Residence == residence && x.Status == TechnicianWorkStatus.Pending).CountAsync();
                 int taskprocesscount = await _db.Technicians.Where(x => x.Management.Residence == residence && x.Status == TechnicianWorkStatus.InProgress).CountAsync();
