@@ -43,7 +43,7 @@ namespace SOLRITRA.GrpcService.Utility
             return await ((ITokenAccess)credential.UnderlyingCredential).GetAccessTokenForRequestAsync();
         }
 
-        public async Task<bool> HitNotification(string deviceId, string title, string body)
+        public async Task<bool> HitNotification(string deviceId, string title, string body, Dictionary<string, string> extraData = null)
         {
             try
             {
@@ -54,7 +54,7 @@ namespace SOLRITRA.GrpcService.Utility
                     {
                         token = deviceId,
                         notification = new { title = title?.ToUpper(), body = body?.ToUpper() },
-                        data = new { click_action = "FLUTTER_NOTIFICATION_CLICK", id = "1", status = "done" },
+                        data = extraData ?? (object)new { click_action = "FLUTTER_NOTIFICATION_CLICK", id = "1", status = "done" },
                         android = new { priority = "high" },
                         apns = new
                         {
@@ -99,69 +99,12 @@ namespace SOLRITRA.GrpcService.Utility
 
         /// <summary>A push about a residence (payments: type "Payment"), carrying the residence's icon, background,
         /// id, the type and the app it goes to in its data.</summary>
-        public async Task<bool> SendFireBaseNotification(string deviceToken, string title, string body, string iconPath, string backgroundPath, string residenceId, string type, string applicationType)
-        {
-            try
+        public Task<bool> SendFireBaseNotification(string deviceToken, string title, string body, string iconPath, string backgroundPath, string residenceId, string type, string applicationType)
+            => HitNotification(deviceToken, title, body, new Dictionary<string, string>
             {
-                string accessToken = await GetAccessToken();
-                var data = new
-                {
-                    message = new
-                    {
-                        token = deviceToken,
-                        notification = new { title = title?.ToUpper(), body = body?.ToUpper(), image = string.IsNullOrEmpty(iconPath) ? null : iconPath },
-                        data = new
-                        {
-                            click_action = "FLUTTER_NOTIFICATION_CLICK",
-                            id = "1",
-                            status = "done",
-                            type = type ?? "",
-                            residenceId = residenceId ?? "",
-                            iconPath = iconPath ?? "",
-                            backgroundPath = backgroundPath ?? "",
-                            applicationType = applicationType ?? ""
-                        },
-                        android = new { priority = "high" },
-                        apns = new
-                        {
-                            headers = new { apns_priority = "10" },
-                            payload = new
-                            {
-                                aps = new
-                                {
-                                    alert = new { title = title?.ToUpper(), body = body?.ToUpper() },
-                                    sound = "default"
-                                }
-                            }
-                        }
-                    }
-                };
-
-                using (var client = new HttpClient())
-                {
-                    string json = JsonConvert.SerializeObject(data, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
-                    var content = new StringContent(json, Encoding.UTF8, "application/json");
-                    var request = new HttpRequestMessage(HttpMethod.Post, Setting("Firebase:SendUrl") ?? FcmUrl) { Content = content };
-                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", accessToken);
-
-                    HttpResponseMessage response = await client.SendAsync(request);
-                    if (response.IsSuccessStatusCode)
-                    {
-                        Console.WriteLine("Notification sent successfully.");
-                        return true;
-                    }
-
-                    string errorResponse = await response.Content.ReadAsStringAsync();
-                    Console.WriteLine($"Error sending notification: {response.StatusCode} - {errorResponse} - {deviceToken}");
-                    return false;
-                }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("Exception occurred: " + ex.Message);
-                return false;
-            }
-        }
+                ["click_action"] = "FLUTTER_NOTIFICATION_CLICK", ["id"] = "1", ["status"] = "done", ["type"] = type ?? "", ["residenceId"] = residenceId ?? "",
+                ["iconPath"] = iconPath ?? "", ["backgroundPath"] = backgroundPath ?? "", ["applicationType"] = applicationType ?? ""
+            });
 
         /// <summary>Charges <paramref name="amount"/> to the customer's saved payment method on the residence's
         /// connected Stripe account (confirmed at once, off session). The caller reads Status ("succeeded" when paid).
