@@ -15,7 +15,6 @@ namespace SOLRITRA.GrpcService.Migrations
         protected override void Up(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.AddColumn<string>(name: "code", table: "visitors", type: "text", nullable: true);
-            migrationBuilder.AddColumn<DateTime>(name: "created_at", table: "visitors", type: "timestamp without time zone", nullable: true);
             migrationBuilder.AddColumn<DateTime>(name: "date_created", table: "visitors", type: "timestamp without time zone", nullable: true);
             migrationBuilder.AddColumn<int>(name: "visitor_type", table: "visitors", type: "integer", nullable: false, defaultValue: 0);
             migrationBuilder.AddColumn<string>(name: "owner_account", table: "units", type: "text", nullable: true);
@@ -26,7 +25,6 @@ namespace SOLRITRA.GrpcService.Migrations
             migrationBuilder.AddColumn<string>(name: "background_path", table: "residences", type: "text", nullable: true);
             migrationBuilder.AddColumn<string>(name: "icon_path", table: "residences", type: "text", nullable: true);
             migrationBuilder.AddColumn<string>(name: "stripe_account_id", table: "residences", type: "text", nullable: true);
-            migrationBuilder.AddColumn<string>(name: "uuid", table: "residences", type: "text", nullable: true);
             migrationBuilder.AddColumn<bool>(name: "available", table: "parkings", type: "boolean", nullable: false, defaultValue: false);
             migrationBuilder.AddColumn<int>(name: "parking_status", table: "parkings", type: "integer", nullable: false, defaultValue: 0);
             migrationBuilder.AddColumn<int>(name: "parking_type", table: "parkings", type: "integer", nullable: false, defaultValue: 0);
@@ -96,7 +94,6 @@ namespace SOLRITRA.GrpcService.Migrations
             migrationBuilder.DropTable(name: "user_payment_method");
             migrationBuilder.DropIndex(name: "ix_units_residence_id", table: "units");
             migrationBuilder.DropColumn(name: "code", table: "visitors");
-            migrationBuilder.DropColumn(name: "created_at", table: "visitors");
             migrationBuilder.DropColumn(name: "date_created", table: "visitors");
             migrationBuilder.DropColumn(name: "visitor_type", table: "visitors");
             migrationBuilder.DropColumn(name: "owner_account", table: "units");
@@ -107,7 +104,6 @@ namespace SOLRITRA.GrpcService.Migrations
             migrationBuilder.DropColumn(name: "background_path", table: "residences");
             migrationBuilder.DropColumn(name: "icon_path", table: "residences");
             migrationBuilder.DropColumn(name: "stripe_account_id", table: "residences");
-            migrationBuilder.DropColumn(name: "uuid", table: "residences");
             migrationBuilder.DropColumn(name: "available", table: "parkings");
             migrationBuilder.DropColumn(name: "parking_status", table: "parkings");
             migrationBuilder.DropColumn(name: "parking_type", table: "parkings");

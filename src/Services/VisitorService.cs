@@ -548,30 +548,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     public override async Task<VisitorsList> GetAllCheckOutVisitors(ResidenceVisitorLookupModel request,
         ServerCallContext context)
     {
-        var visitorList = new VisitorsList();
-
-        try
-        {
-            var residence = await _db.Residences
-                .Where(i => i.ResidenceId.ToString() == request.ResidenceUuid)
-                .FirstOrDefaultAsync();
-
-            var visitors = await _db.Visitors
-                .Where(i => i.ResidenceId == residence!.ResidenceId && i.IsCheckOut)
-                .ToListAsync();
-            visitorList.Items.Add(visitors.Select(ListItem));
-        }
-        catch (Exception e)
-        {
-            visitorList.Error = new ErrorModel
-            {
-                IsOk = false,
-                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
-                Message = e.Message
-            };
-        }
-
-        return visitorList;
+        return await ListVisitors(async () => (await ResidenceVisitors(request.ResidenceUuid)).Where(i => i.IsCheckOut));
     }
 
     /// <summary>
@@ -654,30 +631,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     public override async Task<VisitorsList> GetAllOvernightParkingVisitors(ResidenceVisitorLookupModel request,
         ServerCallContext context)
     {
-        var visitorList = new VisitorsList();
-
-        try
-        {
-            var residence = await _db.Residences
-                .Where(i => i.ResidenceId.ToString() == request.ResidenceUuid)
-                .FirstOrDefaultAsync();
-
-            var visitors = await _db.Visitors
-                .Where(i => i.ResidenceId == residence!.ResidenceId && i.VisitorType == VisitorType.Overnight)
-                .ToListAsync();
-            visitorList.Items.Add(visitors.Select(ListItem));
-        }
-        catch (Exception e)
-        {
-            visitorList.Error = new ErrorModel
-            {
-                IsOk = false,
-                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
-                Message = e.Message
-            };
-        }
-
-        return visitorList;
+        return await ListVisitors(async () => (await ResidenceVisitors(request.ResidenceUuid)).Where(i => i.VisitorType == VisitorType.Overnight));
     }
 
     /// <summary>
@@ -688,26 +642,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,SecurityGuard,User")]
     public override async Task<VisitorsList> GetAllVisitorsByUserId(VisitorRequest request, ServerCallContext context)
     {
-        var visitorList = new VisitorsList();
-
-        try
-        {
-            var visitors = await _db.Visitors
-                .Where(i => i.UserId == Guid.Parse(request.UserId))
-                .ToListAsync();
-            visitorList.Items.Add(visitors.Select(ListItem));
-        }
-        catch (Exception e)
-        {
-            visitorList.Error = new ErrorModel
-            {
-                IsOk = false,
-                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
-                Message = e.Message
-            };
-        }
-
-        return visitorList;
+        return await ListVisitors(() => Task.FromResult(_db.Visitors.Where(i => i.UserId == Guid.Parse(request.UserId))));
     }
 
     /// <summary>
@@ -756,7 +691,39 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
         }
     }
 
-    /// <summary>A visitor as the lists of GetAllCheckOutVisitors, GetAllOvernightParkingVisitors and GetAllVisitorsByUserId show it.</summary>
+    /// <summary>The visitors of the query, as GetAllCheckOutVisitors, GetAllOvernightParkingVisitors and GetAllVisitorsByUserId list them.</summary>
+    private async Task<VisitorsList> ListVisitors(Func<Task<IQueryable<Visitor>>> query)
+    {
+        var visitorList = new VisitorsList();
+
+        try
+        {
+            visitorList.Items.Add((await (await query()).ToListAsync()).Select(ListItem));
+        }
+        catch (Exception e)
+        {
+            visitorList.Error = new ErrorModel
+            {
+                IsOk = false,
+                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
+                Message = e.Message
+            };
+        }
+
+        return visitorList;
+    }
+
+    /// <summary>The visitors of the residence whose id is <paramref name="residenceUuid"/> (an unknown one fails the list).</summary>
+    private async Task<IQueryable<Visitor>> ResidenceVisitors(string residenceUuid)
+    {
+        var residence = await _db.Residences
+            .Where(i => i.ResidenceId.ToString() == residenceUuid)
+            .FirstOrDefaultAsync();
+
+        return _db.Visitors.Where(i => i.ResidenceId == residence!.ResidenceId);
+    }
+
+    /// <summary>A visitor as ListVisitors shows it.</summary>
     private VisitorRequest ListItem(Visitor visitor) => new VisitorRequest
     {
         VisitorId = visitor.VisitorId.ToString(),

@@ -21,7 +21,6 @@ namespace SOLRITRA.Utility.Models
         public string VehicleNumber { get; set; }
         public int VisitBy { get; set; }
         public string Code { get; set; }
-        public DateTime? CreatedAt { get; set; }
         public SOLRITRA.GrpcService.VisitorType VisitorType { get; set; }
         public DateTime? DateCreated { get; set; }
         public virtual Building Building { get; set; }
