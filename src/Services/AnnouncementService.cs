@@ -311,9 +311,9 @@ namespace SOLRITRA.GrpcService.Services
                 if (ifExists != null)
                 {
                     //ACTUALIZAR DATO/S DE NUESTRA TABLA ifExists 
-                    ifExists.Title = request.Title != null ? request.Title : ifExists.Title;
+                    ifExists.Title = !string.IsNullOrEmpty(request.Title) ? request.Title : ifExists.Title;
                     ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
-                    ifExists.Users = request.Users != null ? usersAssign : ifExists.Users;
+                    ifExists.Users = !string.IsNullOrEmpty(request.Users) ? usersAssign : ifExists.Users;
                     ifExists.AnnouncementType = request.AnnouncementType != 0 ? request.AnnouncementType : ifExists.AnnouncementType;
                     ifExists.DateModified = DateTime.Now;
 

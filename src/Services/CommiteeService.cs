@@ -79,10 +79,10 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (ifExists is not null)
                 {
-                    ifExists.Name = request.Name is not null ? request.Name : ifExists.Name;
-                    ifExists.Unit = request.Unit is not null ? request.Unit : ifExists.Unit;
-                    ifExists.Position = request.Position is not null ? request.Position : ifExists.Position;
-                    ifExists.ContactNumber = request.ContactNumber is not null ? request.ContactNumber : ifExists.ContactNumber;
+                    ifExists.Name = !string.IsNullOrEmpty(request.Name) ? request.Name : ifExists.Name;
+                    ifExists.Unit = !string.IsNullOrEmpty(request.Unit) ? request.Unit : ifExists.Unit;
+                    ifExists.Position = !string.IsNullOrEmpty(request.Position) ? request.Position : ifExists.Position;
+                    ifExists.ContactNumber = !string.IsNullOrEmpty(request.ContactNumber) ? request.ContactNumber : ifExists.ContactNumber;
                     ifExists.DateModified = DateTime.Now;
 
                     _db.Commitees.Update(ifExists);

@@ -88,8 +88,8 @@ public class DocBannerService : RpcDocBanner.RpcDocBannerBase
             var ifExists = await _db.DocBanners.FirstOrDefaultAsync(x => x.DocBannerId == Guid.Parse(request.DocBannerId));
             if (ifExists != null)
             {
-                ifExists.Title = request.Title != null ? request.Title : ifExists.Title;
-                ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
+                ifExists.Title = !string.IsNullOrEmpty(request.Title) ? request.Title : ifExists.Title;
+                ifExists.Description = !string.IsNullOrEmpty(request.Description) ? request.Description : ifExists.Description;
                 ifExists.DocBannerType = request.DocBannerType != DocBannerType.Undefined ? request.DocBannerType : ifExists.DocBannerType;
                 ifExists.DateModified = DateTime.Now;
 

@@ -109,16 +109,16 @@ namespace SOLRITRA.GrpcService.Services
                 var ifExists = await _db.Managements.FirstOrDefaultAsync(x => x.ManagementId == Guid.Parse(request.ManagementId));
                 if (ifExists is not null)
                 {
-                    ifExists.Name = request.Name != null ? request.Name : ifExists.Name;
+                    ifExists.Name = !string.IsNullOrEmpty(request.Name) ? request.Name : ifExists.Name;
                     ifExists.PhoneNumber = request.PhoneNumber != null ? request.PhoneNumber : ifExists.PhoneNumber;
                     ifExists.OfficeNumber = request.OfficeNumber != null ? request.OfficeNumber : ifExists.OfficeNumber;
-                    ifExists.EmailAddress = request.EmailAddress != null ? request.EmailAddress : ifExists.EmailAddress;
-                    ifExists.Address1 = request.Address1 != null ? request.Address1 : ifExists.Address1;
+                    ifExists.EmailAddress = !string.IsNullOrEmpty(request.EmailAddress) ? request.EmailAddress : ifExists.EmailAddress;
+                    ifExists.Address1 = !string.IsNullOrEmpty(request.Address1) ? request.Address1 : ifExists.Address1;
                     ifExists.Address2 = request.Address2 != null ? request.Address2 : ifExists.Address2;
-                    ifExists.City = request.City != null ? request.City : ifExists.City;
-                    ifExists.State = request.State != null ? request.State : ifExists.State;
+                    ifExists.City = !string.IsNullOrEmpty(request.City) ? request.City : ifExists.City;
+                    ifExists.State = request.State != 0 ? request.State : ifExists.State;
                     ifExists.ZipCode = request.ZipCode != 0 ? request.ZipCode : ifExists.ZipCode;
-                    ifExists.Country = request.Country != null ? request.Country : ifExists.Country;
+                    ifExists.Country = !string.IsNullOrEmpty(request.Country) ? request.Country : ifExists.Country;
                     ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
                     ifExists.Status = request.Status != 0 ? request.Status : ifExists.Status;
                     ifExists.DateModified = DateTime.Now;

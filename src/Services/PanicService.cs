@@ -131,8 +131,8 @@ namespace SOLRITRA.GrpcService.Services
                             ResidenceId = Panic.ResidenceId.ToString(),
                             UnitId = Panic.UnitId,
                             Message = Panic.Message,
-                            User = userinfo.FirstName + " " + userinfo.LastName,
-                            MobileNumber = userinfo.PhoneNumber,
+                            User = userinfo?.FirstName + " " + userinfo?.LastName,
+                            MobileNumber = userinfo?.PhoneNumber ?? "",
                             DateCreated = Panic.DateCreated.ToString(),
 
                         };

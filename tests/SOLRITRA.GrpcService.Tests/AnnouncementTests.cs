@@ -81,6 +81,9 @@ public class AnnouncementTests(AppFixture app)
         Assert.Equal("Corte de agua (martes)", edited.Title);
         Assert.Contains(residents[0].User.UserId.ToString(), edited.Users);
         Assert.DoesNotContain(residents[1].User.UserId.ToString(), edited.Users);
+        // an edit that leaves the title and the recipients out keeps them
+        Assert.True((await app.Call<AnnouncementRequest, AnnouncementResponse>(Ann, "UpdateAnnouncement", new() { AnnouncementId = edit.AnnouncementId, Description = "Martes" }, admin)).IsOk);
+        Assert.Equal((edited.Title, edited.Users, "Martes"), app.Db(db => { var a = db.Announcements.Find(stored.AnnouncementId); return (a.Title, a.Users, a.Description); }));
         Assert.Equal(["aviso2.pdf"], app.Db(db => db.AnnouncementDocs.Where(d => d.Announcement.AnnouncementId == stored.AnnouncementId).Select(d => d.FileName).ToList()));
 
         var id = new AnnouncementLookupModel { AnnouncementId = stored.AnnouncementId.ToString() };
@@ -147,11 +150,11 @@ public class AnnouncementTests(AppFixture app)
         var listed = (await app.Call<ResDocBannerLookupModel, DocBannersList>(S, "GetAllDocBanners", res, guard)).Items.Single();
         Assert.Equal(("Reglamento", DocBannerType.Document, "reglamento.pdf"), (listed.Title, listed.DocBannerType, listed.DocBannerDocs.Single().FileName));
 
-        var edit = new DocBannerRequest { DocBannerId = listed.DocBannerId, Title = "Reglamento 2024", Description = "Reglamento interno", DocBannerType = DocBannerType.Banner,
+        var edit = new DocBannerRequest { DocBannerId = listed.DocBannerId, Title = "Reglamento 2024", DocBannerType = DocBannerType.Banner,
             DocBannerDocs = { new DocBannerDocsModel { File = ByteString.CopyFromUtf8("v2"), FileName = "reglamento-2024.pdf", FileType = "application/pdf" } } };
         Assert.True((await app.Call<DocBannerRequest, DocBannerResponse>(S, "UpdateDocBanner", edit, admin)).IsOk);
         var got = await app.Call<DocBannerLookupModel, DocBannerRequest>(S, "GetDocBannerById", new() { DocBannerId = listed.DocBannerId }, admin);
-        Assert.Equal(("Reglamento 2024", DocBannerType.Banner), (got.Title, got.DocBannerType));
+        Assert.Equal(("Reglamento 2024", "Reglamento interno", DocBannerType.Banner), (got.Title, got.Description, got.DocBannerType));
         var file = await app.Call<DocBannerDocLookupModel, DocBannerDocsModel>(S, "GetDocBannerDocById", new() { DocBannerDocId = got.DocBannerDocs.Single().DocBannerDocsId });
         Assert.Equal(("reglamento-2024.pdf", "v2"), (file.FileName, file.File.ToStringUtf8()));
 
@@ -175,11 +178,11 @@ public class AnnouncementTests(AppFixture app)
         var member = (await app.Call<ResCommiteeLookupModel, CommiteesList>(S, "GetAllCommitees", res, resident)).Items.Single();
         Assert.Equal(("Ana Díaz", "Presidenta"), (member.Name, member.Position));
 
-        Assert.True((await app.Call<CommiteeRequest, CommiteeResponse>(S, "UpdateCommitee", new() { CommiteeId = member.CommiteeId, Name = "Ana Díaz",
-            Unit = "101", Position = "Tesorera", ContactNumber = "+56922222222" }, admin)).IsOk);
+        Assert.True((await app.Call<CommiteeRequest, CommiteeResponse>(S, "UpdateCommitee", new() { CommiteeId = member.CommiteeId,
+            Position = "Tesorera", ContactNumber = "+56922222222" }, admin)).IsOk);
         var id = new CommiteeLookupModel { CommiteeId = member.CommiteeId };
         var got = await app.Call<CommiteeLookupModel, CommiteeRequest>(S, "GetCommiteeById", id, admin);
-        Assert.Equal(("Tesorera", "+56922222222", "101"), (got.Position, got.ContactNumber, got.Unit));
+        Assert.Equal(("Ana Díaz", "Tesorera", "+56922222222", "101"), (got.Name, got.Position, got.ContactNumber, got.Unit));
 
         Assert.True((await app.Call<CommiteeLookupModel, CommiteeResponse>(S, "DeleteCommitee", id, admin)).IsOk);
         Assert.Empty((await app.Call<ResCommiteeLookupModel, CommiteesList>(S, "GetAllCommitees", res, resident)).Items);
@@ -201,13 +204,12 @@ public class AnnouncementTests(AppFixture app)
         var listed = (await app.Call<Empty, ManagementsList>(S, "GetAllManagements", new(), admin)).Items.Single(m => m.Name == name);
         Assert.Equal(("Santiago", StatusModel.Activo, "contrato.pdf"), (listed.City, listed.Status, listed.ManagementDocs.Single().FileName));
 
-        var edit = New();
-        (edit.ManagementId, edit.City, edit.Status) = (listed.ManagementId, "Valparaíso", StatusModel.Inactivo);
-        edit.ManagementDocs[0] = new ManagementDocModel { File = ByteString.CopyFromUtf8("contrato-2"), FileName = "contrato-2.pdf", FileType = "application/pdf" };
+        var edit = new ManagementRequest { ManagementId = listed.ManagementId, City = "Valparaíso", Status = StatusModel.Inactivo,
+            ManagementDocs = { new ManagementDocModel { File = ByteString.CopyFromUtf8("contrato-2"), FileName = "contrato-2.pdf", FileType = "application/pdf" } } };
         Assert.True((await app.Call<ManagementRequest, ManagementResponse>(S, "UpdateManagement", edit, admin)).IsOk);
         var id = new ManagementLookupModel { ManagementId = listed.ManagementId };
         var got = await app.Call<ManagementLookupModel, ManagementRequest>(S, "GetManagementById", id, admin);
-        Assert.Equal(("Valparaíso", StatusModel.Inactivo, "+5622222222"), (got.City, got.Status, got.PhoneNumber));
+        Assert.Equal((name, "Av. Central 100", "Valparaíso", 8320000, StatusModel.Inactivo, "+5622222222"), (got.Name, got.Address1, got.City, got.ZipCode, got.Status, got.PhoneNumber));
         var doc = await app.Call<ManagementDocLookUpModel, ManagementDocModel>(S, "GetManagementDocById", new() { ManagementDocId = got.ManagementDocs.Single().ManagementDocId });
         Assert.Equal(("contrato-2.pdf", "contrato-2"), (doc.FileName, doc.File.ToStringUtf8()));
 

@@ -42,6 +42,12 @@ public class PanicProviderTests(AppFixture app)
         var again = await app.Call<PanicLookupModel, PanicResponse>("panic.RpcPanic", "DeletePanic", lookup, adminToken);
         Assert.Equal("Registro no encontrado. Id de solicitud inválido.", again.Error.Message);
         Assert.Single((await app.Call<PanicLookupModel, PanicsList>("panic.RpcPanic", "GetAllPanics", lookup, guardToken)).Items);
+
+        // the resident, no longer owning the unit, is deleted: the guards still see the alert
+        app.Db(db => { db.Units.Single(u => u.UserId == resident.UserId).UserId = null; return db.SaveChanges(); });
+        Assert.True((await app.Call<UserLookupModel, UserResponse>("user.RpcUser", "DeleteUser", new() { UserId = resident.UserId.ToString() }, adminToken)).IsOk);
+        var left = Assert.Single((await app.Call<PanicLookupModel, PanicsList>("panic.RpcPanic", "GetAllPanics", lookup, guardToken)).Items);
+        Assert.Equal(("A-3-301", " "), (left.UnitId, left.User));
     }
 
     [Fact]
