@@ -22,7 +22,7 @@ namespace SOLRITRA.GrpcService.Services
 				{
 						OwnerTenantIfo ownerTenantIfo = new OwnerTenantIfo(); 
 
-						var owner = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.User.UserId);
+						var owner = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.UserId);
 						if(owner != null)
 						{
 								UserRequest oWner = new UserRequest()
@@ -172,6 +172,18 @@ namespace SOLRITRA.GrpcService.Services
 									facilitiesItems.Add(acform);
 								}
 								acc.FacilitiesItems.Add(facilitiesItems);
+							}
+							// Item1/Item2: the owner's open maintenance and water bills; Item3/Item4: the tenant's, where the unit is rented.
+							AccountsRequest Due(Accounts i) => new AccountsRequest { AccountsId = i.AccountsId.ToString(), ResidenceId = i.ResidenceId.ToString(), User = Extensions.UnitExtensions.ConvertToUserRequestRequest(i.User),
+								FeeTitle = i.FeeTitle ?? "", Fees = i.Fees, Description = i.Description, PaymentStatus = i.PaymentStatus, PaymentFor = i.BillFor, DateCreated = i.DateCreated.ToString(), DateModified = i.DateModified.ToString() };
+							bool Open(Accounts i, BillModel bill, User user, bool overdue) => i.BillFor == bill && i.UserId == (user?.UserId ?? Guid.Empty) && i.ResidenceId == ifExists.ResidenceId
+								&& (i.PaymentStatus == PaymentStatus.Active || (overdue && i.PaymentStatus == PaymentStatus.Overdue));
+							acc.Item1.Add(accounts.Where(i => Open(i, Bill.Maintenance, owner, true)).Select(Due));
+							acc.Item2.Add(accounts.Where(i => Open(i, Bill.Water, owner, true)).Select(Due));
+							if (ifExists.RentAvailable)
+							{
+								acc.Item3.Add(accounts.Where(i => Open(i, Bill.Maintenance, tenant, false)).Select(Due));
+								acc.Item4.Add(accounts.Where(i => Open(i, Bill.Water, tenant, true)).Select(Due));
 							}
 						}
 					return await Task.FromResult(acc);

@@ -61,6 +61,7 @@ namespace SOLRITRA.GrpcService.Services
                             UnitNumber = item.UnitNumber,
                             UnitStatus = item.UnitStatus,
                             Building = building,
+                            ResidenceId = building?.ResidenceId,
                             DateCreated = DateTime.Now,
                         };
 

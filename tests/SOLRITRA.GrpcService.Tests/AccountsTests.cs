@@ -163,10 +163,21 @@ public class AccountsTests(AppFixture app)
         var info = await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccounts", unit, owner.Token);
         Assert.Equal(("100", "101", owner.User.FirstName), (info.MaintainPending, info.UnitIfo.UnitNumber, info.OwnerTenantIfo.Owner.FirstName));
         Assert.Equal(2, info.MaintainItems.Count);
+        Assert.Equal((1, 0, 0), (info.Item1.Count, info.Item3.Count, info.Item4.Count)); // the owner's open maintenance bill; no rent
+        var water = Seed(r, u2, BillModel.Water, PaymentStatusModel.Overdue, 15);
+        var rent = Seed(r, u2, BillModel.Mantenimiento, PaymentStatusModel.Pending, 50);
+        app.Db(db => { db.Accounts.Find(rent.AccountsId).UserId = tenant.UserId; return db.SaveChanges(); });
         Assert.Equal("100", (await Acc<UnitAccountsRequest, UnitAccountsResponse>("UnitsAccounts", new() { UnitId = owner.User.UserId.ToString() }, null)).MaintainPending);
         var tenantInfo = await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccounts", new() { UnitId = u2.UnitId.ToString() }, owner.Token);
         Assert.Null(tenantInfo.Error?.Message);
         Assert.Equal((owner2.PhoneNumber, tenant.PhoneNumber), (tenantInfo.OwnerTenantIfo.Owner.PhoneNumber, tenantInfo.OwnerTenantIfo.Tenant.PhoneNumber));
+        Assert.Equal((0, water.AccountsId.ToString(), rent.AccountsId.ToString(), 0), (tenantInfo.Item1.Count, tenantInfo.Item2.Single().AccountsId, tenantInfo.Item3.Single().AccountsId, tenantInfo.Item4.Count));
+        Assert.Equal(owner2.UserId.ToString(), tenantInfo.Item2[0].User.UserId);
+        // A unit that InsertUnit made and no owner has yet.
+        var bare = new Unit { UnitId = Guid.NewGuid(), ResidenceId = r.ResidenceId, UnitNumber = "103", UnitPrefix = "", UnitFloorNumber = "", DateCreated = DateTime.Now };
+        app.Db(db => { db.Units.Add(bare); return db.SaveChanges(); });
+        var bareInfo = await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccounts", new() { UnitId = bare.UnitId.ToString() }, owner.Token);
+        Assert.Equal(("103", null), (bareInfo.UnitIfo?.UnitNumber, bareInfo.OwnerTenantIfo?.Owner));
 
         var paid = await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccountsInformation", unit, null);
         Assert.Equal(("101", 2, "A-1-101"), (paid.Tittle, paid.PaymentAgreements.Count, paid.MonthlyFees.Select(f => f.Repeat).Distinct().Single()));

@@ -24,7 +24,7 @@ public class UnitTests(AppFixture app)
     [Fact]
     public async Task InsertUnitCreatesABuildingsUnitsAndFlagsTheBuilding()
     {
-        var (_, building, _) = Place(false);
+        var (residence, building, _) = Place(false);
         var (admin, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
         var request = new UnitRequestList { BuildingId = building.BuildingId.ToString() };
         request.Items.Add(new[] { "101", "102", "201" }.Select(n => new UnitRequest { UnitPrefix = "A", UnitFloorNumber = n[..1], UnitNumber = n, UnitStatus = UnitStatusModel.Usavailable }));
@@ -32,6 +32,8 @@ public class UnitTests(AppFixture app)
         var response = await Units<UnitRequestList, UnitResponse>("InsertUnit", request, admin);
         Assert.True(response.IsOk, response.Error?.Message);
         Assert.Equal(["101", "102", "201"], app.Db(db => db.Units.Where(u => u.BuildingId == building.BuildingId).Select(u => u.UnitNumber).OrderBy(n => n).ToList()));
+        // They belong to the building's residence (billing a residence's units reads Unit.ResidenceId).
+        Assert.Equal(3, app.Db(db => db.Units.Count(u => u.BuildingId == building.BuildingId && u.ResidenceId == residence.ResidenceId)));
         Assert.True(app.Db(db => db.Buildings.Find(building.BuildingId).IsUnitCreated));
 
         Assert.Equal("Lista vacía.", (await Units<UnitRequestList, UnitResponse>("InsertUnit", new() { BuildingId = request.BuildingId }, admin)).Error.Message);
