@@ -32,7 +32,6 @@ namespace SOLRITRA.Utility.Models
         public bool PaymentConfirmationSend { get; set; }
         public byte[] Receipt { get; set; }
         public AdminpaymentStatusModel? VerifiedAdminStatus { get; set; }
-        [NotMapped] public bool IsPaid { get; set; }
         public virtual Residence Residence { get; set; }
         public virtual Unit Unit { get; set; }
         public virtual User User { get; set; }
