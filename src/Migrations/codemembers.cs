@@ -17,11 +17,8 @@ namespace SOLRITRA.GrpcService.Migrations
             migrationBuilder.AddColumn<string>(name: "code", table: "visitors", type: "text", nullable: true);
             migrationBuilder.AddColumn<DateTime>(name: "date_created", table: "visitors", type: "timestamp without time zone", nullable: true);
             migrationBuilder.AddColumn<int>(name: "visitor_type", table: "visitors", type: "integer", nullable: false, defaultValue: 0);
-            migrationBuilder.AddColumn<string>(name: "owner_account", table: "units", type: "text", nullable: true);
-            migrationBuilder.AddColumn<string>(name: "owner_tenant_info", table: "units", type: "text", nullable: true);
             migrationBuilder.AddColumn<bool>(name: "rent_available", table: "units", type: "boolean", nullable: false, defaultValue: false);
             migrationBuilder.AddColumn<Guid>(name: "residence_id", table: "units", type: "uuid", nullable: true);
-            migrationBuilder.AddColumn<string>(name: "tenant_account", table: "units", type: "text", nullable: true);
             migrationBuilder.AddColumn<string>(name: "background_path", table: "residences", type: "text", nullable: true);
             migrationBuilder.AddColumn<string>(name: "icon_path", table: "residences", type: "text", nullable: true);
             migrationBuilder.AddColumn<string>(name: "stripe_account_id", table: "residences", type: "text", nullable: true);
@@ -96,11 +93,8 @@ namespace SOLRITRA.GrpcService.Migrations
             migrationBuilder.DropColumn(name: "code", table: "visitors");
             migrationBuilder.DropColumn(name: "date_created", table: "visitors");
             migrationBuilder.DropColumn(name: "visitor_type", table: "visitors");
-            migrationBuilder.DropColumn(name: "owner_account", table: "units");
-            migrationBuilder.DropColumn(name: "owner_tenant_info", table: "units");
             migrationBuilder.DropColumn(name: "rent_available", table: "units");
             migrationBuilder.DropColumn(name: "residence_id", table: "units");
-            migrationBuilder.DropColumn(name: "tenant_account", table: "units");
             migrationBuilder.DropColumn(name: "background_path", table: "residences");
             migrationBuilder.DropColumn(name: "icon_path", table: "residences");
             migrationBuilder.DropColumn(name: "stripe_account_id", table: "residences");

@@ -28,9 +28,6 @@ namespace SOLRITRA.Utility.Models
         public Guid? UserId { get; set; }
         public Guid? ResidenceId { get; set; }
         public bool RentAvailable { get; set; }
-        public string OwnerTenantInfo { get; set; }
-        public string OwnerAccount { get; set; }
-        public string TenantAccount { get; set; }
         public virtual Building Building { get; set; }
         public virtual User User { get; set; }
         public virtual Residence Residence { get; set; }
