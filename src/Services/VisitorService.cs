@@ -724,23 +724,27 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     }
 
     /// <summary>A visitor as ListVisitors shows it.</summary>
-    private VisitorRequest ListItem(Visitor visitor) => new VisitorRequest
+    private VisitorRequest ListItem(Visitor visitor)
     {
-        VisitorId = visitor.VisitorId.ToString(),
-        ParkingUuid = _db.Parkings.FirstOrDefault(i => i.VisitorId == visitor.VisitorId)?.ParkingId.ToString(),
-        ParkingNumber = _db.Parkings.FirstOrDefault(i => i.VisitorId == visitor.VisitorId)?.ParkingNumber,
-        Name = visitor.Name,
-        VehicleNumber = visitor.VehicleNumber,
-        CheckIn = visitor.CheckIn.ToString(),
-        CheckOut = visitor.CheckOut.ToString(),
-        VisitorType = visitor.VisitorType,
-        Code = visitor.Code,
-        UserId = visitor.UserId.ToString(),
-        UnitId = visitor.UnitId.ToString(),
-        BuildingId = visitor.BuildingId.ToString(),
-        ResidenceId = visitor.ResidenceId.ToString(),
-        ResidenceUuid = visitor.ResidenceId.ToString(),
-        IsCheckIn = visitor.IsCheckIn,
-        IsCheckOut = visitor.IsCheckOut
-    };
+        var parking = _db.Parkings.FirstOrDefault(i => i.VisitorId == visitor.VisitorId);
+        return new VisitorRequest
+        {
+            VisitorId = visitor.VisitorId.ToString(),
+            ParkingUuid = parking?.ParkingId.ToString(),
+            ParkingNumber = parking?.ParkingNumber,
+            Name = visitor.Name,
+            VehicleNumber = visitor.VehicleNumber,
+            CheckIn = visitor.CheckIn.ToString(),
+            CheckOut = visitor.CheckOut.ToString(),
+            VisitorType = visitor.VisitorType,
+            Code = visitor.Code,
+            UserId = visitor.UserId.ToString(),
+            UnitId = visitor.UnitId.ToString(),
+            BuildingId = visitor.BuildingId.ToString(),
+            ResidenceId = visitor.ResidenceId.ToString(),
+            ResidenceUuid = visitor.ResidenceId.ToString(),
+            IsCheckIn = visitor.IsCheckIn,
+            IsCheckOut = visitor.IsCheckOut
+        };
+    }
 }
