@@ -8,8 +8,6 @@ namespace SOLRITRA.GrpcService.Authenticator
     /// <summary>Issues and checks the JWTs: access (AccessTokenSecret), refresh (RefreshTokenSecret), password reset (ForgotPasswordSecret).</summary>
     public static class JwtAuthenticationManager
     {
-        public const string ResidenceIdClaim = "ResidenceId", ResidenceNameClaim = "ResidenceName";
-
         /// <summary>The [Authorize(Roles = ...)] name of each role number.</summary>
         public static string RoleName(AccountRoleModel role) => (int)role switch
         {
@@ -42,8 +40,6 @@ namespace SOLRITRA.GrpcService.Authenticator
                 new(JwtRegisteredClaimNames.Sub, request.Id ?? ""),
                 new(ClaimTypes.Name, request.UserName ?? "")
             };
-            if (!string.IsNullOrEmpty(request.ResidenceId)) claims.Add(new(ResidenceIdClaim, request.ResidenceId));
-            if (!string.IsNullOrEmpty(request.ResidenceName)) claims.Add(new(ResidenceNameClaim, request.ResidenceName));
             claims.AddRange(request.Role.Select(RoleName).Where(n => n != null).Distinct().Select(n => new Claim(ClaimTypes.Role, n)));
 
             var response = new AuthenticationResponse
