@@ -10,7 +10,6 @@
 //     status is always unpaid ("requires_payment_method"), never "succeeded".
 // Each message it receives (channel, recipient, title, body) is written as one line to its output and kept in memory:
 //   GET /messages            all of them as JSON (filters: ?channel=fcm|whatsapp|stripe&to=recipient)
-//   DELETE /messages         forget them
 //
 // Start from the command line: dotnet run --project stubs            (http://localhost:5080)
 //                              dotnet run --project stubs -- urls=http://localhost:5099
@@ -41,8 +40,6 @@ namespace SOLRITRA.Stubs
         }
 
         public IReadOnlyList<StubMessage> All() => _messages.ToArray();
-
-        public void Clear() => _messages.Clear();
     }
 
     public static class StubServer
@@ -87,8 +84,6 @@ namespace SOLRITRA.Stubs
 
             app.MapGet("/messages", (MessageLog log, string channel, string to) =>
                 Results.Json(log.All().Where(m => (channel == null || m.Channel == channel) && (to == null || m.Recipient == to))));
-
-            app.MapDelete("/messages", (MessageLog log) => { log.Clear(); return Results.NoContent(); });
 
             // OAuth2 token endpoint (token_uri of the service-account file): grant_type=jwt-bearer, assertion=<signed JWT>.
             app.MapPost("/token", async (HttpRequest request) =>
@@ -155,7 +150,6 @@ namespace SOLRITRA.Stubs
                 string customer = form?["customer"].ToString();
                 string paymentMethod = form?["payment_method"].ToString();
                 string description = form?["description"].ToString();
-                string account = request.Headers["Stripe-Account"].ToString();
                 log.Add("stripe", customer, $"payment_intent {amount} {currency}".Trim(), description);
                 return Results.Json(new Dictionary<string, object>
                 {
