@@ -350,6 +350,10 @@ namespace SOLRITRA.GrpcService.Services
                     List<AccountRoleModel> account = new();
                     foreach (var role in checkUser.Role)
                     {
+                        if (role == AccountRole.Admin || role == AccountRole.Guardia)
+                        {
+                            isRead = true;
+                        }
                         account.Add(role);
                     }
                     authenticationRequest.Role.Add(account);
@@ -715,6 +719,9 @@ namespace SOLRITRA.GrpcService.Services
                 if (ifExists != null)
                 {
                     ifExists.DeviceToken = request.DeviceToken;
+                    var fireToken = await _db.FirebaseToken.SingleOrDefaultAsync(i => i.UserId == ifExists.UserId);
+                    if (fireToken is null) _db.FirebaseToken.Add(fireToken = new FirebaseTokenReq { UserId = ifExists.UserId });
+                    fireToken.FirebaseDeviceToken = request.DeviceToken;
                     await _db.SaveChangesAsync();
                     return await Task.FromResult(new DeviceTokenResponse()
                         { Response = "Notificaciones Push activadas.", Error = new ErrorModel() { IsOk = true}});

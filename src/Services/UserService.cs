@@ -515,7 +515,7 @@ namespace SOLRITRA.GrpcService.Services
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
 
-                var resultList = await _db.Users.Include(u => u.Units).Where(u => u.Residence == residence).ToListAsync();
+                var resultList = await _db.Users.Include(u => u.Units).Where(u => residence != null && u.Residence == residence).ToListAsync();
 
                 if (resultList.Count != 0)
                 {

@@ -86,7 +86,7 @@ public class AccountsTests(AppFixture app)
     public async Task Job2_AResidentUploadsAProofAndAnAdminVerifiesItWithPushReceiptAndWhatsApp()
     {
         var (admin, r, u1, u2, owner, owner2, tenant) = await Arrange();
-        app.Db(db => { db.FirebaseToken.Add(new FirebaseTokenReq { FirebaseTokenReqId = Guid.NewGuid(), UserId = owner.User.UserId, FirebaseDeviceToken = "tok-" + owner.User.UserId, ApplicationType = "app" }); return db.SaveChanges(); });
+        await app.Call<DeviceTokenRequest, DeviceTokenResponse>("authentication.RpcAuthentication", "AppDeviceTokenUpdate", new() { UserId = owner.User.UserId.ToString(), DeviceToken = "tok-" + owner.User.UserId });
         await Acc<AccountsRequest, AccountsResponse>("InsertAccounts", Bill(r, u1, 1, 100), admin);
         var id = Bills(u1)[0].AccountsId.ToString();
 

@@ -47,7 +47,8 @@ public class AuthenticationTests(AppFixture app)
         Assert.True((await App("AppUserAuthenticate", resident)).Error.IsOk);
         Assert.True((await App("AppGuardAuthenticate", guard)).Error.IsOk);
         Assert.Equal("Por favor inicie sesión desde la Web.", (await App("AppGuardAuthenticate", resident)).Error.Message);
-        Assert.Equal("Por favor inicie sesión desde la app móvil.", (await App("AppWorkerAuthenticate", guard)).Error.Message);
+        Assert.True((await App("AppWorkerAuthenticate", guard)).Error.IsOk);
+        Assert.Equal("Por favor inicie sesión desde la Web.", (await App("AppWorkerAuthenticate", resident)).Error.Message);
         Assert.Equal("Por favor inicie sesión desde la Web.", (await Web(guard)).Error.Message);
         Assert.Equal("Contraseña incorrecta", (await Web(resident, "wrong")).Error.Message);
         Assert.StartsWith("Esa Cuenta No Existe", (await Web(new User { Email = "nobody@test.local" })).Error.Message);

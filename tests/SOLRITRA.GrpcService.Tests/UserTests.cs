@@ -27,6 +27,8 @@ public class UserTests(AppFixture app)
         Assert.Contains((await Users<Empty, UsersList>("GetAllUsers", new(), admin)).Items, u => u.UserId == id.UserId);
         Assert.Equal([id.UserId], (await Users<ResidenceUserLookupModel, UsersList>("GetAllResidentUsers",
             new() { ResidenceId = residence.ResidenceId.ToString() }, admin)).Items.Select(u => u.UserId));
+        Assert.Equal("Registro no encontrado", (await Users<ResidenceUserLookupModel, UsersList>("GetAllResidentUsers",
+            new() { ResidenceId = Guid.NewGuid().ToString() }, admin)).Error.Message);
 
         Assert.Equal(StatusCode.Unauthenticated, (await Assert.ThrowsAsync<RpcException>(() => Users<Empty, UsersList>("GetAllUsers", new(), null))).StatusCode);
         Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() => Users<UserLookupModel, UserResponse>("DeleteUser", id, userToken))).StatusCode);
