@@ -44,7 +44,7 @@ namespace SOLRITRA.GrpcService.Services
                     var uni = await _db.Units.Include(i => i.User).FirstOrDefaultAsync(i => i.UnitId == Guid.Parse(request.Users));
                     if (uni != null)
                     {
-                        var user = await _db.Users.FindAsync(uni.User.UserId);
+                        var user = await _db.Users.FindAsync(uni.User?.UserId);
                         if (user != null)
                         {
                             users.Add(
@@ -313,7 +313,7 @@ namespace SOLRITRA.GrpcService.Services
                     //ACTUALIZAR DATO/S DE NUESTRA TABLA ifExists 
                     ifExists.Title = !string.IsNullOrEmpty(request.Title) ? request.Title : ifExists.Title;
                     ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
-                    ifExists.Users = !string.IsNullOrEmpty(request.Users) ? usersAssign : ifExists.Users;
+                    ifExists.Users = request.UserList.Count > 0 ? usersAssign : ifExists.Users;
                     ifExists.AnnouncementType = request.AnnouncementType != 0 ? request.AnnouncementType : ifExists.AnnouncementType;
                     ifExists.DateModified = DateTime.Now;
 

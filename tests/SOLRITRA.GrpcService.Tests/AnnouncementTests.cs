@@ -73,7 +73,7 @@ public class AnnouncementTests(AppFixture app)
         var stored = app.Db(db => db.Announcements.Single(a => a.Residence.ResidenceId == r.ResidenceId));
         Assert.Equal(1, app.Db(db => db.AnnouncementDocs.Count(d => d.Announcement.AnnouncementId == stored.AnnouncementId)));
 
-        var edit = new AnnouncementRequest { AnnouncementId = stored.AnnouncementId.ToString(), Title = "Corte de agua (martes)", Users = "1",
+        var edit = new AnnouncementRequest { AnnouncementId = stored.AnnouncementId.ToString(), Title = "Corte de agua (martes)",
             UserList = { new UserRequestData { UserId = residents[0].User.UserId.ToString() } },
             AnnouncementDocs = { new AnnouncementDocsModel { File = ByteString.CopyFromUtf8("v2"), FileName = "aviso2.pdf", FileType = "application/pdf" } } };
         Assert.True((await app.Call<AnnouncementRequest, AnnouncementResponse>(Ann, "UpdateAnnouncement", edit, admin)).IsOk);
@@ -131,6 +131,11 @@ public class AnnouncementTests(AppFixture app)
         Assert.True((await app.Call<AnnouncementRequest, AnnouncementResponse>(Ann, "InsertAnnouncement", req, admin)).IsOk);
         Assert.Equal("PAQUETE EN CONSERJERÍA", (await app.Received("fcm", residents[0].User.DeviceToken))?.Title);
         Assert.Equal(residences, app.Db(db => db.Residences.Count()));
+        // a unit with no resident: stored, with no push
+        var vacant = app.Db(db => db.Units.Single(u => u.ResidenceId == r.ResidenceId && u.UserId == null)).UnitId.ToString();
+        Assert.True((await app.Call<AnnouncementRequest, AnnouncementResponse>(Ann, "InsertAnnouncement",
+            Publish(r, vacant, Zero, AnnouncementTypeModel.Notice, "Sin residente", adminUser.UserId), admin)).IsOk);
+        Assert.True(app.Db(db => db.Announcements.Any(a => a.Title == "Sin residente" && a.Residence.ResidenceId == r.ResidenceId)));
     }
 
     [Fact]
