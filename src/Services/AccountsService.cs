@@ -54,12 +54,13 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
                 PaymentConfirmationSend = request.PaymentConfirmationSend,
                 PaymentStatus = request.PaymentStatus,
                 PaymentBy = request.PaymentBy,
-                
+                Unit = await _db.Units.FindAsync(Guid.Parse(request.UnitId)),
+                Residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId)),
             };
 
 			Accounts existingAccount = await _db.Accounts
 				.Where(a => a.UnitId == Guid.Parse(request.UnitId) && a.ResidenceId == Guid.Parse(request.ResidenceId))
-				.FirstOrDefaultAsync();
+				.FirstOrDefaultAsync() ?? _accounts;
 
 			if (existingAccount != null)
 			{
@@ -186,11 +187,6 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 						}
 					}
 				}
-			}
-			else
-			{
-				_accounts.UserId = (await _db.Units.FindAsync(_accounts.UnitId))?.UserId;
-				await _db.Accounts.AddAsync(_accounts);
 			}
 			await _db.SaveChangesAsync();
 

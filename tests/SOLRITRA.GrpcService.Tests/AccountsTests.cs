@@ -83,6 +83,15 @@ public class AccountsTests(AppFixture app)
     }
 
     [Fact]
+    public async Task Job1_AcrossAllUnitsFromAnUnbilledUnitBillsAndChargesEveryUnit()
+    {
+        var (admin, r, u1, u2, _, _, _) = await Arrange();
+        Assert.True((await Acc<AccountsRequest, AccountsResponse>("InsertAccounts", new(Bill(r, u1, 4, 90, status: PaymentStatusModel.Approved)) { AccrossAllUnits = true }, admin)).IsOk);
+        Assert.Equal([PaymentStatusModel.Processing, PaymentStatusModel.Processing], new[] { u1, u2 }.Select(u => Assert.Single(Bills(u)).PaymentStatus));
+        Assert.NotNull(await app.Received("stripe", "cus_" + u2.UnitId));
+    }
+
+    [Fact]
     public async Task Job2_AResidentUploadsAProofAndAnAdminVerifiesItWithPushReceiptAndWhatsApp()
     {
         var (admin, r, u1, u2, owner, owner2, tenant) = await Arrange();
