@@ -252,6 +252,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 				ifExists.IsRead = false;
 				ifExists.PaymentConfirmationSend = true;
 				ifExists.VerifiedAdminStatus = AdminpaymentStatus.Verified;
+				ifExists.DateModified = DateTime.Now;
 				_db.Accounts.Update(ifExists);
 				await _db.SaveChangesAsync();
 
@@ -266,7 +267,6 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 					pdfBytes = File.ReadAllBytes(filePath!);
 
 					ifExists.Receipt = pdfBytes;
-					ifExists.DateModified = DateTime.Now;
 					_db.Accounts.Update(ifExists);
 					await _db.SaveChangesAsync();
 

@@ -1,4 +1,5 @@
 using Google.Protobuf;
+using Microsoft.Extensions.DependencyInjection;
 using SOLRITRA.Utility.Models;
 using Xunit;
 
@@ -109,6 +110,11 @@ public class AccountsTests(AppFixture app)
         Assert.Equal(AdminpaymentStatusModel.Verified, bill.VerifiedAdminStatus);
         Assert.Equal([0x89, (byte)'P', (byte)'N', (byte)'G'], bill.Receipt.Take(4));
         Assert.Equal("PAGO RECIBIDO", (await app.Received("fcm", "tok-" + owner.User.UserId))?.Body);
+        // The receipt shows the verification's date: drawn again (same receipt number) from the stored bill, it is the same image.
+        File.WriteAllText(Path.Combine("contadores", $"{r.ResidenceId}.txt"), "0");
+        using (var scope = app.Factory.Services.CreateScope())
+            Assert.Equal(bill.Receipt, File.ReadAllBytes(ActivatorUtilities.CreateInstance<SOLRITRA.GrpcService.Services.AccountsService>(scope.ServiceProvider)
+                .GeneratePaymentPDF(scope.ServiceProvider.GetRequiredService<SOLRITRA.GrpcService.Context.AppDbContext>().Accounts.Find(bill.AccountsId))));
 
         // StatusUpdateAccounts (a unit with owner and tenant): verified → receipt by WhatsApp to both, payer method kept.
         await Acc<AccountsRequest, AccountsResponse>("InsertAccounts", Bill(r, u2, 1, 60), admin);
