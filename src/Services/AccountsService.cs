@@ -54,12 +54,13 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
                 PaymentConfirmationSend = request.PaymentConfirmationSend,
                 PaymentStatus = request.PaymentStatus,
                 PaymentBy = request.PaymentBy,
-                
+                Unit = await _db.Units.FindAsync(Guid.Parse(request.UnitId)),
+                Residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId)),
             };
 
 			Accounts existingAccount = await _db.Accounts
 				.Where(a => a.UnitId == Guid.Parse(request.UnitId) && a.ResidenceId == Guid.Parse(request.ResidenceId))
-				.FirstOrDefaultAsync();
+				.FirstOrDefaultAsync() ?? _accounts;
 
 			if (existingAccount != null)
 			{
@@ -187,11 +188,6 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 					}
 				}
 			}
-			else
-			{
-				_accounts.UserId = (await _db.Units.FindAsync(_accounts.UnitId))?.UserId;
-				await _db.Accounts.AddAsync(_accounts);
-			}
 			await _db.SaveChangesAsync();
 
 			return await Task.FromResult(new AccountsResponse
@@ -256,6 +252,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 				ifExists.IsRead = false;
 				ifExists.PaymentConfirmationSend = true;
 				ifExists.VerifiedAdminStatus = AdminpaymentStatus.Verified;
+				ifExists.DateModified = DateTime.Now;
 				_db.Accounts.Update(ifExists);
 				await _db.SaveChangesAsync();
 
@@ -270,7 +267,6 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 					pdfBytes = File.ReadAllBytes(filePath!);
 
 					ifExists.Receipt = pdfBytes;
-					ifExists.DateModified = DateTime.Now;
 					_db.Accounts.Update(ifExists);
 					await _db.SaveChangesAsync();
 
