@@ -104,7 +104,6 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 };
 
                 await _db.Parkings.AddAsync(parking);
-                addVisitor.ParkingId = parking.ParkingId;
             }
 
             await _db.SaveChangesAsync();
@@ -214,7 +213,6 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                 };
 
                 await _db.Parkings.AddAsync(parking);
-                addVisitor.ParkingId = parking.ParkingId;
             }
 
             await _db.SaveChangesAsync();
@@ -732,6 +730,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
             VisitorId = visitor.VisitorId.ToString(),
             ParkingUuid = parking?.ParkingId.ToString(),
             ParkingNumber = parking?.ParkingNumber,
+            AlreadyValidated = visitor.IsCheckIn && visitor.IsCheckOut,
             Name = visitor.Name,
             VehicleNumber = visitor.VehicleNumber,
             CheckIn = visitor.CheckIn.ToString(),

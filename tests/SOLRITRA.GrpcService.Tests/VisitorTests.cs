@@ -55,7 +55,7 @@ public class VisitorTests(AppFixture app)
         var visitor = Row(Guid.Parse(pre.LastInsertId));
         var parking = app.Db(db => db.Parkings.Single(p => p.VisitorId == visitor.VisitorId));
         Assert.Equal((ParkingType.Overnight, ParkingStatus.Occupied, false, h.Residence.ResidenceId), (parking.ParkingType, parking.ParkingStatus, parking.Available, parking.ResidenceId));
-        Assert.Equal((parking.ParkingId, VisitorType.Overnight, true, code), (visitor.ParkingId, visitor.VisitorType, visitor.IsPreVisit, visitor.Code));
+        Assert.Equal((VisitorType.Overnight, true, code), (visitor.VisitorType, visitor.IsPreVisit, visitor.Code));
         Assert.NotNull(visitor.DateCreated);
 
         for (var i = 0; i < 9; i++) Assert.True((await Send("UserInsertVisitor", PreVisit(h, code), h.Token)).IsOk);
@@ -119,8 +119,10 @@ public class VisitorTests(AppFixture app)
     public async Task GuardChecksInAndOutFreeingTheParkingAtCheckOutAndVisitorsAreEditedAndDeleted()
     {
         var h = await NewHome();
-        var id = Guid.Parse((await Send("InsertVisitor", PreVisit(h, Guid.NewGuid().ToString("N"), VisitorType.Overnight), h.Token)).LastInsertId);
-        var parkingId = Row(id).ParkingId;
+        var parkingId = Save(new Parking { ParkingId = Guid.NewGuid(), ParkingNumber = 3, ResidenceId = h.Residence.ResidenceId }).ParkingId;
+        Assert.True((await Send("AddVisitorNew", new() { Name = "Ana", UserId = h.Resident.UserId.ToString(), ResidenceId = h.Residence.ResidenceId.ToString(),
+            UnitId = h.Unit.UnitId.ToString(), ParkingId = parkingId.ToString() }, h.Guard)).IsOk);
+        var id = app.Db(db => db.Visitors.Single(v => v.UnitId == h.Unit.UnitId)).VisitorId;
 
         Assert.True((await Send("GuardUpdateVisitor", new() { VisitorId = id.ToString(), IsCheckIn = true, ICProof = ByteString.CopyFrom(5) }, h.Guard)).IsOk);
         Assert.True(Row(id).IsCheckIn && Row(id).File.SequenceEqual(new byte[] { 5 }));
@@ -139,6 +141,20 @@ public class VisitorTests(AppFixture app)
         Assert.True((await Rpc<VisitorLookupModel, VisitorResponse>("DeleteVisitor", byId, admin)).IsOk);
         Assert.Null(Row(id));
         Assert.Equal(404, (await Rpc<VisitorLookupModel, VisitorResponse>("DeleteVisitor", byId, admin)).Error.Code);
+    }
+
+    [Fact]
+    public async Task AnOvernightVisitorsCheckOutLeavesTheResidencesFreeVisitorParkingsListed()
+    {
+        var h = await NewHome();
+        Save(new Parking { ParkingId = Guid.NewGuid(), ParkingNumber = 1, ParkingName = "Visita 1", ResidenceId = h.Residence.ResidenceId });
+        var id = (await Send("InsertVisitor", PreVisit(h, Guid.NewGuid().ToString("N"), VisitorType.Overnight), h.Token)).LastInsertId;
+        Assert.True((await Send("GuardUpdateVisitor", new() { VisitorId = id, IsCheckIn = true }, h.Guard)).IsOk);
+        Assert.True((await Send("GuardUpdateVisitor", new() { VisitorId = id }, h.Guard)).IsOk);
+        var free = await app.Call<ResidenceLookupModel, ResidencesParkingList>("residence.RpcResidence", "GetResidenceAvailableParkingListById",
+            new() { ResidenceId = h.Residence.ResidenceId.ToString() }, h.Guard);
+        Assert.Null(free.Error);
+        Assert.Equal(["Visita 1"], free.Items.Select(p => p.ParkingName));
     }
 
     [Fact]
@@ -177,10 +193,14 @@ public class VisitorTests(AppFixture app)
         Assert.Equal(["Inside"], Names(await List("getPreVisitorListing", byResidence, h.Guard)));
         Assert.Equal(["Ana", "Inside", "Invited"], Names(await List("GetAllCheckInVisitors", byResidence, h.Guard)));
         Assert.Equal(["Left"], Names(await List("VisitorFind", byResidence, h.Guard)));
-        Assert.Equal(["Left"], Names(await List("GetAllCheckOutVisitors", byResidence, h.Guard)));
+        var checkedOut = await List("GetAllCheckOutVisitors", byResidence, h.Guard);
+        Assert.Equal(["Left"], Names(checkedOut));
+        Assert.True(checkedOut.Items[0].AlreadyValidated);
         var parked = await List("GetAllOvernightParkingVisitors", byResidence, h.Guard);
         Assert.Equal([overnight], parked.Items.Select(v => v.VisitorId));
-        Assert.Equal(Row(Guid.Parse(overnight)).ParkingId.ToString(), parked.Items[0].ParkingUuid);
-        Assert.Equal(["Ana", "Inside", "Invited", "Left"], Names(await Rpc<VisitorRequest, VisitorsList>("GetAllVisitorsByUserId", new() { UserId = h.Resident.UserId.ToString() }, h.Token)));
+        Assert.Equal(app.Db(db => db.Parkings.Single(p => p.VisitorId == Guid.Parse(overnight))).ParkingId.ToString(), parked.Items[0].ParkingUuid);
+        var byUser = await Rpc<VisitorRequest, VisitorsList>("GetAllVisitorsByUserId", new() { UserId = h.Resident.UserId.ToString() }, h.Token);
+        Assert.Equal(["Ana", "Inside", "Invited", "Left"], Names(byUser));
+        Assert.Equal(["Left"], byUser.Items.Where(v => v.AlreadyValidated).Select(v => v.Name));
     }
 }
