@@ -95,8 +95,8 @@ namespace SOLRITRA.GrpcService.Services
                 if (model != null)
                 {
 
-                    if (request.BuildingName != null) model.BuildingName = request.BuildingName; else model.BuildingName = model.BuildingName;
-                    if (request.BuildingPrefix != null) model.BuildingPrefix = request.BuildingPrefix; else model.BuildingPrefix = model.BuildingPrefix;
+                    if (!string.IsNullOrEmpty(request.BuildingName)) model.BuildingName = request.BuildingName; else model.BuildingName = model.BuildingName;
+                    if (!string.IsNullOrEmpty(request.BuildingPrefix)) model.BuildingPrefix = request.BuildingPrefix; else model.BuildingPrefix = model.BuildingPrefix;
                     if (request.TotalFloor != 0) model.TotalFloor = request.TotalFloor; else model.TotalFloor = model.TotalFloor;
                     if (request.UnitPerFloor != 0) model.UnitPerFloor = request.UnitPerFloor; else model.UnitPerFloor = model.UnitPerFloor;
                     if (request.Description != null) model.Description = request.Description; else model.Description = model.Description;

@@ -64,7 +64,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
 
                     // Update residenceId for Management...
-                    if (request.ManagementId != Guid.Empty.ToString())
+                    if (!string.IsNullOrEmpty(request.ManagementId) && request.ManagementId != Guid.Empty.ToString())
                     {
                         var _management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
 
@@ -163,27 +163,27 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (ifExists != null)
                 {
-                    ifExists.ResidenceName = request.ResidenceName != null ? request.ResidenceName : ifExists.ResidenceName;
+                    ifExists.ResidenceName = !string.IsNullOrEmpty(request.ResidenceName) ? request.ResidenceName : ifExists.ResidenceName;
                     ifExists.ResidenceType = request.ResidenceType != 0 ? request.ResidenceType : ifExists.ResidenceType;
                     ifExists.PhoneNumber = request.PhoneNumber != null ? request.PhoneNumber : ifExists.PhoneNumber;
                     ifExists.OfficeNumber = request.OfficeNumber != null ? request.OfficeNumber : ifExists.OfficeNumber;
-                    ifExists.EmailAddress = request.EmailAddress != null ? request.EmailAddress : ifExists.EmailAddress;
-                    ifExists.Address1 = request.Address1 != null ? request.Address1 : ifExists.Address1;
+                    ifExists.EmailAddress = !string.IsNullOrEmpty(request.EmailAddress) ? request.EmailAddress : ifExists.EmailAddress;
+                    ifExists.Address1 = !string.IsNullOrEmpty(request.Address1) ? request.Address1 : ifExists.Address1;
                     ifExists.Address2 = request.Address2 != null ? request.Address2 : ifExists.Address2;
-                    ifExists.City = request.City != null ? request.City : ifExists.City;
-                    ifExists.State = request.State != null ? (int.TryParse(request.State, out var state) ? state : 0) : ifExists.State;
+                    ifExists.City = !string.IsNullOrEmpty(request.City) ? request.City : ifExists.City;
+                    ifExists.State = !string.IsNullOrEmpty(request.State) ? (int.TryParse(request.State, out var state) ? state : 0) : ifExists.State;
                     ifExists.ZipCode = request.ZipCode != 0 ? request.ZipCode : ifExists.ZipCode;
-                    ifExists.Country = request.Country != null ? request.Country : ifExists.Country;
+                    ifExists.Country = !string.IsNullOrEmpty(request.Country) ? request.Country : ifExists.Country;
                     ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
                     ifExists.Status = request.Status != 0 ? request.Status : ifExists.Status;
                     ifExists.Price = request.Price != 0 ? request.Price : ifExists.Price;
-                    ifExists.SubscriptionStart = request.SubscriptionStart != null ? request.SubscriptionStart : ifExists.SubscriptionStart;
-                    ifExists.SubscriptionEnd = request.SubscriptionEnd != null ? request.SubscriptionEnd : ifExists.SubscriptionEnd;
+                    ifExists.SubscriptionStart = !string.IsNullOrEmpty(request.SubscriptionStart) ? request.SubscriptionStart : ifExists.SubscriptionStart;
+                    ifExists.SubscriptionEnd = !string.IsNullOrEmpty(request.SubscriptionEnd) ? request.SubscriptionEnd : ifExists.SubscriptionEnd;
                     ifExists.DateModified = DateTime.Now;
                     _db.Residences.Update(ifExists);
                     await _db.SaveChangesAsync();
 
-                    if (request.ResBuilding != null)
+                    if (request.ResBuilding.Count > 0)
                     {
                         var isBuildingExist = await _db.Buildings!.Where(x => x.Residence == ifExists).ToListAsync();
 
@@ -209,7 +209,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
 
                     // Update residenceId for Management...
-                    if (request.ManagementId != null)
+                    if (!string.IsNullOrEmpty(request.ManagementId))
                     {
                         var isManagementExist = await _db.Managements!.Where(x => x.Residence == ifExists).FirstOrDefaultAsync();
 
@@ -254,7 +254,7 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     }
 
-                    if (request.ResFacility != null)
+                    if (request.ResFacility.Count > 0)
                     {
                         var residenceFacilities = await _db.ResidenceFacilities!.Where(x => x.Residence == ifExists).ToListAsync();
 

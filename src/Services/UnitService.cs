@@ -376,6 +376,7 @@ namespace SOLRITRA.GrpcService.Services
                         List<Accounts> maintainPaidList = await _db.Accounts
                             .Where(i =>
                             i.Unit.UnitId == itemUnit.UnitId &&
+                            i.PaymentStatus == PaymentStatusModel.Approved &&
                             i.BillFor == BillForModel.Maintenance).ToListAsync();
 
                         if (maintainPaidList != null)
@@ -384,6 +385,7 @@ namespace SOLRITRA.GrpcService.Services
                         List<Accounts> penantyPaidList = await _db.Accounts
                             .Where(i =>
                             i.Unit.UnitId == itemUnit.UnitId &&
+                            i.PaymentStatus == PaymentStatusModel.Approved &&
                             i.BillFor == BillForModel.Penalty).ToListAsync();
 
                         if (penantyPaidList != null)
@@ -392,6 +394,7 @@ namespace SOLRITRA.GrpcService.Services
                         List<Accounts> facilitiesUsagePaidList = await _db.Accounts
                             .Where(i =>
                             i.Unit.UnitId == itemUnit.UnitId &&
+                            i.PaymentStatus == PaymentStatusModel.Approved &&
                             i.BillFor == BillForModel.FacilitiesUsage).ToListAsync();
 
                         if (facilitiesUsagePaidList != null)
@@ -1124,7 +1127,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (ifExists != null)
                 {
-                    User owner = await _db.Users.Where(i => i.UserId == ifExists.User.UserId).FirstOrDefaultAsync();
+                    User owner = await _db.Users.Where(i => i.UserId == ifExists.UserId).FirstOrDefaultAsync();
 
                     if (owner != null)
                     {
@@ -1147,7 +1150,7 @@ namespace SOLRITRA.GrpcService.Services
                         Tenantinfo.LastName = Tenant.LastName;
                         Tenantinfo.PhoneNumber = Tenant.PhoneNumber;
 
-                        unitRequest.Owner = Tenantinfo;
+                        unitRequest.Tenant = Tenantinfo;
                     }
 
                     var result = await Task.FromResult(unitRequest);

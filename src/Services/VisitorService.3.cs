@@ -37,7 +37,7 @@ public partial class VisitorService: RpcVisitor.RpcVisitorBase
 
                     if (ifExists != null)
                     {
-                        var owner = await _db.Users.Where(i => i.UserId == ifExists.User.UserId).FirstOrDefaultAsync();
+                        var owner = await _db.Users.Where(i => i.UserId == ifExists.UserId).FirstOrDefaultAsync();
 
                         if (owner != null)
                         {
@@ -57,7 +57,7 @@ public partial class VisitorService: RpcVisitor.RpcVisitorBase
                             tenantUser.LastName = tenant.LastName;
                             tenantUser.PhoneNumber = tenant.PhoneNumber;
 
-                            ownerTenantInfo.Owner = tenantUser;
+                            ownerTenantInfo.Tenant = tenantUser;
                         }
                     }
 

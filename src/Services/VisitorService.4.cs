@@ -37,7 +37,7 @@ namespace SOLRITRA.GrpcService.Services {
                             OwnerTenantIfo ownerTenantIfo = new OwnerTenantIfo();
                             if (ifExists != null)
                             {
-                                var unitOwner = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.User.UserId);
+                                var unitOwner = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.UserId);
 
                                 if (unitOwner != null)
                                 {
@@ -62,7 +62,7 @@ namespace SOLRITRA.GrpcService.Services {
                                         PhoneNumber = unitTenant.PhoneNumber,
                                     };
 
-                                    ownerTenantIfo.Owner = tenant;
+                                    ownerTenantIfo.Tenant = tenant;
                                 }
                             }
                             VisitorRequest visitorRequest = new VisitorRequest()

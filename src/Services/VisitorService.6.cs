@@ -34,7 +34,7 @@ namespace SOLRITRA.GrpcService.Services
                             var ownerTenantIfo = new OwnerTenantIfo();
                             if (ifExists != null)
                             {
-                                var getUser = await _db.Users.Where(i => i.UserId == ifExists.User!.UserId).FirstOrDefaultAsync();
+                                var getUser = await _db.Users.Where(i => i.UserId == ifExists.UserId).FirstOrDefaultAsync();
                                 if (getUser != null)
                                 {
                                     var owner = new UserRequest();
@@ -50,7 +50,7 @@ namespace SOLRITRA.GrpcService.Services
                                     tenant.FirstName = getTenant.FirstName;
                                     tenant.LastName = getTenant.LastName;
                                     tenant.PhoneNumber = getTenant.PhoneNumber;
-                                    ownerTenantIfo.Owner = tenant;
+                                    ownerTenantIfo.Tenant = tenant;
                                 }
                             }
                             var tempVisitor = new VisitorRequest()

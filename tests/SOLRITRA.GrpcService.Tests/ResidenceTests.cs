@@ -24,7 +24,7 @@ public class ResidenceTests(AppFixture app)
 
     async Task<Guid> NewResidence(string token, int visitorParking, int residentParking, params Guid[] buildings)
     {
-        var req = new ResidenceRequest { ResidenceName = "Condominio " + Guid.NewGuid().ToString("N")[..8], State = "7", City = "Santiago", ManagementId = Guid.Empty.ToString(),
+        var req = new ResidenceRequest { ResidenceName = "Condominio " + Guid.NewGuid().ToString("N")[..8], State = "7", City = "Santiago", // ManagementId left out
             Status = StatusModel.Active, VisitorParking = visitorParking, Residencecount = residentParking };
         req.ResBuilding.AddRange(buildings.Select(b => new ResBuilding { BuildingId = b.ToString() }));
         var r = await Res<ResidenceRequest, ResidenceResponse>("InsertResidence", req, token);
@@ -82,6 +82,11 @@ public class ResidenceTests(AppFixture app)
         Assert.Equal([building.ToString()], got.ResBuilding.Select(b => b.BuildingId));
         var doc = Assert.Single(got.ResidenceDocs);
         Assert.Equal("reglamento.pdf", doc.FileName);
+        // An edit with only the zip code keeps what it leaves out.
+        Assert.True((await Res<ResidenceRequest, ResidenceResponse>("UpdateResidence", new() { ResidenceId = id.ToString(), ZipCode = 2340001 }, token)).IsOk);
+        got = await Res<ResidenceLookupModel, ResidenceRequest>("GetResidenceById", lookup);
+        Assert.Equal((upd.ResidenceName, "Valparaíso", "5", 2340001, "Admin Norte", building.ToString()),
+            (got.ResidenceName, got.City, got.State, got.ZipCode, got.ManagementName, got.ResBuilding.Single().BuildingId));
 
         app.Db(db => { db.Residences.Add(new Residence { ResidenceId = Guid.NewGuid() }); return db.SaveChanges(); }); // stored without its text columns
         var all = await Res<Empty, ResidencesList>("GetAllResidences", new());
@@ -145,6 +150,9 @@ public class ResidenceTests(AppFixture app)
         var lookup = new BuildingLookupModel { BuildingId = id.ToString() };
         var got = await Bld<BuildingLookupModel, BuildingRequest>("GetBuildingById", lookup, token);
         Assert.Equal((name + " B", "U", 9, 4, "Nueva", StatusModel.Active), (got.BuildingName, got.BuildingPrefix, got.TotalFloor, got.UnitPerFloor, got.Description, got.Status));
+        Assert.True((await Bld<BuildingRequest, BuildingResponse>("UpdateBuilding", new() { BuildingId = id.ToString(), TotalFloor = 10 }, token)).IsOk);
+        got = await Bld<BuildingLookupModel, BuildingRequest>("GetBuildingById", lookup, token);
+        Assert.Equal((name + " B", "U", 10), (got.BuildingName, got.BuildingPrefix, got.TotalFloor));
 
         var residence = await NewResidence(token, 0, 0, id);
         app.Db(db => { db.Buildings.Add(new Building { BuildingId = Guid.NewGuid() }); return db.SaveChanges(); }); // stored without name and prefix

@@ -90,7 +90,8 @@ public class UnitTests(AppFixture app)
             Accounts Bill(BillModel bill, PaymentStatusModel status, double fees) => new()
                 { AccountsId = Guid.NewGuid(), UnitId = sold.UnitId, BillFor = bill, PaymentStatus = status, Fees = fees, DateCreated = DateTime.Now };
             db.Accounts.AddRange(Bill(BillModel.Maintenance, PaymentStatusModel.Pending, 100), Bill(BillModel.Maintenance, PaymentStatusModel.Nill, 40),
-                Bill(BillModel.Penalty, PaymentStatusModel.Pending, 15), Bill(BillModel.FacilitiesUsage, PaymentStatusModel.Nill, 8));
+                Bill(BillModel.Penalty, PaymentStatusModel.Pending, 15), Bill(BillModel.FacilitiesUsage, PaymentStatusModel.Nill, 8),
+                Bill(BillModel.Maintenance, PaymentStatusModel.Approved, 30), Bill(BillModel.FacilitiesUsage, PaymentStatusModel.Approved, 5));
             return db.SaveChanges();
         });
         var ofBuilding = new UnitListLookupModel { BuildingId = building.BuildingId.ToString() };
@@ -106,7 +107,7 @@ public class UnitTests(AppFixture app)
 
         var billed = Assert.Single((await Units<ResidentUnitListLookupModel, UnitsList>("GetSoldUnitList", ofResidence)).Items);
         Assert.Equal((sold.UnitId.ToString(), building.BuildingId.ToString(), owner.UserId.ToString()), (billed.UnitId, billed.BuildingId, billed.User.UserId));
-        Assert.Equal(("100", "15", "0", "140", "15", "8"),
+        Assert.Equal(("100", "15", "0", "30", "0", "5"),
             (billed.MaintainPending, billed.PenantyPending, billed.FacilitiesUsagePending, billed.MaintainPaid, billed.PenantyPaid, billed.FacilitiesUsagePaid));
 
         var (empty, _, _) = Place(false);
@@ -116,11 +117,13 @@ public class UnitTests(AppFixture app)
     [Fact]
     public async Task AUnitIsReadWithItsDocumentsAndGuardsSeeItsContacts()
     {
-        var (residence, _, units) = Place(true, UnitStatusModel.Ussold);
+        var (residence, _, units) = Place(true, UnitStatusModel.Ussold, UnitStatusModel.Usavailable);
         var unit = units[0];
         var (_, owner) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
+        var (_, tenant) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
         var doc = new UnitDoc { UnitDocId = Guid.NewGuid(), File = [1, 2, 3], FileName = "escritura.pdf", FileType = "application/pdf", UnitId = unit.UnitId };
-        app.Db(db => { db.UnitDocs.Add(doc); db.Units.Find(unit.UnitId).UserId = owner.UserId; return db.SaveChanges(); });
+        app.Db(db => { db.UnitDocs.Add(doc); db.Units.Find(unit.UnitId).UserId = owner.UserId; db.Users.Find(tenant.UserId).LastName = "Inquilino";
+            db.Units.Find(unit.UnitId).Tenant = db.Units.Find(units[1].UnitId).Tenant = tenant.UserId; return db.SaveChanges(); });
         var (admin, _) = await app.SignIn(AccountRoleModel.Administrator);
         var (guard, _) = await app.SignIn(AccountRoleModel.SecurityGuard);
         var id = new UnitLookupModel { UnitId = unit.UnitId.ToString() };
@@ -133,7 +136,9 @@ public class UnitTests(AppFixture app)
         Assert.Equal(404, (await Units<UnitLookupModel, UnitRequest>("GetUnitById", new() { UnitId = Guid.NewGuid().ToString() }, admin)).Error.Code);
 
         var contacts = await Units<UnitLookupModel, OwnerTenantIfo>("GetOwnerAndTententUnitById", id, guard);
-        Assert.Equal((owner.FirstName, owner.PhoneNumber), (contacts.Owner.FirstName, contacts.Owner.PhoneNumber));
+        Assert.Equal((owner.LastName, owner.PhoneNumber, "Inquilino"), (contacts.Owner.LastName, contacts.Owner.PhoneNumber, contacts.Tenant?.LastName));
+        var ownerless = await Units<UnitLookupModel, OwnerTenantIfo>("GetOwnerAndTententUnitById", new() { UnitId = units[1].UnitId.ToString() }, guard);
+        Assert.Equal((null, null, "Inquilino"), (ownerless.Error, ownerless.Owner, ownerless.Tenant?.LastName));
         Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() =>
             Units<UnitLookupModel, UnitRequest>("GetUnitById", id, guard))).StatusCode);
     }

@@ -182,5 +182,17 @@ public class VisitorTests(AppFixture app)
         Assert.Equal([overnight], parked.Items.Select(v => v.VisitorId));
         Assert.Equal(Row(Guid.Parse(overnight)).ParkingId.ToString(), parked.Items[0].ParkingUuid);
         Assert.Equal(["Ana", "Inside", "Invited", "Left"], Names(await Rpc<VisitorRequest, VisitorsList>("GetAllVisitorsByUserId", new() { UserId = h.Resident.UserId.ToString() }, h.Token)));
+
+        // The guard's lists give the unit's owner and tenant apart, and the tenant alone once the unit has no owner.
+        var (_, tenant) = await app.SignIn(AccountRoleModel.User, h.Residence.ResidenceId);
+        foreach (var owner in new Guid?[] { h.Resident.UserId, null })
+        {
+            app.Db(db => { var u = db.Units.Find(h.Unit.UnitId); (u.UserId, u.Tenant) = (owner, tenant.UserId); return db.SaveChanges(); });
+            foreach (var m in new[] { "findByResidence", "getPreVisitorListing", "VisitorFind" })
+            {
+                var c = (await List(m, byResidence, h.Guard)).Items.Single().OwnerTenantIfo;
+                Assert.Equal((owner == null ? null : h.Resident.PhoneNumber, tenant.PhoneNumber), (c.Owner?.PhoneNumber, c.Tenant?.PhoneNumber));
+            }
+        }
     }
 }
