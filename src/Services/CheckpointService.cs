@@ -376,22 +376,22 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
             {
                 residence = await _db.Residences.FindAsync(new Guid(request.ResidenceId));
             }
-            var Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date).OrderByDescending(i => i.CheckDate).ToListAsync();
-            if (request.UserId != Guid.Empty.ToString())
-            {
-                Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.UserId == Guid.Parse(request.UserId)).OrderByDescending(i => i.CheckDate).ToListAsync();
-            }
-            if (request.CheckpointId != Guid.Empty.ToString())
-            {
-                Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.CheckpointId == Guid.Parse(request.CheckpointId)).OrderByDescending(i => i.CheckDate).ToListAsync();
-            }
-            if (request.CheckpointId != Guid.Empty.ToString() && request.UserId != Guid.Empty.ToString())
-            {
-                Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.UserId == Guid.Parse(request.UserId) && x.CheckpointId == Guid.Parse(request.CheckpointId)).OrderByDescending(i => i.CheckDate).ToListAsync();
-            }
-            
             if (residence != null)
             {
+                var Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date).OrderByDescending(i => i.CheckDate).ToListAsync();
+                if (request.UserId != Guid.Empty.ToString())
+                {
+                    Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.UserId == Guid.Parse(request.UserId)).OrderByDescending(i => i.CheckDate).ToListAsync();
+                }
+                if (request.CheckpointId != Guid.Empty.ToString())
+                {
+                    Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.CheckpointId == Guid.Parse(request.CheckpointId)).OrderByDescending(i => i.CheckDate).ToListAsync();
+                }
+                if (request.CheckpointId != Guid.Empty.ToString() && request.UserId != Guid.Empty.ToString())
+                {
+                    Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.UserId == Guid.Parse(request.UserId) && x.CheckpointId == Guid.Parse(request.CheckpointId)).OrderByDescending(i => i.CheckDate).ToListAsync();
+                }
+
                 foreach (var ser in Checkpoints)
                 {
 
@@ -463,9 +463,9 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
             {
                 residence = await _db.Residences.FindAsync(new Guid(request.ResidenceId));
             }
-            var Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId).OrderByDescending(i => i.CheckDate).ToListAsync();
             if (residence != null)
             {
+                var Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId).OrderByDescending(i => i.CheckDate).ToListAsync();
                 foreach (var ser in Checkpoints)
                 {
                     

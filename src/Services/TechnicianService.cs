@@ -55,7 +55,7 @@ namespace SOLRITRA.GrpcService.Services
                 if (Technician != null)
                 {
                     var User = new User();
-                    if (request.TechnicianUserId != null)
+                    if (!string.IsNullOrEmpty(request.TechnicianUserId))
                     {
                         User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
                     }
@@ -72,7 +72,7 @@ namespace SOLRITRA.GrpcService.Services
                     if (!string.IsNullOrEmpty(request.Remark)) Technician.Remark = request.Remark; else Technician.Remark = Technician.Remark;
                     Technician.DateModified = DateTime.Now;
 
-                    if (request.Proof != null)
+                    if (!request.Proof.IsEmpty)
                     {
                         Technician.Proof = request.Proof.ToByteArray();
                     }
@@ -439,12 +439,12 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     var User = new User();
                     Management Management = null;
-                    if (request.TechnicianUserId != null)
+                    if (!string.IsNullOrEmpty(request.TechnicianUserId))
                     {
                         User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
                     }
 
-                    if (request.ManagementId != null)
+                    if (!string.IsNullOrEmpty(request.ManagementId))
                     {
                         var user = await _db.Users.Where(x => x.UserId == Guid.Parse(request.ManagementId))
                                                   .Include(r => r.Residence)
@@ -460,9 +460,9 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     }
 
-                    if (request.TechnicianUserId != null) Technician.TechnicianUser = User; else Technician.TechnicianUser = Technician.TechnicianUser;
-                    if (request.ManagementId != null) Technician.Management = Management; else Technician.Management = Technician.Management;
-                    if (request.JobTitle != null) Technician.JobTitle = request.JobTitle; else Technician.JobTitle = Technician.JobTitle;
+                    if (!string.IsNullOrEmpty(request.TechnicianUserId)) Technician.TechnicianUser = User; else Technician.TechnicianUser = Technician.TechnicianUser;
+                    if (!string.IsNullOrEmpty(request.ManagementId)) Technician.Management = Management; else Technician.Management = Technician.Management;
+                    if (!string.IsNullOrEmpty(request.JobTitle)) Technician.JobTitle = request.JobTitle; else Technician.JobTitle = Technician.JobTitle;
                     if (request.Description != null) Technician.Description = request.Description; else Technician.Description = Technician.Description;
                     if (request.Status != 0) Technician.Status = request.Status; else Technician.Status = Technician.Status;
                     if (request.Priorities != 0) Technician.Priorities = request.Priorities; else Technician.Priorities = Technician.Priorities;
@@ -624,7 +624,7 @@ namespace SOLRITRA.GrpcService.Services
                         TechnicianRequest response1 = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
-                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString() ?? "",
                             TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
                             ManagementId = Technician.Management?.ManagementId.ToString() ?? "",
                             JobTitle = Technician.JobTitle,
@@ -704,7 +704,7 @@ namespace SOLRITRA.GrpcService.Services
                                     .Where(i => i.Priorities == request.Priorities && i.Status == request.Status && i.TechnicianUser.UserId == Guid.Parse(request.TechnicianUserId) && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
                                     .ToListAsync();
                 }
-                if (request.Priorities != 0 && request.Status != 0)
+                if (request.Priorities != 0 && request.Status != 0 && request.TechnicianUserId == Guid.Empty.ToString())
                 {
                     // Filtrado por Prioridad y Estado
                     Technicians = await _db.Technicians
@@ -712,7 +712,7 @@ namespace SOLRITRA.GrpcService.Services
                                     .ToListAsync();
                 }
 
-                if (request.Priorities != 0)
+                if (request.Priorities != 0 && request.Status == 0)
                 {
                     // Segundo: Filtrado por Prioridad
                     Technicians = await _db.Technicians
@@ -720,7 +720,7 @@ namespace SOLRITRA.GrpcService.Services
                         .ToListAsync();
                 }
 
-                if (request.Status != 0)
+                if (request.Status != 0 && request.Priorities == 0)
                 {
                     // Tercero: Filtrado por Estado
                     Technicians = await _db.Technicians
@@ -728,7 +728,7 @@ namespace SOLRITRA.GrpcService.Services
                         .ToListAsync();
                 }
 
-                if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities != 0 && request.Status != 0)
+                if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities == 0 && request.Status != 0)
                 {
                     // Cuarto: Filtrado por TechnicianUser y Estado
                     Technicians = await _db.Technicians
@@ -736,7 +736,7 @@ namespace SOLRITRA.GrpcService.Services
                         .ToListAsync();
                 }
 
-                if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities != 0 && request.Status != 0)
+                if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities != 0 && request.Status == 0)
                 {
                     // Quinto: Filtrado por TechnicianUser y Prioridad
                     Technicians = await _db.Technicians
@@ -754,7 +754,7 @@ namespace SOLRITRA.GrpcService.Services
                         TechnicianRequest response1 = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
-                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString() ?? "",
                             TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
                             ManagementId = Technician.Management?.ManagementId.ToString() ?? "",
                             JobTitle = Technician.JobTitle,

@@ -131,4 +131,14 @@ public class CheckpointTests(AppFixture app)
             UserId = any, CheckpointId = any, DateCreated = today, DateModified = today }, admin)).Items);
         Assert.Null((await Rpc<CheckpointRequest, CheckpointVisitRequest>("GetVisiteCheckpointById", new() { CheckpointId = visit.GuardCheckpointId.ToString() }, admin)).Error);
     }
+
+    [Fact]
+    public async Task TheVisitLogOfAnUnknownResidenceIsNotFound()
+    {
+        var (admin, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
+        string unknown = Guid.NewGuid().ToString(), any = Guid.Empty.ToString(), today = DateTime.Now.ToString("yyyy-MM-dd");
+        Assert.Equal(204, (await Rpc<ResCheckpointLookupModel, VisiteCheckpointsList>("GetAllVisiteCheckpoints", new() { ResidenceId = unknown }, admin)).Error.Code);
+        Assert.Equal(204, (await Rpc<CheckpointVisitRequest, VisiteCheckpointsList>("GetAllVisiteFilterCheckpoints", new() { ResidenceId = unknown,
+            UserId = any, CheckpointId = any, DateCreated = today, DateModified = today }, admin)).Error.Code);
+    }
 }

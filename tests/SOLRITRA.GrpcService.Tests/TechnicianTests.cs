@@ -43,8 +43,14 @@ public class TechnicianTests(AppFixture app)
         Assert.Empty((await Tech<TechnicianLookupModel, TechniciansList>("GetPendingTechnicianById", new() { TechnicianId = techId }, techToken)).Items);
         Assert.Equal("Fix pump and valve", Assert.Single((await Tech<TechnicianLookupModel, TechniciansList>("GetActiveTechnicianById", new() { TechnicianId = techId }, techToken)).Items).JobTitle);
         Assert.Equal("photo", (await Tech<TechnicianImageRequest, TechnicianImageResponse>("GetTechnicianImageByAccountId", image, techToken)).File.ToStringUtf8());
-        await Tech<TechnicianRequest, TechnicianResponse>("StatusUpdateTechnician", new TechnicianRequest { TechnicianId = order.TechnicianId, TechnicianUserId = techId, Status = StatusModel.Complete }, techToken);
+        var complete = await Tech<TechnicianRequest, TechnicianResponse>("StatusUpdateTechnician", new TechnicianRequest { TechnicianId = order.TechnicianId, Status = StatusModel.Complete }, techToken);
+        Assert.True(complete.IsOk, complete.Error?.Message);
         Assert.Equal("started", Assert.Single((await Tech<TechnicianLookupModel, TechniciansList>("GetCompleteTechnicianById", new() { TechnicianId = techId }, techToken)).Items).Remark);
+        Assert.Equal("photo", (await Tech<TechnicianImageRequest, TechnicianImageResponse>("GetTechnicianImageByAccountId", image, techToken)).File.ToStringUtf8());
+        var update = await Tech<TechnicianRequest, TechnicianResponse>("UpdateTechnician", new TechnicianRequest { TechnicianId = order.TechnicianId, Description = "Roof" }, admin);
+        Assert.True(update.IsOk, update.Error?.Message);
+        full = await Tech<TechnicianLookupModel, TechnicianRequest>("GetTechnicianById", lookup, admin);
+        Assert.Equal(("Fix pump and valve", techId, management.ManagementId.ToString(), "Roof"), (full.JobTitle, full.TechnicianUserId, full.ManagementId, full.Description));
 
         var today = DateTime.Now.ToString("yyyy-MM-dd");
         Assert.Contains((await Tech<TechnicianRequest, TechniciansList>("GetAllTechniciansFilter", new TechnicianRequest { DateCreated = today, DateModified = today,
@@ -64,5 +70,38 @@ public class TechnicianTests(AppFixture app)
         Assert.True((await Tech<TechnicianRequest, TechnicianResponse>("InsertTechnician", request, admin)).IsOk);
         var all = await Tech<Empty, TechniciansList>("GetAllTechnicians", new Empty(), admin);
         Assert.Equal(2, all.Items.Count(t => t.TechnicianUserId == request.TechnicianUserId && t.ManagementId == ""));
+    }
+
+    [Fact]
+    public async Task EachCriterionOfTheFilterNarrowsTheOrders()
+    {
+        var (admin, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
+        var (_, tech) = await app.SignIn(AccountRoleModel.Technician);
+        var (_, other) = await app.SignIn(AccountRoleModel.Technician);
+        foreach (var (user, title, p, s) in new[] { (tech, "F1", 3, StatusModel.Pending), (tech, "F2", 3, StatusModel.Active), (tech, "F3", 1, StatusModel.Pending), (other, "F4", 3, StatusModel.Pending) })
+            Assert.True((await Tech<TechnicianRequest, TechnicianResponse>("InsertTechnician", new TechnicianRequest { TechnicianUserId = user.UserId.ToString(), JobTitle = title,
+                Priorities = (PrioritiesModel)p, Status = s }, admin)).IsOk);
+        var today = DateTime.Now.ToString("yyyy-MM-dd");
+        async Task<List<TechnicianRequest>> Filter(User user, int p, StatusModel s) => (await Tech<TechnicianRequest, TechniciansList>("GetAllTechniciansFilter", new TechnicianRequest {
+            DateCreated = today, DateModified = today, TechnicianUserId = (user?.UserId ?? Guid.Empty).ToString(), Priorities = (PrioritiesModel)p, Status = s }, admin)).Items.ToList();
+        var ps = await Filter(null, 3, StatusModel.Pending);
+        Assert.All(ps, t => Assert.Equal(((PrioritiesModel)3, StatusModel.Pending), (t.Priorities, t.Status)));
+        Assert.Contains(ps, t => t.JobTitle == "F4");
+        Assert.Equal(["F1", "F3"], (await Filter(tech, 0, StatusModel.Pending)).Select(t => t.JobTitle).Order());
+        Assert.Equal(["F1", "F2"], (await Filter(tech, 3, 0)).Select(t => t.JobTitle).Order());
+        Assert.Equal(["F1"], (await Filter(tech, 3, StatusModel.Pending)).Select(t => t.JobTitle));
+    }
+
+    [Fact]
+    public async Task AnOrderForAnUnknownTechnicianLeavesTheListsAnswering()
+    {
+        var (admin, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
+        await Tech<TechnicianRequest, TechnicianResponse>("InsertTechnician", new TechnicianRequest { TechnicianUserId = Guid.NewGuid().ToString(), JobTitle = "Nobody" }, admin);
+        var all = await Tech<Empty, TechniciansList>("GetAllTechnicians", new Empty(), admin);
+        Assert.Null(all.Error);
+        Assert.Contains(all.Items, t => (t.JobTitle, t.TechnicianUserId) == ("Nobody", ""));
+        var today = DateTime.Now.ToString("yyyy-MM-dd");
+        Assert.Null((await Tech<TechnicianRequest, TechniciansList>("GetAllTechniciansFilter", new TechnicianRequest { DateCreated = today, DateModified = today,
+            TechnicianUserId = Guid.Empty.ToString() }, admin)).Error);
     }
 }
