@@ -82,6 +82,13 @@ namespace SOLRITRA.GrpcService.Authenticator
             };
         }
 
+        /// <summary>True when the token is a password-reset token (ForgotPasswordSecret, issuer, audience, lifetime) issued to the user id.</summary>
+        public static bool IsResetToken(string token, string userId, string secret, string issuer, string audience)
+        {
+            var result = new JsonWebTokenHandler().ValidateTokenAsync(token ?? "", Parameters(secret, issuer, audience)).GetAwaiter().GetResult();
+            return result.IsValid && result.Claims.TryGetValue(JwtRegisteredClaimNames.Sub, out var sub) && string.Equals(sub as string, userId, StringComparison.OrdinalIgnoreCase);
+        }
+
         /// <summary>Validation parameters of tokens signed with the secret (also used by the start for access tokens).</summary>
         public static TokenValidationParameters Parameters(string secret, string issuer, string audience) => new()
         {

@@ -531,7 +531,7 @@ namespace SOLRITRA.GrpcService.Services
                         };
                     }
                 }
-                return await Task.FromResult(jwtToken);
+                return await Task.FromResult(new ForgotPasswordResponse() { Error = jwtToken.Error });
             }
             catch (Exception e)
             {
@@ -550,6 +550,16 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
+                if (!JwtAuthenticationManager.IsResetToken(request.Token, request.Id, _authConfig.ForgotPasswordSecret, _authConfig.Issuer, _authConfig.Audience))
+                    return new ResetPasswordResponse()
+                    {
+                        Error = new ErrorModel()
+                        {
+                            Message = "Código inválido o vencido",
+                            Code = 400,
+                            IsOk = false
+                        }
+                    };
                 var checkUser = await _db.Users.Where(x => x.UserId == new Guid(request.Id)).FirstOrDefaultAsync();
                 if (checkUser == null)
                     return new ResetPasswordResponse()

@@ -1,5 +1,6 @@
 using Grpc.Core;
 using SOLRITRA.GrpcService.Context;
+using SOLRITRA.GrpcService.Extensions;
 using SOLRITRA.Utility.Models;
 using WhatsAppSender;
 using Microsoft.AspNetCore.Authorization;
@@ -66,7 +67,8 @@ namespace SOLRITRA.GrpcService.Services
 
                         foreach (var r in request.Role)
                         {
-                            roleList.Add(r);
+                            if (r == AccountRole.User || context.CallerIsStaff())
+                                roleList.Add(r);
                         }
 
                         newUser.Role = roleList;
@@ -177,6 +179,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
         public override async Task<UserResponse> UpdateUser(UserRequest request, ServerCallContext context)
         {
+            context.EnsureSelfOrStaff(request.UserId);
             var user = await _db.Users.FirstOrDefaultAsync(x => x.UserId == Guid.Parse(request.UserId));
             if (user != null)
             {
@@ -218,7 +221,7 @@ namespace SOLRITRA.GrpcService.Services
                     else
                         user.Gender = user.Gender;
 
-                    if ((int)request.Status != 0)
+                    if ((int)request.Status != 0 && context.CallerIsStaff())
                         user.Status = request.Status;
                     else
                         user.Status = user.Status;
@@ -258,7 +261,7 @@ namespace SOLRITRA.GrpcService.Services
                     else
                         user.ProfilePicture = user.ProfilePicture;
 
-                    if (request.Role.Count > 0)
+                    if (request.Role.Count > 0 && context.CallerIsStaff())
                     {
                         var roleList = new List<AccountRole>();
 

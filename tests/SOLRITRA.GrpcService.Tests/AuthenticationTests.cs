@@ -68,15 +68,20 @@ public class AuthenticationTests(AppFixture app)
     }
 
     [Fact]
-    public async Task ForgotPasswordSendsATokenAndResetPasswordChangesIt()
+    public async Task ForgotPasswordSendsATokenOnlyByWhatsAppAndResetPasswordChangesItWithThatToken()
     {
         var (_, user) = await app.SignIn(AccountRoleModel.User);
+        var (_, other) = await app.SignIn(AccountRoleModel.User);
         var forgot = await Auth<ForgotPasswordRequest, ForgotPasswordResponse>("ForgotPassword", new() { Email = user.Email });
         Assert.True(forgot.Error.IsOk, forgot.Error.Message);
-        Assert.NotEmpty(forgot.AccessToken);
-        Assert.Contains(app.StubMessages, m => m.Channel == "whatsapp" && m.Recipient == user.PhoneNumber && m.Body.Contains(forgot.AccessToken));
+        Assert.Empty(forgot.AccessToken);
+        var token = app.StubMessages.Last(m => m.Channel == "whatsapp" && m.Recipient == user.PhoneNumber).Body.Split(' ').Last();
         Assert.Equal("Esa Cuenta No Existe", (await Auth<ForgotPasswordRequest, ForgotPasswordResponse>("ForgotPassword", new() { Email = "nobody@test.local" })).Error.Message);
-        var reset = await Auth<ResetPasswordRequest, ResetPasswordResponse>("ResetPassword", new() { Id = user.UserId.ToString(), PasswordHash = "Otra-456" });
+        ResetPasswordRequest Reset(User u, string t) => new() { Id = u.UserId.ToString(), PasswordHash = "Otra-456", Token = t };
+        Assert.Equal("Código inválido o vencido", (await Auth<ResetPasswordRequest, ResetPasswordResponse>("ResetPassword", Reset(user, ""))).Error.Message);
+        Assert.Equal("Código inválido o vencido", (await Auth<ResetPasswordRequest, ResetPasswordResponse>("ResetPassword", Reset(other, token))).Error.Message);
+        Assert.True((await Web(other)).Error.IsOk);
+        var reset = await Auth<ResetPasswordRequest, ResetPasswordResponse>("ResetPassword", Reset(user, token));
         Assert.True(reset.Error.IsOk);
         Assert.True((await Web(user, "Otra-456")).Error.IsOk);
         Assert.Equal("Contraseña incorrecta", (await Web(user)).Error.Message);
