@@ -7,7 +7,6 @@ using System.Net;
 
 namespace SOLRITRA.GrpcService.Services
 {
-    [AllowAnonymous]
     public class ResidenceService : RpcResidence.RpcResidenceBase
     {
         private readonly AppDbContext _db;

@@ -170,11 +170,11 @@ namespace SOLRITRA.GrpcService.Services
                         if (request.UnitType != UnitTypeModel.Utnull)
                             unit.UnitType = request.UnitType;
 
-                        if (request.LeaseFrom != null)
-                            unit.LeaseFrom = DateTime.Now;
+                        if (!string.IsNullOrEmpty(request.LeaseFrom))
+                            unit.LeaseFrom = DateTime.Parse(request.LeaseFrom);
 
-                        if (request.LeaseTo != null)
-                            unit.LeaseTo = DateTime.Now;
+                        if (!string.IsNullOrEmpty(request.LeaseTo))
+                            unit.LeaseTo = DateTime.Parse(request.LeaseTo);
 
                         if (request.UnitPrice != 0)
                             unit.UnitPrice = request.UnitPrice;
@@ -185,8 +185,8 @@ namespace SOLRITRA.GrpcService.Services
                         if (request.NumberOfBedRoom != 0)
                             unit.NumberOfBedRoom = request.NumberOfBedRoom;
 
-                        if (request.UnitSoldDate != null)
-                            unit.UnitSoldDate = DateTime.Now;
+                        if (!string.IsNullOrEmpty(request.UnitSoldDate))
+                            unit.UnitSoldDate = DateTime.Parse(request.UnitSoldDate);
 
                         if (building != null)
                             unit.Building = building;
@@ -499,7 +499,7 @@ namespace SOLRITRA.GrpcService.Services
                     building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
                 }
 
-                List<Unit> unit = await _db.Units.Where(x => x.Building == building && x.UnitStatus == UnitStatusModel.Ussold)
+                List<Unit> unit = await _db.Units.Where(x => building != null && x.Building == building && x.UnitStatus == UnitStatusModel.Ussold)
                     .Include(b => b.Building)
                     .Include(u => u.User)
                     .ToListAsync();
@@ -601,7 +601,7 @@ namespace SOLRITRA.GrpcService.Services
                     building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
                 }
 
-                List<Unit> unit = await _db.Units.Where(x => x.Building == building)
+                List<Unit> unit = await _db.Units.Where(x => building != null && x.Building == building)
                     .Include(b => b.Building)
                     .Include(u => u.User)
                     .ToListAsync();
@@ -1336,7 +1336,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 List<Unit> ifExists = await _db.Units.Where(x => x.Building == building).ToListAsync();
 
-                if (ifExists != null)
+                if (building != null)
                 {
                     foreach (var item in ifExists)
                     {

@@ -34,7 +34,7 @@ namespace SOLRITRA.GrpcService.Utility
                 tracker.CcList = null;
                 tracker.Context = sendEmailVM.Handlebars;
 
-                using (var smtp = new SmtpClient(SmtpHost, 465))
+                using (var smtp = new SmtpClient(SmtpHost, 587))
                 {
                     smtp.UseDefaultCredentials = false;
                     smtp.EnableSsl = true;

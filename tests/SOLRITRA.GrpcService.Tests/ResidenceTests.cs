@@ -95,6 +95,7 @@ public class ResidenceTests(AppFixture app)
         var file = await Res<ResidenceDocLookUpModel, ResidenceDocModel>("GetResidenceDocById", new() { ResidenceDocId = doc.ResidenceDocId });
         Assert.Equal(("reglamento", "application/pdf"), (file.File.ToStringUtf8(), file.FileType));
 
+        Assert.Equal(StatusCode.Unauthenticated, (await Assert.ThrowsAsync<RpcException>(() => Res<ResidenceLookupModel, ResidenceResponse>("DeleteResidence", lookup))).StatusCode);
         var del = await Res<ResidenceLookupModel, ResidenceResponse>("DeleteResidence", lookup, token);
         Assert.True(del.IsOk, del.Error?.Message);
         Assert.Equal((false, false, false, false), app.Db(db => (db.Residences.Any(x => x.ResidenceId == id), db.Buildings.Any(b => b.BuildingId == building),

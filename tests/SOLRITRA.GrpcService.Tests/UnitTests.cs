@@ -54,12 +54,14 @@ public class UnitTests(AppFixture app)
         {
             UnitId = unit.UnitId.ToString(), BuildingId = building.BuildingId.ToString(), UserId = owner.UserId.ToString(),
             UnitRole = UnitRoleModel.Owner, UnitType = UnitTypeModel.Utapartment, NumberOfBedRoom = 3, Description = parking.UnitParkingId.ToString(),
+            LeaseFrom = "2027-01-01", LeaseTo = "2027-12-31", UnitSoldDate = "2026-06-30",
         });
         Assert.True(edit.IsOk, edit.Error?.Message);
         var saved = app.Db(db => db.Units.Find(unit.UnitId));
         Assert.Equal((owner.UserId, "100", UnitRoleModel.Owner, UnitStatusModel.Usavailable, UnitTypeModel.Utapartment, 3),
             (saved.UserId.Value, saved.UnitNumber, saved.UnitRole, saved.UnitStatus, saved.UnitType, saved.NumberOfBedRoom));
         Assert.Equal(unit.UnitId, app.Db(db => db.UnitParkings.Find(parking.UnitParkingId).UnitId));
+        Assert.Equal((new DateTime(2027, 1, 1), new DateTime(2027, 12, 31), new DateTime(2026, 6, 30)), (saved.LeaseFrom, saved.LeaseTo, saved.UnitSoldDate));
 
         // Omitted BuildingId (and UnitNumber above) leave the unit's as they are.
         var ask = await Units<UnitRequest, UnitResponse>("UpdateUnit", new() { UnitId = unit.UnitId.ToString(), UserId = tenant.UserId.ToString(), UnitRole = UnitRoleModel.Tenant });
@@ -148,7 +150,8 @@ public class UnitTests(AppFixture app)
     {
         var (_, building, units) = Place(true, UnitStatusModel.Usavailable, UnitStatusModel.Usavailable, UnitStatusModel.Usavailable);
         var (_, other, kept) = Place(true, UnitStatusModel.Usavailable);
-        app.Db(db => { db.UnitDocs.Add(new UnitDoc { UnitDocId = Guid.NewGuid(), File = [1], FileName = "a", FileType = "b", UnitId = units[0].UnitId }); return db.SaveChanges(); });
+        var loose = new Unit { UnitId = Guid.NewGuid(), UnitPrefix = "Z", UnitFloorNumber = "1", UnitNumber = "101", DateCreated = DateTime.Now }; // in no building
+        app.Db(db => { db.Units.Add(loose); db.UnitDocs.Add(new UnitDoc { UnitDocId = Guid.NewGuid(), File = [1], FileName = "a", FileType = "b", UnitId = units[0].UnitId }); return db.SaveChanges(); });
         var (admin, _) = await app.SignIn(AccountRoleModel.ManagementAdmin);
 
         Assert.True((await Units<UnitLookupModel, UnitResponse>("DeleteUnit", new() { UnitId = units[0].UnitId.ToString() }, admin)).IsOk);
@@ -158,5 +161,10 @@ public class UnitTests(AppFixture app)
         Assert.True((await Units<UnitListLookupModel, UnitResponse>("DeleteAllUnit", new() { BuildingId = building.BuildingId.ToString() }, admin)).IsOk);
         Assert.Equal((0, false, 1), app.Db(db => (db.Units.Count(u => u.BuildingId == building.BuildingId), db.Buildings.Find(building.BuildingId).IsUnitCreated,
             db.Units.Count(u => u.BuildingId == other.BuildingId))));
+        // A building id that names no building lists and deletes nothing.
+        var unknown = new UnitListLookupModel { BuildingId = Guid.NewGuid().ToString() };
+        Assert.Equal("Registro no encontrado", (await Units<UnitListLookupModel, UnitsList>("GetUnitListById", unknown)).Error.Message);
+        Assert.Equal(404, (await Units<UnitListLookupModel, UnitResponse>("DeleteAllUnit", unknown, admin)).Error.Code);
+        Assert.True(app.Db(db => db.Units.Any(u => u.UnitId == loose.UnitId)));
     }
 }
