@@ -66,11 +66,13 @@ public class ResidenceTests(AppFixture app)
         var building = await NewBuilding(token);
         var id = await NewResidence(token, 0, 0, building);
         var management = new Management { ManagementId = Guid.NewGuid(), Name = "Admin Norte", EmailAddress = "", Address1 = "", City = "", Country = "" };
-        app.Db(db => { db.Managements.Add(management); return db.SaveChanges(); });
+        var facility = new Facility { FacilityId = Guid.NewGuid(), Name = "Quincho " + Guid.NewGuid(), Description = "" };
+        app.Db(db => { db.Managements.Add(management); db.Facilitys.Add(facility); return db.SaveChanges(); });
 
         var upd = new ResidenceRequest { ResidenceId = id.ToString(), ResidenceName = "Editado " + id.ToString("N")[..8], City = "Valparaíso", State = "5", ZipCode = 2340000,
             Description = "Frente al mar", ManagementId = management.ManagementId.ToString() };
         upd.ResBuilding.Add(new ResBuilding { BuildingId = building.ToString() });
+        upd.ResFacility.Add(new ResFacility { FacilityId = facility.FacilityId.ToString() });
         upd.ResidenceDocs.Add(new ResidenceDocModel { File = ByteString.CopyFromUtf8("reglamento"), FileName = "reglamento.pdf", FileType = "application/pdf" });
         var u = await Res<ResidenceRequest, ResidenceResponse>("UpdateResidence", upd, token);
         Assert.True(u.IsOk, u.Error?.Message);
@@ -85,8 +87,8 @@ public class ResidenceTests(AppFixture app)
         // An edit with only the zip code keeps what it leaves out.
         Assert.True((await Res<ResidenceRequest, ResidenceResponse>("UpdateResidence", new() { ResidenceId = id.ToString(), ZipCode = 2340001 }, token)).IsOk);
         got = await Res<ResidenceLookupModel, ResidenceRequest>("GetResidenceById", lookup);
-        Assert.Equal((upd.ResidenceName, "Valparaíso", "5", 2340001, "Admin Norte", building.ToString()),
-            (got.ResidenceName, got.City, got.State, got.ZipCode, got.ManagementName, got.ResBuilding.Single().BuildingId));
+        Assert.Equal((upd.ResidenceName, "Valparaíso", "5", 2340001, "Admin Norte", building.ToString(), facility.FacilityId.ToString()),
+            (got.ResidenceName, got.City, got.State, got.ZipCode, got.ManagementName, got.ResBuilding.Single().BuildingId, got.ResFacility.Single().FacilityId));
 
         app.Db(db => { db.Residences.Add(new Residence { ResidenceId = Guid.NewGuid() }); return db.SaveChanges(); }); // stored without its text columns
         var all = await Res<Empty, ResidencesList>("GetAllResidences", new());

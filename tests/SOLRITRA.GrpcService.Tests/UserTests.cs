@@ -34,6 +34,7 @@ public class UserTests(AppFixture app)
         Assert.Equal((StatusModel.Active, "User"), (stored.Status, app.Db(db => db.Users.Find(other.UserId).FirstName)));
         Assert.Equal([AccountRoleModel.User], stored.Role);
         Assert.True((await Users<UserRequest, UserResponse>("UpdateUser", promote, admin)).IsOk);
+        Assert.True((await Users<UserRequest, UserResponse>("UpdateUser", new() { UserId = id.UserId, LastName = "Paz" }, admin)).IsOk); // keeps the roles
         stored = app.Db(db => db.Users.Find(resident.UserId));
         Assert.Equal(StatusModel.Inactivo, stored.Status);
         Assert.Equal([AccountRoleModel.SuperAdministrator], stored.Role);
