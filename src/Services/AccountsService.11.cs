@@ -22,7 +22,7 @@ namespace SOLRITRA.GrpcService.Services
                 var notification = new Utility.SendNotification();
                 if (ifExists!=null)
                 {
-                    ifExists.FeeTitle = request.FeeTitle != null ? request.FeeTitle : ifExists.FeeTitle;
+                    ifExists.FeeTitle = !string.IsNullOrEmpty(request.FeeTitle) ? request.FeeTitle : ifExists.FeeTitle;
                     ifExists.Fees = request.Fees!=0 ? request.Fees : ifExists.Fees;
                     ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
                     ifExists.PaymentStatus = request.PaymentStatus != 0 ? request.PaymentStatus : ifExists.PaymentStatus;
@@ -34,8 +34,11 @@ namespace SOLRITRA.GrpcService.Services
 
                     var user = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.UserId);
 
-                    notification.HitNotification(user.DeviceToken,"Estado de la cuenta "+ifExists.Description,"Tu estado de la cuenta es "+ifExists.PaymentStatus.ToString());
-                    WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(user.PhoneNumber,"Estado de tu cuenta "+ifExists.Description, "Tu estado de la cuenta es "+ifExists.PaymentStatus.ToString());
+                    if (user != null)
+                    {
+                        notification.HitNotification(user.DeviceToken,"Estado de la cuenta "+ifExists.Description,"Tu estado de la cuenta es "+ifExists.PaymentStatus.ToString());
+                        WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(user.PhoneNumber,"Estado de tu cuenta "+ifExists.Description, "Tu estado de la cuenta es "+ifExists.PaymentStatus.ToString());
+                    }
                     return await Task.FromResult(new AccountsResponse { IsOk = true, Response = "Registro de cuenta creado exitosamente." });
                 }
                 return await Task.FromResult(new AccountsResponse { IsOk = false, Error = new ErrorModel { Message = "Error en la actualización de la cuenta.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });

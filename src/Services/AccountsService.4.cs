@@ -13,6 +13,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<AccountsList> ResidenceAccountsLookup(ResidenceAccountsLookupModel request, ServerCallContext context)
         {
             AccountsList result = new();
+            context.EnsureSelfOrStaff(request.User);
 
             try
             {

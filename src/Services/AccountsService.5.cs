@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 using Google.Protobuf;
 using Newtonsoft.Json;
+using SOLRITRA.GrpcService.Extensions;
 
 namespace SOLRITRA.GrpcService.Services
 {
@@ -17,6 +18,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<AccountsList> Get(ResidenceAccountsLookupModel request, ServerCallContext context)
         {
             AccountsList obj = new AccountsList();
+            context.EnsureSelfOrStaff(request.User);
             try
             {
                 List<AccountsRequest> list_o = new List<AccountsRequest>();
@@ -88,6 +90,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize]
         public override async Task<PaymentImageResponse> GetPaymentProof(PaymentImageRequest request, ServerCallContext context)
         {
+            context.EnsureSelfOrStaff((await _db.Accounts.FindAsync(Guid.Parse(request.AccountsId)))?.UserId?.ToString());
             try
             {
                 var account = await _db.Accounts

@@ -9,6 +9,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using SOLRITRA.GrpcService.Context;
+using SOLRITRA.GrpcService.Extensions;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility.Models;
 using PaymentIntent = Stripe.PaymentIntent;
@@ -237,7 +238,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 		}
 	}
 
-	[Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+	[Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
 	public async override Task<AccountsResponse> AdminStatusUpdateAccounts(AccountsRequest request, ServerCallContext context)
 	{
 		try
@@ -256,7 +257,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 				_db.Accounts.Update(ifExists);
 				await _db.SaveChangesAsync();
 
-					FirebaseTokenReq? fireToken = await _db.FirebaseToken.SingleOrDefaultAsync(i => i.UserId == ifExists!.User!.UserId);
+					FirebaseTokenReq? fireToken = await _db.FirebaseToken.SingleOrDefaultAsync(i => i.UserId == ifExists.UserId);
 					if (fireToken is not null)
 					await notification.SendFireBaseNotification(fireToken.FirebaseDeviceToken, "Administrador ha verificado el estado de tu pago.!", request.Description, ifExists.Residence!.IconPath, ifExists.Residence!.BackgroundPath, ifExists.Residence!.ResidenceId.ToString(), "Payment", fireToken.ApplicationType);
 
@@ -460,7 +461,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
         }
     }
 
-    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
 	public async override Task<AccountsResponse> StatusUpdateAccounts(AccountsRequest request, ServerCallContext context)
 	{
 		try
@@ -482,7 +483,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 				await _db.SaveChangesAsync();
 				if (request.AdminpaymentStatus == AdminpaymentStatus.Verified)
 				{
-                    FirebaseTokenReq? fireToken = await _db.FirebaseToken.SingleOrDefaultAsync(i => i.UserId == ifExists!.User!.UserId);
+                    FirebaseTokenReq? fireToken = await _db.FirebaseToken.SingleOrDefaultAsync(i => i.UserId == ifExists.UserId);
 					if (fireToken is not null)
 					await notification.SendFireBaseNotification(fireToken.FirebaseDeviceToken, "Administrador ha verificado el estado de tu pago.!", request.Description, ifExists.Residence!.IconPath, ifExists.Residence!.BackgroundPath, ifExists.Residence!.ResidenceId.ToString(), "Payment", fireToken.ApplicationType);
 
@@ -563,15 +564,15 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 					if (!string.IsNullOrWhiteSpace(residence!.StripeAccountId))
 					{
 						UserPaymentMethod? userPaymentMethod = await _db.UserPaymentMethod.SingleOrDefaultAsync(i => i.UnitId == ifExists.UnitId && i.SelectedKey != null);
-						paymentBeingProcessed = true;
 						ifExists.PaymentStatus = PaymentStatus.Processing;
 						PaymentIntent? paymentIntent = await SendNotification.CreatePaymentIntent(residence.StripeAccountId, _authConfig.StripeSecretKey, Convert.ToDecimal(ifExists.Fees), userPaymentMethod!.Customer, userPaymentMethod.SelectedKey!, "" + residence.ResidenceName + "");
+						paymentBeingProcessed = paymentIntent.Status == "succeeded";
 					}
 				_db.Update(ifExists);
 
 				if (paymentBeingProcessed)
 				{
-                    FirebaseTokenReq? fireToken = await _db.FirebaseToken.SingleOrDefaultAsync(i => i.UserId == ifExists!.User!.UserId);
+                    FirebaseTokenReq? fireToken = await _db.FirebaseToken.SingleOrDefaultAsync(i => i.UserId == ifExists.UserId);
 					if (fireToken is not null)
 					await notification.SendFireBaseNotification(fireToken.FirebaseDeviceToken, "Administrador ha verificado el estado de tu pago.!", request.Description, ifExists.Residence!.IconPath, ifExists.Residence!.BackgroundPath, ifExists.Residence!.ResidenceId.ToString(), "Payment", fireToken.ApplicationType);
 
@@ -784,7 +785,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 			response.UnpaidCuotaReparacion = await _db.Accounts.Where(x => x.UnitId == Guid.Parse(request.UnitId)
 			&& (request.ActivePayment ? x.PaymentStatus != PaymentStatus.Approved : true)
 			&& (request.IosDevice ? x.PaymentConfirmationSend == false : true)
-			&& x.BillFor == Bill.UYI && x.PaymentStatus == PaymentStatus.Pending)
+			&& (x.BillFor == Bill.UYI || x.BillFor == Bill.Renovacion || x.BillFor == Bill.Reparacion) && x.PaymentStatus == PaymentStatus.Pending)
 												.SumAsync(i => i.Fees);
 
 			response.ApprovedCuotaReparacion = await _db.Accounts.Where(x => x.UnitId == Guid.Parse(request.UnitId)
@@ -1272,7 +1273,7 @@ Util.Assign(n.User != null ?
 
 			data2.AddRange(data1);
 
-			var data = data2.OrderByDescending(x => x.DateModified)
+			var data = data2.OrderByDescending(x => DateTime.ParseExact(x.DateModified, "dd/MM/yyyy HH:mm:ss", null))
 			.ThenByDescending(x => x.AccountMonth)
 			.ThenByDescending(x => x.AccountYear)
 			.ToList();
@@ -1330,6 +1331,7 @@ Util.Assign(n.User != null ?
     [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
 	public async override Task<PaymentImageResponse> GetPaymentImageByAccountId(PaymentImageRequest request, ServerCallContext context)
 	{
+		context.EnsureSelfOrStaff((await _db.Accounts.FindAsync(Guid.Parse(request.AccountsId)))?.UserId?.ToString());
 		try
 		{
 			Accounts? data = await (from n in _db.Accounts where n.AccountsId == Guid.Parse(request.AccountsId) select n).FirstOrDefaultAsync();

@@ -1,4 +1,5 @@
 using Google.Protobuf;
+using Grpc.Core;
 using Microsoft.Extensions.DependencyInjection;
 using SOLRITRA.Utility.Models;
 using Xunit;
@@ -42,6 +43,18 @@ public class AccountsTests(AppFixture app)
         FeeTitle = "Cuota " + month, Description = "Gastos comunes", PaymentStatus = status, AdminpaymentStatus = AdminpaymentStatusModel.Pending,
         DueDate = new DateTimeOffset(2024, month, 28, 0, 0, 0, TimeSpan.Zero).ToUnixTimeSeconds()
     };
+
+    /// <summary>The call is refused with PermissionDenied.</summary>
+    async Task Denied<TReq, TResp>(string method, TReq req, string token) where TReq : class, IMessage<TReq>, new() where TResp : class, IMessage<TResp>, new() =>
+        Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() => Acc<TReq, TResp>(method, req, token))).StatusCode);
+
+    /// <summary>A unit with no owner yet, so its bills have no user.</summary>
+    Unit Ownerless(Residence r)
+    {
+        var u = new Unit { UnitId = Guid.NewGuid(), ResidenceId = r.ResidenceId, UnitNumber = "103", UnitPrefix = "", UnitFloorNumber = "", DateCreated = DateTime.Now };
+        app.Db(db => { db.Units.Add(u); return db.SaveChanges(); });
+        return u;
+    }
 
     List<Accounts> Bills(Unit u) => app.Db(db => db.Accounts.Where(a => a.UnitId == u.UnitId).OrderBy(a => a.AccountMonth).ToList());
 
@@ -104,6 +117,9 @@ public class AccountsTests(AppFixture app)
         Assert.True(up.IsOk, up.Error?.Message);
         Assert.Equal([7, 7, 7], Bills(u1)[0].PaymentProof);
 
+        // Verifying is staff's: the resident's own call is refused.
+        await Denied<AccountsRequest, AccountsResponse>("AdminStatusUpdateAccounts", new() { AccountsId = id }, owner.Token);
+        await Denied<AccountsRequest, AccountsResponse>("StatusUpdateAccounts", new() { AccountsId = id, AdminpaymentStatus = AdminpaymentStatusModel.Verified }, owner.Token);
         var verify = await Acc<AccountsRequest, AccountsResponse>("AdminStatusUpdateAccounts", new() { AccountsId = id, Description = "Pago recibido" }, admin);
         Assert.True(verify.IsOk, verify.Error?.Message);
         var bill = Bills(u1)[0];
@@ -125,6 +141,10 @@ public class AccountsTests(AppFixture app)
         Assert.NotEmpty(Bills(u2)[0].Receipt);
         Assert.Contains("RecibosPagos", (await app.Received("whatsapp", tenant.PhoneNumber))?.Body);
         Assert.Contains("RecibosPagos", (await app.Received("whatsapp", owner2.PhoneNumber))?.Body);
+        // A bill of a unit without owner (no one to tell) is verified with its receipt.
+        var loose = Seed(r, Ownerless(r), BillModel.Mantenimiento, PaymentStatusModel.Pending, 10, AdminpaymentStatusModel.Pending);
+        Assert.True((await Acc<AccountsRequest, AccountsResponse>("AdminStatusUpdateAccounts", new() { AccountsId = loose.AccountsId.ToString() }, admin)).IsOk);
+        Assert.NotEmpty(app.Db(db => db.Accounts.Find(loose.AccountsId).Receipt));
 
         // Update (anonymous in the first commit): payment verified → a maintenance bill is paid and closed.
         Assert.True((await Acc<AccountsRequest, AccountsResponse>("Update", new() { AccountsId = id2, AdminpaymentStatus = AdminpaymentStatusModel.PaymentVerified }, null)).IsOk);
@@ -141,17 +161,21 @@ public class AccountsTests(AppFixture app)
         var upd = await Acc<AccountsRequest, AccountsResponse>("UpdateAccounts", new(Bill(r, u1, 6, 45, BillModel.RIB)) { AccountsId = id }, admin);
         Assert.True(upd.IsOk, upd.Error?.Message);
         Assert.Equal((45d, BillModel.RIB, 6), (Bills(u1)[0].Fees, Bills(u1)[0].BillFor, Bills(u1)[0].AccountMonth));
-        // Approved with a Stripe account: charged; the stand-in does not pay, the code still marks it approved.
+        // Approved with a Stripe account: charged; the stand-in does not pay, so it stays Processing.
         Assert.True((await Acc<AccountsRequest, AccountsResponse>("UpdateAccounts", new(Bill(r, u1, 6, 45, BillModel.RIB, PaymentStatusModel.Approved)) { AccountsId = id }, admin)).IsOk);
         Assert.NotNull(await app.Received("stripe", "cus_" + u1.UnitId));
+        Assert.Equal(PaymentStatusModel.Processing, Bills(u1)[0].PaymentStatus);
 
         Assert.True((await Acc<AccountsRequest, AccountsResponse>("CreateAccounts", new() { AccountsId = id, FeeTitle = "Multa ruido", Fees = 50 }, admin)).IsOk);
         Assert.Equal(owner.User.PhoneNumber, (await app.Received("whatsapp", owner.User.PhoneNumber))?.Recipient);
+        Assert.True((await Acc<AccountsRequest, AccountsResponse>("CreateAccounts", new() { AccountsId = id, Fees = 55 }, admin)).IsOk); // the title is kept
+        var loose = Seed(r, Ownerless(r), BillModel.Mantenimiento, PaymentStatusModel.Pending, 10); // a bill with no user: edited, no one to tell
+        Assert.True((await Acc<AccountsRequest, AccountsResponse>("CreateAccounts", new() { AccountsId = loose.AccountsId.ToString(), Fees = 12 }, admin)).IsOk);
 
         var got = await Acc<AccountsLookupModel, AccountsRequest>("GetAccountsById", new() { AccountsId = id }, admin);
         Assert.Equal((true, BillModel.RIB, 6, AdminpaymentStatusModel.Pending), (got.IsOk, got.PaymentFor, got.AccountMonth, got.AdminpaymentStatus));
         var read = await Acc<AccountsLookupModel, AccountsResponse>("Read", new() { AccountsId = id }, null);
-        Assert.Equal(("Multa ruido", 50d), (read.Model.FeeTitle, read.Model.Fees));
+        Assert.Equal(("Multa ruido", 55d), (read.Model.FeeTitle, read.Model.Fees));
         var fee = await Acc<AccountsLookupModel, AccountsRequest>("CreateAccountsFee", new() { AccountsId = id }, null);
         Assert.Equal((owner.User.UserId.ToString(), r.ResidenceId.ToString()), (fee.User.UserId, fee.ResidenceId));
 
@@ -174,6 +198,8 @@ public class AccountsTests(AppFixture app)
         Assert.Equal((10d, 10d, 5d), (user.UnpaidUYI, user.UnpaidCuotaReparacion, user.ApprovedQuejaRibested));
         var byId = await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccountsById", new(unit) { ActivePayment = true }, admin);
         Assert.Equal((100d, 0d), (byId.UnpaidReparacion, byId.ApprovedQuejaRibested));
+        Seed(r, u1, BillModel.Reparacion, PaymentStatusModel.Pending, 7); // unpaid repair dues count UYI, renovation and repair, as the approved ones
+        Assert.Equal(17d, (await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccountsById", unit, admin)).UnpaidCuotaReparacion);
 
         var info = await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccounts", unit, owner.Token);
         Assert.Equal(("100", "101", owner.User.FirstName), (info.MaintainPending, info.UnitIfo.UnitNumber, info.OwnerTenantIfo.Owner.FirstName));
@@ -183,6 +209,8 @@ public class AccountsTests(AppFixture app)
         var rent = Seed(r, u2, BillModel.Mantenimiento, PaymentStatusModel.Pending, 50);
         app.Db(db => { db.Accounts.Find(rent.AccountsId).UserId = tenant.UserId; return db.SaveChanges(); });
         Assert.Equal("100", (await Acc<UnitAccountsRequest, UnitAccountsResponse>("UnitsAccounts", new() { UnitId = owner.User.UserId.ToString() }, null)).MaintainPending);
+        var rented = (await Acc<UnitAccountsRequest, UnitAccountsResponse>("UnitsAccounts", new() { UnitId = owner2.UserId.ToString() }, null)).OwnerTenantIfo;
+        Assert.Equal((owner2.PhoneNumber, tenant.PhoneNumber), (rented.Owner.PhoneNumber, rented.Tenant.PhoneNumber));
         var tenantInfo = await Acc<UnitAccountsRequest, UnitAccountsResponse>("GetUnitAccounts", new() { UnitId = u2.UnitId.ToString() }, owner.Token);
         Assert.Null(tenantInfo.Error?.Message);
         Assert.Equal((owner2.PhoneNumber, tenant.PhoneNumber), (tenantInfo.OwnerTenantIfo.Owner.PhoneNumber, tenantInfo.OwnerTenantIfo.Tenant.PhoneNumber));
@@ -218,16 +246,21 @@ public class AccountsTests(AppFixture app)
             new(look) { DateCreated = DateTime.Today.ToString("yyyy-MM-dd"), DateModified = DateTime.Today.ToString("yyyy-MM-dd") }, null)));
         Assert.Equal(Of(ren), Ids(await Acc<ResidenceAccountsLookupModel, AccountsList>("ReadAllAccounts",
             new(look) { DateCreated = DateTime.Today.ToString("yyyy-MM-dd"), DateModified = DateTime.Today.ToString("yyyy-MM-dd"), PaymentStatus = PaymentStatusModel.Approved, PaymentFor = BillModel.Renovacion }, null)));
-        Assert.Equal(Of(m, fine), Ids(await Acc<ResidenceAccountsLookupModel, AccountsList>("ResidenceAccountsLookup", look, null)));
+        Assert.Equal(Of(m, fine), Ids(await Acc<ResidenceAccountsLookupModel, AccountsList>("ResidenceAccountsLookup", look, owner.Token)));
         Assert.Equal(Of(m), Ids(await Acc<ResidenceAccountsLookupModel, AccountsList>("Get", look, owner.Token)));
+        var (other, _) = await app.SignIn(AccountRoleModel.User, r.ResidenceId); // another resident may not read the owner's bills
+        await Denied<ResidenceAccountsLookupModel, AccountsList>("ResidenceAccountsLookup", look, other);
+        await Denied<ResidenceAccountsLookupModel, AccountsList>("Get", look, other);
         Assert.Equal(Of(fine), Ids(await Acc<ResidenceAccountsLookupModel, AccountsList>("GetResidenceAccountsUnit", look, null)));
 
         var maint = await Acc<ResidenceAccountsLookupModel, AccountsList>("GetAllAccountsMaintanence", look, owner.Token);
         Assert.True(maint.IsOk, maint.Error?.Message);
         Assert.Equal(Of(m, ren), Ids(maint));
         Assert.Equal(Of(m, ren), Ids(await Acc<ResidenceAccountsLookupModel, AccountsList>("GetAllAccountsRenovation", look, owner.Token)));
+        app.Db(db => { db.Accounts.Find(m.AccountsId).DateModified = new DateTime(2024, 6, 2); db.Accounts.Find(ren.AccountsId).DateModified = new DateTime(2024, 5, 15); return db.SaveChanges(); });
         var report = await Acc<ResidenceAccountsLookupModel, AccountsList>("GetAllAccountsReport", look, owner.Token);
         Assert.Equal(Of(m, ren), Ids(report));
+        Assert.Equal([m.AccountsId.ToString(), ren.AccountsId.ToString()], report.Data.Select(d => d.AccountsId)); // newest change first
         Assert.Equal(("100", owner.User.FirstName, m.FeeTitle), report.Data.Where(d => d.AccountsId == m.AccountsId.ToString()).Select(d => (d.Fees, d.User.FirstName, d.FeeTitle)).Single());
     }
 
@@ -242,5 +275,10 @@ public class AccountsTests(AppFixture app)
         Assert.True(proof.IsOk);
         Assert.Equal([1, 2, 3], proof.PaymentProof.ToByteArray());
         Assert.False((await Acc<PaymentImageRequest, PaymentImageResponse>("GetPaymentProof", new() { AccountsId = a.AccountsId.ToString(), PaymentFor = BillModel.Water }, owner.Token)).IsOk);
+        // Another resident gets no one else's proof; staff do.
+        var (other, _) = await app.SignIn(AccountRoleModel.User, r.ResidenceId);
+        await Denied<PaymentImageRequest, PaymentImageResponse>("GetPaymentImageByAccountId", new() { AccountsId = a.AccountsId.ToString() }, other);
+        await Denied<PaymentImageRequest, PaymentImageResponse>("GetPaymentProof", new() { AccountsId = a.AccountsId.ToString(), PaymentFor = BillModel.Renovacion }, other);
+        Assert.True((await Acc<PaymentImageRequest, PaymentImageResponse>("GetPaymentProof", new() { AccountsId = a.AccountsId.ToString(), PaymentFor = BillModel.Renovacion }, admin)).IsOk);
     }
 }
