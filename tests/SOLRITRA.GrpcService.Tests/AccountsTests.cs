@@ -176,7 +176,8 @@ public class AccountsTests(AppFixture app)
         Assert.Equal((true, BillModel.RIB, 6, AdminpaymentStatusModel.Pending), (got.IsOk, got.PaymentFor, got.AccountMonth, got.AdminpaymentStatus));
         var read = await Acc<AccountsLookupModel, AccountsResponse>("Read", new() { AccountsId = id }, null);
         Assert.Equal(("Multa ruido", 55d), (read.Model.FeeTitle, read.Model.Fees));
-        var fee = await Acc<AccountsLookupModel, AccountsRequest>("CreateAccountsFee", new() { AccountsId = id }, null);
+        var fee = await Acc<AccountsLookupModel, AccountsRequest>("CreateAccountsFee", new() { AccountsId = id }, owner.Token);
+        await Denied<AccountsLookupModel, AccountsRequest>("CreateAccountsFee", new() { AccountsId = id }, null); // the payer's personal data: not to anyone
         Assert.Equal((owner.User.UserId.ToString(), r.ResidenceId.ToString()), (fee.User.UserId, fee.ResidenceId));
 
         Assert.True((await Acc<AccountsLookupModel, AccountsResponse>("DeleteAccounts", new() { AccountsId = id }, admin)).IsOk);
