@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using SOLRITRA.GrpcService.Context;
+using SOLRITRA.GrpcService.Extensions;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility.Models;
 using WhatsAppSender;
@@ -276,7 +277,7 @@ namespace SOLRITRA.GrpcService.Services
             }
         }
 
-        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<AnnouncementResponse> UpdateAnnouncement(AnnouncementRequest request, ServerCallContext context)
         {
             try
@@ -462,6 +463,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
         public override async Task<AnnouncementsList> GetAnnouncementByUserId(AnnouncementRequest request, ServerCallContext context)
         {
+            context.EnsureSelfOrStaff(request.Users);
             try
             {
 
@@ -554,6 +556,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
         public override async Task<AnnouncementsList> GetNoticeByUserId(AnnouncementRequest request, ServerCallContext context)
         {
+            context.EnsureSelfOrStaff(request.Users);
             try
             {
                 var announcementsList = new AnnouncementsList();
@@ -637,6 +640,7 @@ namespace SOLRITRA.GrpcService.Services
             }
         }
 
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
         public override async Task<AnnouncementDocsModel> GetAnnouncementDocById(AnnouncementDocLookupModel request, ServerCallContext context)
         {
             try

@@ -94,11 +94,11 @@ namespace SOLRITRA.GrpcService.Services
 
                     await _db.SaveChangesAsync();
 
-                    var user = await _db.Users.Where(i => i.UserId == ifExists.User.UserId).FirstOrDefaultAsync();
+                    var user = await _db.Users.Where(i => i.UserId == ifExists.UserId).FirstOrDefaultAsync();
 
-                    sendNotification.HitNotification(user.DeviceToken, "Estado de Queja", "El estado de tu queja es " + request.Status.ToString());
+                    sendNotification.HitNotification(user?.DeviceToken, "Estado de Queja", "El estado de tu queja es " + request.Status.ToString());
 
-                    WhatsAppService.WhatsAppNotificaciones(user.PhoneNumber, "Estado de Queja", "El estado de tu queja es " + request.Status.ToString());
+                    WhatsAppService.WhatsAppNotificaciones(user?.PhoneNumber, "Estado de Queja", "El estado de tu queja es " + request.Status.ToString());
 
                     return await Task.FromResult(new ComplaintResponse { IsOk = true, Response = "Estado de queja actualizado con éxito." });
                 }
@@ -160,6 +160,7 @@ namespace SOLRITRA.GrpcService.Services
 
         }
 
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
         public override async Task<ComplaintDocsModel> GetComplaintDocById(ComplaintDocLookupModel request, ServerCallContext context)
         {
             try

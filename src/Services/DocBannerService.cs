@@ -80,7 +80,7 @@ public class DocBannerService : RpcDocBanner.RpcDocBannerBase
         }
     }
 
-    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
     public override async Task<DocBannerResponse> UpdateDocBanner(DocBannerRequest request, ServerCallContext context)
     {
         try
@@ -218,6 +218,7 @@ public class DocBannerService : RpcDocBanner.RpcDocBannerBase
         }
     }
 
+    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User,Technician,SecurityGuard")]
     public override async Task<DocBannerDocsModel> GetDocBannerDocById(DocBannerDocLookupModel request, ServerCallContext context)
     {
         try

@@ -335,6 +335,7 @@ namespace SOLRITRA.GrpcService.Services
             }
         }
 
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public async override Task<ManagementDocModel> GetManagementDocById(ManagementDocLookUpModel request, ServerCallContext context)
         {
             try

@@ -1,5 +1,6 @@
 using Grpc.Core;
 using SOLRITRA.GrpcService.Context;
+using SOLRITRA.GrpcService.Extensions;
 using System.Net;
 using Microsoft.EntityFrameworkCore;
 using SOLRITRA.GrpcService.Utility;
@@ -24,6 +25,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
         public async override Task<PanicResponse> InsertPanic(PanicRequest request, ServerCallContext context)
         {
+            context.EnsureSelfOrStaff(request.User);
             try
             {
                 Unit userunit = await _db.Units.Where(i => i.User.UserId == Guid.Parse(request.User)).FirstOrDefaultAsync();
@@ -60,8 +62,8 @@ namespace SOLRITRA.GrpcService.Services
                             if (guard.DeviceToken != null)
                             {
                                 notification.HitNotification(guard.DeviceToken, user.FirstName + " Envió Alerta de Pánico", userunit.UnitPrefix + "-" + userunit.UnitFloorNumber + "-" + userunit.UnitNumber);
-                                WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(guard.PhoneNumber, user.FirstName + " Envió Alerta de Pánico", userunit.UnitPrefix + "-" + userunit.UnitFloorNumber + "-" + userunit.UnitNumber);
                             }
+                            WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(guard.PhoneNumber, user.FirstName + " Envió Alerta de Pánico", userunit.UnitPrefix + "-" + userunit.UnitFloorNumber + "-" + userunit.UnitNumber);
                         }
                     }
 

@@ -63,7 +63,7 @@ namespace SOLRITRA.GrpcService.Services
                 return await Task.FromResult(new SerProviderResponse { IsOk = false, Error = new ErrorModel() { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
             }
         }
-        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public async override Task<SerProviderResponse> UpdateSerProvider(SerProviderRequest request, ServerCallContext context)
         {
             try

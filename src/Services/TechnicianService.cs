@@ -2,6 +2,7 @@ using Grpc.Core;
 using Google.Protobuf;
 using SOLRITRA.GrpcService;
 using SOLRITRA.GrpcService.Context;
+using SOLRITRA.GrpcService.Extensions;
 using Status = SOLRITRA.GrpcService.StatusModel;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility.Models;
@@ -169,6 +170,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
         public override async Task<TechniciansList> GetPendingTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
+            context.EnsureSelfOrStaff(request.TechnicianId);
             var Users = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
@@ -242,6 +244,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
         public override async Task<TechniciansList> GetActiveTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
+            context.EnsureSelfOrStaff(request.TechnicianId);
             var Users = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
@@ -314,6 +317,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,Technician")]
         public override async Task<TechniciansList> GetCompleteTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
+            context.EnsureSelfOrStaff(request.TechnicianId);
             var Users = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
@@ -429,7 +433,7 @@ namespace SOLRITRA.GrpcService.Services
         /// <param name="request">The request<see cref="TechnicianRequest"/>.</param>
         /// <param name="context">The context<see cref="ServerCallContext"/>.</param>
         /// <returns>The <see cref="Task{TechnicianResponse}"/>.</returns>
-        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public async override Task<TechnicianResponse> UpdateTechnician(TechnicianRequest request, ServerCallContext context)
         {
             try
@@ -446,6 +450,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (!string.IsNullOrEmpty(request.ManagementId))
                     {
+                        Management = await _db.Managements.FindAsync(Guid.Parse(request.ManagementId));
                         var user = await _db.Users.Where(x => x.UserId == Guid.Parse(request.ManagementId))
                                                   .Include(r => r.Residence)
                                                   .FirstOrDefaultAsync();
@@ -691,6 +696,7 @@ namespace SOLRITRA.GrpcService.Services
             TechniciansList response = new TechniciansList();
             var fromDate = DateTime.Parse(request.DateCreated);
             var toDate = DateTime.Parse(request.DateModified);
+            if (string.IsNullOrEmpty(request.TechnicianUserId)) request.TechnicianUserId = Guid.Empty.ToString();
             try
             {
                 var Technicians = await _db.Technicians

@@ -55,6 +55,8 @@ public class AnnouncementTests(AppFixture app)
         AnnouncementDocs = { new AnnouncementDocsModel { File = ByteString.CopyFromUtf8("pdf-bytes"), FileName = "aviso.pdf", FileType = "application/pdf" } }
     };
 
+    static async Task Denied(StatusCode code, Func<Task> call) => Assert.Equal(code, (await Assert.ThrowsAsync<RpcException>(call)).StatusCode);
+
     [Fact]
     public async Task AnAnnouncementToABuildingReachesItsOccupiedUnitsAndIsEditedAndDeletedWithItsAttachments()
     {
@@ -76,6 +78,7 @@ public class AnnouncementTests(AppFixture app)
         var edit = new AnnouncementRequest { AnnouncementId = stored.AnnouncementId.ToString(), Title = "Corte de agua (martes)",
             UserList = { new UserRequestData { UserId = residents[0].User.UserId.ToString() } },
             AnnouncementDocs = { new AnnouncementDocsModel { File = ByteString.CopyFromUtf8("v2"), FileName = "aviso2.pdf", FileType = "application/pdf" } } };
+        await Denied(StatusCode.PermissionDenied, () => app.Call<AnnouncementRequest, AnnouncementResponse>(Ann, "UpdateAnnouncement", edit, residents[0].Token));
         Assert.True((await app.Call<AnnouncementRequest, AnnouncementResponse>(Ann, "UpdateAnnouncement", edit, admin)).IsOk);
         var edited = app.Db(db => db.Announcements.Find(stored.AnnouncementId));
         Assert.Equal("Corte de agua (martes)", edited.Title);
@@ -108,14 +111,19 @@ public class AnnouncementTests(AppFixture app)
         var one = await app.Call<AnnouncementLookupModel, AnnouncementRequest>(Ann, "GetAnnouncementById",
             new() { AnnouncementId = all.Items.Single(a => a.Title == "Asamblea").AnnouncementId }, admin);
         Assert.Equal(("Asamblea", "Corte de agua el lunes", 2), (one.Title, one.Description, one.UserList.Count));
-        var doc = await app.Call<AnnouncementDocLookupModel, AnnouncementDocsModel>(Ann, "GetAnnouncementDocById",
-            new() { AnnouncementDocId = one.AnnouncementDocs.Single().AnnouncementDocId });
+        var docId = new AnnouncementDocLookupModel { AnnouncementDocId = one.AnnouncementDocs.Single().AnnouncementDocId };
+        var doc = await app.Call<AnnouncementDocLookupModel, AnnouncementDocsModel>(Ann, "GetAnnouncementDocById", docId, residents[0].Token);
         Assert.Equal(("aviso.pdf", "pdf-bytes"), (doc.FileName, doc.File.ToStringUtf8()));
+        await Denied(StatusCode.Unauthenticated, () => app.Call<AnnouncementDocLookupModel, AnnouncementDocsModel>(Ann, "GetAnnouncementDocById", docId));
 
         var (token, me) = residents[0];
         var mine = new AnnouncementRequest { Users = me.UserId.ToString() };
         Assert.Equal(["Asamblea"], (await app.Call<AnnouncementRequest, AnnouncementsList>(Ann, "GetAnnouncementByUserId", mine, token)).Items.Select(a => a.Title));
         Assert.Equal(["Multa 100"], (await app.Call<AnnouncementRequest, AnnouncementsList>(Ann, "GetNoticeByUserId", mine, token)).Items.Select(a => a.Title));
+        // another resident asks for these by the first one's id, or for all with an empty id
+        foreach (var method in new[] { "GetAnnouncementByUserId", "GetNoticeByUserId" })
+            foreach (var users in new[] { me.UserId.ToString(), "" })
+                await Denied(StatusCode.PermissionDenied, () => app.Call<AnnouncementRequest, AnnouncementsList>(Ann, method, new() { Users = users }, residents[1].Token));
         Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() => app.Call<ResAnnouncementLookupModel, AnnouncementsList>(
             Ann, "GetAllAnnouncements", new() { ResidenceId = r.ResidenceId.ToString() }, token))).StatusCode);
     }
@@ -146,6 +154,7 @@ public class AnnouncementTests(AppFixture app)
         app.Db(db => { db.Residences.Add(r); return db.SaveChanges(); });
         var (admin, _) = await app.SignIn(AccountRoleModel.ManagementAdmin, r.ResidenceId);
         var (guard, _) = await app.SignIn(AccountRoleModel.SecurityGuard, r.ResidenceId);
+        var (resident, _) = await app.SignIn(AccountRoleModel.User, r.ResidenceId);
         var res = new ResDocBannerLookupModel { ResidenceId = r.ResidenceId.ToString() };
 
         var sent = await app.Call<DocBannerRequest, DocBannerResponse>(S, "InsertDocBanner", new() { ResidenceId = res.ResidenceId, Title = "Reglamento",
@@ -157,10 +166,13 @@ public class AnnouncementTests(AppFixture app)
 
         var edit = new DocBannerRequest { DocBannerId = listed.DocBannerId, Title = "Reglamento 2024", DocBannerType = DocBannerType.Banner,
             DocBannerDocs = { new DocBannerDocsModel { File = ByteString.CopyFromUtf8("v2"), FileName = "reglamento-2024.pdf", FileType = "application/pdf" } } };
+        await Denied(StatusCode.PermissionDenied, () => app.Call<DocBannerRequest, DocBannerResponse>(S, "UpdateDocBanner", edit, resident));
         Assert.True((await app.Call<DocBannerRequest, DocBannerResponse>(S, "UpdateDocBanner", edit, admin)).IsOk);
         var got = await app.Call<DocBannerLookupModel, DocBannerRequest>(S, "GetDocBannerById", new() { DocBannerId = listed.DocBannerId }, admin);
         Assert.Equal(("Reglamento 2024", "Reglamento interno", DocBannerType.Banner), (got.Title, got.Description, got.DocBannerType));
-        var file = await app.Call<DocBannerDocLookupModel, DocBannerDocsModel>(S, "GetDocBannerDocById", new() { DocBannerDocId = got.DocBannerDocs.Single().DocBannerDocsId });
+        var fileId = new DocBannerDocLookupModel { DocBannerDocId = got.DocBannerDocs.Single().DocBannerDocsId };
+        var file = await app.Call<DocBannerDocLookupModel, DocBannerDocsModel>(S, "GetDocBannerDocById", fileId, guard);
+        await Denied(StatusCode.Unauthenticated, () => app.Call<DocBannerDocLookupModel, DocBannerDocsModel>(S, "GetDocBannerDocById", fileId));
         Assert.Equal(("reglamento-2024.pdf", "v2"), (file.FileName, file.File.ToStringUtf8()));
 
         Assert.True((await app.Call<DocBannerLookupModel, DocBannerResponse>(S, "DeleteDocBanner", new() { DocBannerId = listed.DocBannerId }, admin)).IsOk);
@@ -215,7 +227,9 @@ public class AnnouncementTests(AppFixture app)
         var id = new ManagementLookupModel { ManagementId = listed.ManagementId };
         var got = await app.Call<ManagementLookupModel, ManagementRequest>(S, "GetManagementById", id, admin);
         Assert.Equal((name, "Av. Central 100", "Valparaíso", 8320000, StatusModel.Inactivo, "+5622222222"), (got.Name, got.Address1, got.City, got.ZipCode, got.Status, got.PhoneNumber));
-        var doc = await app.Call<ManagementDocLookUpModel, ManagementDocModel>(S, "GetManagementDocById", new() { ManagementDocId = got.ManagementDocs.Single().ManagementDocId });
+        var docId = new ManagementDocLookUpModel { ManagementDocId = got.ManagementDocs.Single().ManagementDocId };
+        var doc = await app.Call<ManagementDocLookUpModel, ManagementDocModel>(S, "GetManagementDocById", docId, admin);
+        await Denied(StatusCode.Unauthenticated, () => app.Call<ManagementDocLookUpModel, ManagementDocModel>(S, "GetManagementDocById", docId));
         Assert.Equal(("contrato-2.pdf", "contrato-2"), (doc.FileName, doc.File.ToStringUtf8()));
 
         Assert.True((await app.Call<ManagementLookupModel, ManagementResponse>(S, "DeleteManagement", id, admin)).IsOk);

@@ -83,7 +83,9 @@ public class ComplaintInquiryTests(AppFixture app)
         var got = await Cmp<ComplaintLookupModel, ComplaintRequest>("GetComplaintById", new() { ComplaintId = first.ToString() }, admin);
         Assert.Equal(("Ruido", StatusModel.Pendiente), (got.Message, got.Status));
         var docId = Assert.Single(got.ComplaintDocs).ComplaintDocId;
-        Assert.Equal([7, 7, 7], (await Cmp<ComplaintDocLookupModel, ComplaintDocsModel>("GetComplaintDocById", new() { ComplaintDocId = docId }, null)).File.ToByteArray());
+        Assert.Equal([7, 7, 7], (await Cmp<ComplaintDocLookupModel, ComplaintDocsModel>("GetComplaintDocById", new() { ComplaintDocId = docId }, resident)).File.ToByteArray());
+        Assert.Equal(Grpc.Core.StatusCode.Unauthenticated, (await Assert.ThrowsAsync<Grpc.Core.RpcException>(() =>
+            Cmp<ComplaintDocLookupModel, ComplaintDocsModel>("GetComplaintDocById", new() { ComplaintDocId = docId }, null))).StatusCode);
         Assert.Equal([7, 7, 7], (await Cmp<ComplaintImageRequest, ComplaintImageResponse>("GetComplaintImageByAccountId", new() { ComplaintId = first.ToString() }, resident)).File.ToByteArray());
         Assert.Equal(404, (await Cmp<ComplaintImageRequest, ComplaintImageResponse>("GetComplaintImageByAccountId", new() { ComplaintId = second.ToString() }, resident)).Error.Code);
 
@@ -105,14 +107,17 @@ public class ComplaintInquiryTests(AppFixture app)
     }
 
     [Fact]
-    public async Task AComplaintWithoutUserOrResidenceAddsNoBlankRows()
+    public async Task AComplaintWithoutUserOrResidenceAddsNoBlankRowsAndItsStatusIsUpdated()
     {
-        var (_, resident, _, _) = await Arrange();
+        var (_, resident, _, admin) = await Arrange();
         var users = app.Db(db => db.Users.Count());
         var residences = app.Db(db => db.Residences.Count());
         var r = await Cmp<ComplaintRequest, ComplaintResponse>("InsertComplaint", new() { Subject = "Anonima", Status = StatusModel.Pendiente }, resident);
         Assert.True(r.IsOk, r.Error?.Message);
         Assert.Equal((users, residences), app.Db(db => (db.Users.Count(), db.Residences.Count())));
+        var id = app.Db(db => db.Complaints.Single(c => c.Subject == "Anonima" && c.UserId == null).ComplaintId);
+        var update = await Cmp<ComplaintRequest, ComplaintResponse>("UpdateComplaint", new() { ComplaintId = id.ToString(), Status = StatusModel.Procesando }, admin);
+        Assert.True(update.IsOk, update.Error?.Message);
     }
 
     [Fact]

@@ -13,15 +13,20 @@ public class PanicProviderTests(AppFixture app)
         app.Db(db => { db.Residences.Add(residence); return db.SaveChanges(); });
         var (residentToken, resident) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
         var (guardToken, guard) = await app.SignIn(AccountRoleModel.SecurityGuard, residence.ResidenceId);
+        var (_, phoneOnlyGuard) = await app.SignIn(AccountRoleModel.SecurityGuard, residence.ResidenceId);
+        var (neighbourToken, _) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
         var (adminToken, _) = await app.SignIn(AccountRoleModel.ManagementAdmin);
         app.Db(db =>
         {
+            db.Users.Find(phoneOnlyGuard.UserId).PhoneNumber = "+56955550002"; // no device token
             db.Users.Find(guard.UserId).DeviceToken = "guard-device";
             db.Users.Find(guard.UserId).PhoneNumber = "+56955550001";
             db.Units.Add(new Unit { UnitId = Guid.NewGuid(), UserId = resident.UserId, UnitPrefix = "A", UnitFloorNumber = "3", UnitNumber = "301", DateCreated = DateTime.Now });
             return db.SaveChanges();
         });
         var request = new PanicRequest { ResidenceId = residence.ResidenceId.ToString(), User = resident.UserId.ToString() };
+        var inAnothersName = await Assert.ThrowsAsync<Grpc.Core.RpcException>(() => app.Call<PanicRequest, PanicResponse>("panic.RpcPanic", "InsertPanic", request, neighbourToken));
+        Assert.Equal(Grpc.Core.StatusCode.PermissionDenied, inAnothersName.StatusCode);
 
         var first = await app.Call<PanicRequest, PanicResponse>("panic.RpcPanic", "InsertPanic", request, residentToken);
         Assert.True(first.IsOk, first.Error?.Message);
@@ -29,6 +34,7 @@ public class PanicProviderTests(AppFixture app)
         var push = await app.Received("fcm", "guard-device");
         Assert.Equal(("USER ENVIÓ ALERTA DE PÁNICO", "A-3-301"), (push?.Title, push?.Body));
         Assert.NotNull(await app.Received("whatsapp", "+56955550001"));
+        Assert.NotNull(await app.Received("whatsapp", "+56955550002"));
         await app.Call<PanicRequest, PanicResponse>("panic.RpcPanic", "InsertPanic", request, residentToken);
 
         var lookup = new PanicLookupModel { ResidenceId = residence.ResidenceId.ToString() };
@@ -79,6 +85,10 @@ public class PanicProviderTests(AppFixture app)
         var id = Assert.Single(all.Items).SerProviderId;
         Assert.Equal(("Prov Park", "png"), (all.Items[0].Residence.ResidenceName, all.Items[0].Logo.ToStringUtf8()));
 
+        var (resident, _) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
+        var byResident = await Assert.ThrowsAsync<Grpc.Core.RpcException>(() => app.Call<SerProviderRequest, SerProviderResponse>("serprovider.RpcSerProvider",
+            "UpdateSerProvider", new SerProviderRequest { SerProviderId = id, Description = "Closed" }, resident));
+        Assert.Equal(Grpc.Core.StatusCode.PermissionDenied, byResident.StatusCode);
         Assert.True((await app.Call<SerProviderRequest, SerProviderResponse>("serprovider.RpcSerProvider", "UpdateSerProvider",
             new SerProviderRequest { SerProviderId = id, Description = "Plumbing and gas" }, admin)).IsOk);
         var lookup = new SerProviderLookupModel { SerProviderId = id };

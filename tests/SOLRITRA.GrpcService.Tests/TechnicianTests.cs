@@ -18,6 +18,8 @@ public class TechnicianTests(AppFixture app)
         app.Db(db => { db.Residences.Add(residence); db.Managements.Add(management); return db.SaveChanges(); });
         var (admin, _) = await app.SignIn(AccountRoleModel.ManagementAdmin);
         var (techToken, tech) = await app.SignIn(AccountRoleModel.Technician, residence.ResidenceId);
+        var (otherTechToken, _) = await app.SignIn(AccountRoleModel.Technician, residence.ResidenceId);
+        var (resident, _) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
         app.Db(db => { db.Users.Find(tech.UserId).DeviceToken = "tech-device"; return db.SaveChanges(); });
         var techId = tech.UserId.ToString();
 
@@ -27,6 +29,9 @@ public class TechnicianTests(AppFixture app)
         Assert.Equal("FIX PUMP", (await app.Received("fcm", "tech-device"))?.Title);
 
         var order = Assert.Single((await Tech<TechnicianLookupModel, TechniciansList>("GetPendingTechnicianById", new() { TechnicianId = techId }, techToken)).Items);
+        foreach (var list in new[] { "GetPendingTechnicianById", "GetActiveTechnicianById", "GetCompleteTechnicianById" }) // another technician's orders
+            Assert.Equal(Grpc.Core.StatusCode.PermissionDenied, (await Assert.ThrowsAsync<Grpc.Core.RpcException>(() =>
+                Tech<TechnicianLookupModel, TechniciansList>(list, new() { TechnicianId = techId }, otherTechToken))).StatusCode);
         Assert.Equal(("Fix pump", "Admin Co"), (order.JobTitle, order.ManagementId));
         var lookup = new TechnicianLookupModel { TechnicianId = order.TechnicianId };
         var full = await Tech<TechnicianLookupModel, TechnicianRequest>("GetTechnicianById", lookup, admin);
@@ -51,6 +56,13 @@ public class TechnicianTests(AppFixture app)
         Assert.True(update.IsOk, update.Error?.Message);
         full = await Tech<TechnicianLookupModel, TechnicianRequest>("GetTechnicianById", lookup, admin);
         Assert.Equal(("Fix pump and valve", techId, management.ManagementId.ToString(), "Roof"), (full.JobTitle, full.TechnicianUserId, full.ManagementId, full.Description));
+        // an edit that names a management by the id that the get call gives links the order to it
+        var other = new Management { ManagementId = Guid.NewGuid(), Name = "Other Co", EmailAddress = "", Address1 = "", City = "", Country = "", DateCreated = DateTime.Now };
+        app.Db(db => { db.Managements.Add(other); return db.SaveChanges(); });
+        Assert.True((await Tech<TechnicianRequest, TechnicianResponse>("UpdateTechnician", new TechnicianRequest { TechnicianId = order.TechnicianId, ManagementId = other.ManagementId.ToString() }, admin)).IsOk);
+        Assert.Equal(other.ManagementId.ToString(), (await Tech<TechnicianLookupModel, TechnicianRequest>("GetTechnicianById", lookup, admin)).ManagementId);
+        Assert.Equal(Grpc.Core.StatusCode.PermissionDenied, (await Assert.ThrowsAsync<Grpc.Core.RpcException>(() => Tech<TechnicianRequest, TechnicianResponse>("UpdateTechnician",
+            new TechnicianRequest { TechnicianId = order.TechnicianId, JobTitle = "Nothing" }, resident))).StatusCode);
 
         var today = DateTime.Now.ToString("yyyy-MM-dd");
         Assert.Contains((await Tech<TechnicianRequest, TechniciansList>("GetAllTechniciansFilter", new TechnicianRequest { DateCreated = today, DateModified = today,
@@ -90,6 +102,10 @@ public class TechnicianTests(AppFixture app)
         Assert.Equal(["F1", "F3"], (await Filter(tech, 0, StatusModel.Pending)).Select(t => t.JobTitle).Order());
         Assert.Equal(["F1", "F2"], (await Filter(tech, 3, 0)).Select(t => t.JobTitle).Order());
         Assert.Equal(["F1"], (await Filter(tech, 3, StatusModel.Pending)).Select(t => t.JobTitle));
+        var unset = await Tech<TechnicianRequest, TechniciansList>("GetAllTechniciansFilter", new TechnicianRequest { DateCreated = today, DateModified = today,
+            Priorities = (PrioritiesModel)3, Status = StatusModel.Pending }, admin); // technician left unset
+        Assert.Null(unset.Error);
+        Assert.Equal(ps.Select(t => t.TechnicianId).Order(), unset.Items.Select(t => t.TechnicianId).Order());
     }
 
     [Fact]
