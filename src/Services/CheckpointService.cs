@@ -1,5 +1,6 @@
 using Grpc.Core;
 using SOLRITRA.GrpcService.Context;
+using SOLRITRA.GrpcService.Extensions;
 using SOLRITRA.Utility.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
@@ -80,7 +81,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
         }
     }
 
-    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
     public override async Task<CheckpointResponse> UpdateCheckpoint(CheckpointRequest request, ServerCallContext context)
     {
         try
@@ -141,6 +142,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
     [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,SecurityGuard")]
     public override async Task<CheckpointResponse> CheckpointVisit(CheckpointVisitRequest request, ServerCallContext context)
     {
+        context.EnsureSelfOrStaff(request.UserId);
         try
         {
             var ifExists = await _db.Checkpoints

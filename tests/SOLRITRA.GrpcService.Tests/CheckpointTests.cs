@@ -61,9 +61,11 @@ public class CheckpointTests(AppFixture app)
 
         Assert.True((await Rpc<CheckpointRequest, CheckpointResponse>("UpdateCheckpoint", new() { CheckpointId = id, Status = StatusModel.Inactivo }, admin)).IsOk);
         var got = await Rpc<CheckpointLookupModel, CheckpointRequest>("GetCheckpointById", new() { CheckpointId = id }, admin);
-        Assert.Equal(("Torre 1", StatusModel.Inactivo), (got.Title, got.Status));
-        Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() =>
-            Rpc<CheckpointRequest, CheckpointResponse>("UpdateCheckpoint", new() { CheckpointId = id }, guardToken))).StatusCode);
+        Assert.Equal(("Torre 1", "QR", StatusModel.Inactivo), (got.Title, got.Description, got.Status));
+        var (userToken, _) = await app.SignIn(AccountRoleModel.User, first);
+        foreach (var token in new[] { guardToken, userToken })
+            Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() =>
+                Rpc<CheckpointRequest, CheckpointResponse>("UpdateCheckpoint", new() { CheckpointId = id, Title = "Otro" }, token))).StatusCode);
     }
 
     [Fact]
@@ -80,6 +82,12 @@ public class CheckpointTests(AppFixture app)
         var row = app.Db(db => db.GuardCheckpoints.Single(g => g.UserId == guard.UserId));
         Assert.Equal((checkpointId, residenceId, true, "-33.45,-70.66", "p1", "p2", null, "p4"), (row.CheckpointId.ToString(), row.ResidenceId, row.Status, row.Location,
             System.Text.Encoding.UTF8.GetString(row.Proof), System.Text.Encoding.UTF8.GetString(row.Proof2), row.Proof3, System.Text.Encoding.UTF8.GetString(row.Proof4)));
+
+        // A guard records visits as themselves only.
+        var (_, other) = await app.SignIn(AccountRoleModel.SecurityGuard, residenceId);
+        var forged = new CheckpointVisitRequest { CheckpointId = checkpointId, ResidenceId = residenceId.ToString(), UserId = other.UserId.ToString() };
+        Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() => Rpc<CheckpointVisitRequest, CheckpointResponse>("CheckpointVisit", forged, guardToken))).StatusCode);
+        Assert.False(app.Db(db => db.GuardCheckpoints.Any(g => g.UserId == other.UserId)));
 
         visit.CheckpointId = Guid.NewGuid().ToString();
         Assert.Equal("Punto de Control Inválido.", (await Rpc<CheckpointVisitRequest, CheckpointResponse>("CheckpointVisit", visit, guardToken)).Error.Message);
