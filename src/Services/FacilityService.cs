@@ -52,7 +52,7 @@ namespace SOLRITRA.GrpcService.Services
                 return await Task.FromResult(new FacilityResponse { IsOk = false, Error = new ErrorModel { Message = ex.Message + " " + ex.InnerException?.Message, Code = Convert.ToInt32(HttpStatusCode.InternalServerError), IsOk = false } });
             }
         }
-        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+        [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<FacilityResponse> UpdateFacility(FacilityRequest request, ServerCallContext context)
         {
             try

@@ -32,13 +32,13 @@ public class SlotService : RpcSlot.RpcSlotBase
             var ifExists = await _db.Slots.FirstOrDefaultAsync(x => x.SlotName == request.SlotName);
             if (ifExists == null)
             {
-                var residence = new Residence();
-                var facility = new Facility();
-                if (request.ResidenceId != null)
+                Residence residence = null;
+                Facility facility = null;
+                if (!string.IsNullOrEmpty(request.ResidenceId))
                 {
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
-                if (request.FacilityId != null)
+                if (!string.IsNullOrEmpty(request.FacilityId))
                 {
                     facility = await _db.Facilitys.FindAsync(Guid.Parse(request.FacilityId));
                 }
@@ -63,7 +63,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                     var facilitySchedule = new FacilitySchedule
                     {
                         FacilityScheduleId = Guid.NewGuid(),
-                        FacilityId = Guid.Parse(fs.FacilityId),
+                        FacilityId = !string.IsNullOrEmpty(fs.FacilityId) ? Guid.Parse(fs.FacilityId) : facility?.FacilityId ?? Guid.Empty,
                         Day = (System.DayOfWeek)fs.Day,
                         Status = fs.Status,
                         WorkingHoursJson = fs.WorkingHoursJson
@@ -96,7 +96,7 @@ public class SlotService : RpcSlot.RpcSlotBase
         }
     }
 
-    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
+    [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
     public override async Task<SlotResponse> UpdateSlot(SlotRequest request, ServerCallContext context)
     {
         try
@@ -138,7 +138,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                     var newSchedule = new FacilitySchedule
                     {
                         FacilityScheduleId = Guid.NewGuid(),
-                        FacilityId = model.Facility.FacilityId,
+                        FacilityId = model.FacilityId ?? Guid.Empty,
                         Day = (System.DayOfWeek)fs.Day,
                         Status = fs.Status,
                         WorkingHoursJson = fs.WorkingHoursJson

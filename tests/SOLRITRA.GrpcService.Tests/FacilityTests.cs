@@ -46,8 +46,11 @@ public class FacilityTests(AppFixture app)
         Assert.Equal(HttpStatus.Conflict, (await Rpc<FacilityRequest, FacilityResponse>("facility.RpcFacility", "InsertFacility", new() { Name = "Piscina techada" }, admin)).Error.Code);
         app.Db(db => { db.ResidenceFacilities.Add(new ResidenceFacility { ResidenceFacilityId = Guid.NewGuid(), FacilityId = id, ResidenceId = residence.ResidenceId, DateCreated = DateTime.Now }); return db.SaveChanges(); });
 
-        // An update that sets only the description keeps the name.
-        Assert.True((await Rpc<FacilityRequest, FacilityResponse>("facility.RpcFacility", "UpdateFacility", new() { FacilityId = id.ToString(), Description = "Climatizada" }, userToken)).IsOk);
+        // An update that sets only the description keeps the name; a resident may not edit a facility.
+        var edit = new FacilityRequest { FacilityId = id.ToString(), Description = "Climatizada" };
+        Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() =>
+            Rpc<FacilityRequest, FacilityResponse>("facility.RpcFacility", "UpdateFacility", edit, userToken))).StatusCode);
+        Assert.True((await Rpc<FacilityRequest, FacilityResponse>("facility.RpcFacility", "UpdateFacility", edit, admin)).IsOk);
         var lookup = new FacilityLookupModel { FacilityId = id.ToString() };
         var got = await Rpc<FacilityLookupModel, FacilityRequest>("facility.RpcFacility", "GetFacilityById", lookup, admin);
         Assert.Equal(("Piscina techada", "Climatizada"), (got.Name, got.Description));
@@ -79,6 +82,8 @@ public class FacilityTests(AppFixture app)
         got.SlotName = "Quincho";
         got.FacilitySchedules[0].WorkingHoursJson = """[{"StartTime":"10:00","EndTime":"11:00"}]""";
         got.FacilitySchedules.Add(new FacilityScheduleRequest { Day = DayOfWeek.Saturday, Status = StatusModel.Activo, WorkingHoursJson = "[]" });
+        var (userToken, _) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
+        Assert.Equal(StatusCode.PermissionDenied, (await Assert.ThrowsAsync<RpcException>(() => Rpc<SlotRequest, SlotResponse>("slot.RpcSlot", "UpdateSlot", got, userToken))).StatusCode);
         var update = await Rpc<SlotRequest, SlotResponse>("slot.RpcSlot", "UpdateSlot", got, admin);
         Assert.True(update.IsOk, update.Error?.Message);
         got = await Rpc<SlotLookupModel, SlotRequest>("slot.RpcSlot", "GetSlotById", lookup, admin);
@@ -92,6 +97,24 @@ public class FacilityTests(AppFixture app)
         Assert.True((await Rpc<SlotLookupModel, SlotResponse>("slot.RpcSlot", "DeleteSlot", lookup, admin)).IsOk);
         Assert.Empty(app.Db(db => db.FacilitySchedules.Where(s => s.SlotId == slotId).ToList()));
         Assert.Equal(HttpStatus.NotFound, (await Rpc<SlotLookupModel, SlotResponse>("slot.RpcSlot", "DeleteSlot", lookup, admin)).Error.Code);
+    }
+
+    [Fact]
+    public async Task ASlotWithoutResidenceOrFacilityIsCreatedWithItsScheduleAndEditedWithANewOne()
+    {
+        var (admin, _) = await app.SignIn(AccountRoleModel.SuperAdministrator);
+        var req = new SlotRequest { SlotName = "Sala libre " + Guid.NewGuid(), From = "09:00", To = "10:00", People = "4", Status = StatusModel.Activo };
+        req.FacilitySchedules.Add(new FacilityScheduleRequest { Day = DayOfWeek.Monday, Status = StatusModel.Activo, WorkingHoursJson = "[]" });
+        var insert = await Rpc<SlotRequest, SlotResponse>("slot.RpcSlot", "InsertSlot", req, admin);
+        Assert.True(insert.IsOk, insert.Error?.Message);
+        var slot = app.Db(db => db.Slots.Single(s => s.SlotName == req.SlotName));
+        Assert.Equal((null, null), (slot.ResidenceId, slot.FacilityId));
+
+        var got = await Rpc<SlotLookupModel, SlotRequest>("slot.RpcSlot", "GetSlotById", new() { SlotId = slot.SlotId.ToString() }, admin);
+        got.FacilitySchedules.Add(new FacilityScheduleRequest { Day = DayOfWeek.Tuesday, Status = StatusModel.Activo, WorkingHoursJson = "[]" });
+        var update = await Rpc<SlotRequest, SlotResponse>("slot.RpcSlot", "UpdateSlot", got, admin);
+        Assert.True(update.IsOk, update.Error?.Message);
+        Assert.Equal([System.DayOfWeek.Monday, System.DayOfWeek.Tuesday], app.Db(db => db.FacilitySchedules.Where(s => s.SlotId == slot.SlotId).Select(s => s.Day).OrderBy(d => d).ToList()));
     }
 
     [Fact]
