@@ -14,10 +14,10 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
         {
             Unit ? unit = await _db.Units.Where(i => i.UnitId == Guid.Parse(request.UnitId) && i.User != null).SingleOrDefaultAsync();
             if (unit != null) { 
-                User user = new User();
-                Residence residence = new Residence();
-                Unit unit1 = new Unit();
-                Building building = new Building();
+                User user = null;
+                Residence residence = null;
+                Unit unit1 = null;
+                Building building = null;
                 if (request.UserId != null && request.UserId != "" && request.ResidenceId != null && request.ResidenceId != "")
                 {
                     user = await _db.Users.FindAsync(Guid.Parse(request.UserId));
@@ -49,8 +49,8 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                     File = request.ICProof.ToByteArray()
                 };
                 SendNotification sendNotification = new();
-                sendNotification.HitNotification(user.DeviceToken, "Visitante : " + request.Name, request.PerpouseOfVisit.ToString());
-                WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(user.PhoneNumber,"Visitante : " + request.Name, request.PerpouseOfVisit.ToString());
+                if (user != null) sendNotification.HitNotification(user.DeviceToken, "Visitante : " + request.Name, request.PerpouseOfVisit.ToString());
+                if (user != null) WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(user.PhoneNumber,"Visitante : " + request.Name, request.PerpouseOfVisit.ToString());
                 _db.Visitors.Add(visitor);
                 await _db.SaveChangesAsync();
 

@@ -16,10 +16,10 @@ namespace SOLRITRA.GrpcService.Services
                 if (unit != null)
                 {
 
-                    User? user = new User();
-                    Residence residence = new Residence();
-                    Building? building = new Building();
-                    Unit? nUnit = new Unit();
+                    User? user = null;
+                    Residence residence = null;
+                    Building? building = null;
+                    Unit? nUnit = null;
 
                     if (request.UserId != null && request.UserId != "" && request.ResidenceId != null && request.ResidenceId != "")
                     {

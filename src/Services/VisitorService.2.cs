@@ -40,7 +40,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     foreach (var i in result)
                     {
-                        var building = await _db.Buildings.SingleOrDefaultAsync(x => x.BuildingId == i.Building.BuildingId);
+                        var building = await _db.Buildings.SingleOrDefaultAsync(x => x.BuildingId == i.BuildingId);
                         var unit = await _db.Units.SingleOrDefaultAsync(x => x.UnitId == i.Unit.UnitId);
                         Parking parking = null;
                         if (i.IsPreVisit == false)
@@ -54,7 +54,7 @@ namespace SOLRITRA.GrpcService.Services
                             Name = i.Name,
                             VehicleNumber = i.VehicleNumber,
                             ResidenceId = residence.ResidenceName,
-                            BuildingId = building.BuildingName,
+                            BuildingId = building?.BuildingName,
                             UnitId = unit.UnitPrefix + unit.UnitFloorNumber + unit.UnitNumber,
                             ICNumber = i.ICNumber,
                             PerpouseOfVisit = i.PerpouseOfVisit,

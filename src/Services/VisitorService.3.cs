@@ -26,7 +26,7 @@ public partial class VisitorService: RpcVisitor.RpcVisitorBase
             {
                 foreach (var visitor in visitors)
                 {
-                    var Building = await _db.Buildings.Where(x => x.BuildingId == visitor.Building.BuildingId).SingleOrDefaultAsync();
+                    var Building = await _db.Buildings.Where(x => x.BuildingId == visitor.BuildingId).SingleOrDefaultAsync();
                     var Unit = await _db.Units.Where(x => x.UnitId == visitor.Unit.UnitId).SingleOrDefaultAsync();
 
                     var Parking = await _db.Parkings.Where(x => x.ParkingId == visitor.ParkingId).SingleOrDefaultAsync();
@@ -67,7 +67,7 @@ public partial class VisitorService: RpcVisitor.RpcVisitorBase
                         Name = visitor.Name,
                         VehicleNumber = visitor.VehicleNumber,
                         ResidenceId = residence.ResidenceName,
-                        BuildingId = Building.BuildingName,
+                        BuildingId = Building?.BuildingName,
                         UnitId = Unit.UnitPrefix + Unit.UnitFloorNumber + Unit.UnitNumber,
                         ParkingId = Parking != null ? Parking.ParkingNumber.ToString() : "0",
                         ICNumber = visitor.ICNumber,

@@ -30,7 +30,7 @@ namespace SOLRITRA.GrpcService.Services {
                             {
                               
                             
-                            var building = await _db.Buildings.Where(x => x.BuildingId == item.Building.BuildingId).SingleOrDefaultAsync();
+                            var building = await _db.Buildings.Where(x => x.BuildingId == item.BuildingId).SingleOrDefaultAsync();
                             var unit = await _db.Units.Where(x => x.UnitId == item.Unit.UnitId).SingleOrDefaultAsync();
                             var parking = await _db.Parkings.Where(x => x.ParkingId == item.ParkingId).SingleOrDefaultAsync();
                             var ifExists = await _db.Units.Include(r =>r.UnitDocs).FirstOrDefaultAsync(i => i.UnitId == item.Unit.UnitId);
@@ -71,7 +71,7 @@ namespace SOLRITRA.GrpcService.Services {
                                 Name = item.Name,
                                 VehicleNumber = item.VehicleNumber,
                                 ResidenceId = residence.ResidenceName,
-                                BuildingId = building.BuildingName,
+                                BuildingId = building?.BuildingName,
                                 UnitId = unit.UnitPrefix + unit.UnitFloorNumber + unit.UnitNumber,
                                 ParkingId = parking == null ? ""   : parking.ParkingNumber.ToString(),
                                 ICNumber = item.ICNumber,

@@ -30,7 +30,7 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         foreach (var item in list)
                         {
-                            Building building = await _db.Buildings.Where(x => x.BuildingId == item.Building.BuildingId)
+                            Building building = await _db.Buildings.Where(x => x.BuildingId == item.BuildingId)
                                 .SingleOrDefaultAsync();
 
                             Unit unit = await _db.Units.Where(x => x.UnitId == item.Unit.UnitId).SingleOrDefaultAsync();
@@ -41,7 +41,7 @@ namespace SOLRITRA.GrpcService.Services
                                 Name = item.Name,
                                 VehicleNumber = item.VehicleNumber,
                                 ResidenceId = residence.ResidenceName,
-                                BuildingId = building.BuildingName,
+                                BuildingId = building?.BuildingName,
                                 UnitId = unit.UnitPrefix + unit.UnitFloorNumber + unit.UnitNumber,
                                 ICNumber = item.ICNumber,
                                 PerpouseOfVisit = item.PerpouseOfVisit,

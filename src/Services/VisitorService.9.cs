@@ -71,8 +71,8 @@ namespace SOLRITRA.GrpcService.Services
                     v.VisitorId = iVisitor.VisitorId.ToString();
                     v.Name = iVisitor.Name;
                     v.VehicleNumber = iVisitor.VehicleNumber;
-                    // Residence, Building and Unit are not loaded by the query above, so these
-                    // names are null unless they are filled in some other way.
+                    // Residence, Building and Unit load on first read; a visitor without one gives
+                    // null, which these wrapper fields take.
                     v.ResidenceId = iVisitor.Residence?.ResidenceName ?? null;
                     v.BuildingId = iVisitor.Building?.BuildingName;
                     // The unit label joins prefix, floor and number with no separator, so prefix

@@ -96,6 +96,38 @@ public class VisitorTests(AppFixture app)
     }
 
     [Fact]
+    public async Task AWalkInWithoutUserOrAnInvitationWithoutResidenceAddsNoBlankRows()
+    {
+        var h = await NewHome();
+        Assert.True((await Send("AddVisitorNew", new() { Name = "Sin residente", UnitId = h.Unit.UnitId.ToString(), ResidenceId = h.Residence.ResidenceId.ToString() }, h.Guard)).IsOk);
+        Assert.True((await Send("AddVisitor", new() { Name = "Sin residencia", UserId = h.Resident.UserId.ToString() }, h.Token)).IsOk);
+        foreach (var name in new[] { "Sin residente", "Sin residencia" })
+        {
+            var v = app.Db(db => db.Visitors.Single(x => x.Name == name));
+            Assert.Equal((null, null, null, null), (v.UserId, v.ResidenceId, v.UnitId, v.BuildingId));
+        }
+    }
+
+    [Fact]
+    public async Task APreVisitWithoutBuildingIsListedForTheResidentAndTheGuard()
+    {
+        var h = await NewHome();
+        var req = PreVisit(h, Guid.NewGuid().ToString("N")); req.BuildingId = null;
+        var id = (await Send("InsertVisitor", req, h.Token)).LastInsertId;
+        var mine = await Rpc<VisitorRequest, VisitorsList>("CreateVisitor", new() { UserId = h.Resident.UserId.ToString(), ResidenceId = h.Residence.ResidenceId.ToString() }, h.Token);
+        Assert.Null(mine.Error);
+        Assert.Equal((id, null, "A312"), (mine.Items.Single().VisitorId, mine.Items[0].BuildingId, mine.Items[0].UnitId));
+        string empty = Guid.Empty.ToString(), today = DateTime.Today.ToString("yyyy-MM-dd");
+        Assert.Equal([id], (await Rpc<VisitorRequest, VisitorsList>("GetVisitors", new() { ResidenceId = h.Residence.ResidenceId.ToString(), BuildingId = empty, UnitId = empty,
+            DateCreated = today, DateModified = today }, h.Guard)).Items.Select(v => v.VisitorId));
+        var byResidence = new ResidenceVisitorLookupModel { ResidenceId = h.Residence.ResidenceId.ToString() };
+        Assert.True((await Send("GuardUpdateVisitor", new() { VisitorId = id, IsCheckIn = true }, h.Guard)).IsOk);
+        Assert.Equal([id], (await List("findByResidence", byResidence, h.Guard)).Items.Select(v => v.VisitorId));
+        Assert.True((await Send("GuardUpdateVisitor", new() { VisitorId = id }, h.Guard)).IsOk);
+        Assert.Equal([id], (await List("VisitorFind", byResidence, h.Guard)).Items.Select(v => v.VisitorId));
+    }
+
+    [Fact]
     public async Task GuardValidatesAnInvitationUnknownUsedOrExpiredAndLooksOneUp()
     {
         var h = await NewHome();
