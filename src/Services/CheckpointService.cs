@@ -408,7 +408,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                         var CheckpointRequest = new CheckpointVisitRequest()
                         {
                             CheckpointId = VCheckpoint.Title,
-                            UserId = VUser.FirstName + " " + VUser.LastName,
+                            UserId = VUser?.FirstName + " " + VUser?.LastName,
                             CheckDate = ser.CheckDate.ToString(),
                             Proof = ByteString.CopyFrom(ser.Proof ?? Array.Empty<byte>()),
                             Status = ser.Status,
@@ -482,7 +482,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                         var CheckpointRequest = new CheckpointVisitRequest()
                         {
                             CheckpointId = VCheckpoint.Title,
-                            UserId = VUser.FirstName + " " + VUser.LastName,
+                            UserId = VUser?.FirstName + " " + VUser?.LastName,
                             CheckDate = ser.CheckDate.ToString(),
                             Proof = ByteString.CopyFrom(ser.Proof ?? Array.Empty<byte>()),
                             Status = ser.Status,

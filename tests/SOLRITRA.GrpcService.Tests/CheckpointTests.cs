@@ -120,6 +120,11 @@ public class CheckpointTests(AppFixture app)
         var visitId = all.Single(v => v.CheckpointId == "Ruta 2").VisiteCheckpointId;
         var one = await Rpc<CheckpointRequest, CheckpointVisitRequest>("GetVisiteCheckpointById", new() { CheckpointId = visitId }, t2);
         Assert.Equal((cps[1].CheckpointId, "Ruta 2"), (one.CheckpointId, one.Proof.ToStringUtf8()));
+
+        // The visits of a deleted guard stay in the log.
+        Assert.True((await app.Call<UserLookupModel, UserResponse>("user.RpcUser", "DeleteUser", new() { UserId = g1.UserId.ToString() }, admin)).IsOk);
+        Assert.Equal(2, (await Rpc<ResCheckpointLookupModel, VisiteCheckpointsList>("GetAllVisiteCheckpoints", new() { ResidenceId = residenceId.ToString() }, admin)).Items.Count);
+        Assert.Equal(["Ruta 1", "Ruta 2"], await Filter(any, any, today, today));
     }
 
     [Fact]
