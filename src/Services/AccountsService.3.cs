@@ -2,7 +2,6 @@ using Grpc.Core;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
-using SOLRITRA.GrpcService.Extensions;
 using SOLRITRA.Utility.Models;
 using System.Net;
 
@@ -13,7 +12,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<AccountsRequest> CreateAccountsFee(AccountsLookupModel request, ServerCallContext context)
         {
             var accountsResponse = new AccountsRequest();
-            context.EnsureSelfOrStaff((await _db.Accounts.FindAsync(Guid.Parse(request.AccountsId)))?.UserId?.ToString());
+            await EnsurePayerOrStaff(context, request.AccountsId);
             try
             {
                 var findAllAccounts = await _db.Accounts.Where(x => x.AccountsId == Guid.Parse(request.AccountsId)).Include(u => u.User).FirstOrDefaultAsync(default);

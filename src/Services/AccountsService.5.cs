@@ -90,7 +90,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize]
         public override async Task<PaymentImageResponse> GetPaymentProof(PaymentImageRequest request, ServerCallContext context)
         {
-            context.EnsureSelfOrStaff((await _db.Accounts.FindAsync(Guid.Parse(request.AccountsId)))?.UserId?.ToString());
+            await EnsurePayerOrStaff(context, request.AccountsId);
             try
             {
                 var account = await _db.Accounts

@@ -1,3 +1,5 @@
+using Grpc.Core;
+using SOLRITRA.GrpcService.Extensions;
 using SOLRITRA.Utility.Models;
 using TypeConverter = SOLRITRA.Utility.TypeConverter;
 
@@ -5,6 +7,10 @@ namespace SOLRITRA.GrpcService.Services;
 
 public partial class AccountsService
 {
+	/// <summary>Refuses (PermissionDenied) a caller who is neither the payer of the bill <paramref name="accountsId"/> nor staff.</summary>
+	private async Task EnsurePayerOrStaff(ServerCallContext context, string accountsId) =>
+		context.EnsureSelfOrStaff((await _db.Accounts.FindAsync(Guid.Parse(accountsId)))?.UserId?.ToString());
+
 	/// <summary>A unit's bill for the month of <paramref name="request"/> in the residence of <paramref name="existingAccount"/>,
 	/// charged to the unit's owner; fills <paramref name="account"/> (an existing bill being overwritten) when given.</summary>
 	private static Accounts CreateUnitAccount(AccountsRequest request, Unit unit, Accounts existingAccount, Accounts account = null)

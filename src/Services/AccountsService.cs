@@ -9,7 +9,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using SOLRITRA.GrpcService.Context;
-using SOLRITRA.GrpcService.Extensions;
 using SOLRITRA.GrpcService.Utility;
 using SOLRITRA.Utility.Models;
 using PaymentIntent = Stripe.PaymentIntent;
@@ -1331,7 +1330,7 @@ Util.Assign(n.User != null ?
     [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin,User")]
 	public async override Task<PaymentImageResponse> GetPaymentImageByAccountId(PaymentImageRequest request, ServerCallContext context)
 	{
-		context.EnsureSelfOrStaff((await _db.Accounts.FindAsync(Guid.Parse(request.AccountsId)))?.UserId?.ToString());
+		await EnsurePayerOrStaff(context, request.AccountsId);
 		try
 		{
 			Accounts? data = await (from n in _db.Accounts where n.AccountsId == Guid.Parse(request.AccountsId) select n).FirstOrDefaultAsync();
