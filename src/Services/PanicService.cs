@@ -28,7 +28,7 @@ namespace SOLRITRA.GrpcService.Services
             context.EnsureSelfOrStaff(request.User);
             try
             {
-                Unit userunit = await _db.Units.Where(i => i.User.UserId == Guid.Parse(request.User)).FirstOrDefaultAsync();
+                Unit userunit = await _db.Units.Where(i => i.User.UserId == Guid.Parse(request.User) && i.ResidenceId == Guid.Parse(request.ResidenceId)).FirstOrDefaultAsync();
                 if (userunit != null)
                 {
                     User user = await _db.Users

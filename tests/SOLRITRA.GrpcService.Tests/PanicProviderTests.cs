@@ -21,7 +21,7 @@ public class PanicProviderTests(AppFixture app)
             db.Users.Find(phoneOnlyGuard.UserId).PhoneNumber = "+56955550002"; // no device token
             db.Users.Find(guard.UserId).DeviceToken = "guard-device";
             db.Users.Find(guard.UserId).PhoneNumber = "+56955550001";
-            db.Units.Add(new Unit { UnitId = Guid.NewGuid(), UserId = resident.UserId, UnitPrefix = "A", UnitFloorNumber = "3", UnitNumber = "301", DateCreated = DateTime.Now });
+            db.Units.Add(new Unit { UnitId = Guid.NewGuid(), UserId = resident.UserId, ResidenceId = residence.ResidenceId, UnitPrefix = "A", UnitFloorNumber = "3", UnitNumber = "301", DateCreated = DateTime.Now });
             return db.SaveChanges();
         });
         var request = new PanicRequest { ResidenceId = residence.ResidenceId.ToString(), User = resident.UserId.ToString() };
@@ -57,11 +57,18 @@ public class PanicProviderTests(AppFixture app)
     }
 
     [Fact]
-    public async Task APanicFromAResidentWithoutAUnitReachesNoGuard()
+    public async Task APanicFromAResidentWithoutAUnitInThatResidenceReachesNoGuard()
     {
         var residence = new Residence { ResidenceId = Guid.NewGuid(), DateCreated = DateTime.Now };
         app.Db(db => { db.Residences.Add(residence); return db.SaveChanges(); });
         var (token, resident) = await app.SignIn(AccountRoleModel.User, residence.ResidenceId);
+        var elsewhere = new Residence { ResidenceId = Guid.NewGuid(), DateCreated = DateTime.Now };
+        app.Db(db =>
+        {
+            db.Residences.Add(elsewhere);
+            db.Units.Add(new Unit { UnitId = Guid.NewGuid(), UserId = resident.UserId, ResidenceId = elsewhere.ResidenceId, DateCreated = DateTime.Now });
+            return db.SaveChanges();
+        });
         var reply = await app.Call<PanicRequest, PanicResponse>("panic.RpcPanic", "InsertPanic",
             new PanicRequest { ResidenceId = residence.ResidenceId.ToString(), User = resident.UserId.ToString() }, token);
         Assert.Equal("Lo siento, no tienes una propiedad en la residencia", reply.Response);
