@@ -69,7 +69,7 @@ public class AccountsTests(AppFixture app)
     }
 
     [Fact]
-    public async Task Job1_BillsAUnitThenTheResidenceMonthOverwritesAndChargesStripe()
+    public async Task BillsAUnitThenTheResidenceMonthOverwritesAndChargesStripe()
     {
         var (admin, r, u1, u2, owner, owner2, _) = await Arrange();
         // A unit's first bill is saved, charged to the unit's owner.
@@ -97,7 +97,7 @@ public class AccountsTests(AppFixture app)
     }
 
     [Fact]
-    public async Task Job1_AcrossAllUnitsFromAnUnbilledUnitBillsAndChargesEveryUnit()
+    public async Task AcrossAllUnitsFromAnUnbilledUnitBillsAndChargesEveryUnit()
     {
         var (admin, r, u1, u2, _, _, _) = await Arrange();
         Assert.True((await Acc<AccountsRequest, AccountsResponse>("InsertAccounts", new(Bill(r, u1, 4, 90, status: PaymentStatusModel.Approved)) { AccrossAllUnits = true }, admin)).IsOk);
@@ -106,7 +106,7 @@ public class AccountsTests(AppFixture app)
     }
 
     [Fact]
-    public async Task Job2_AResidentUploadsAProofAndAnAdminVerifiesItWithPushReceiptAndWhatsApp()
+    public async Task AResidentUploadsAProofAndAnAdminVerifiesItWithPushReceiptAndWhatsApp()
     {
         var (admin, r, u1, u2, owner, owner2, tenant) = await Arrange();
         await app.Call<DeviceTokenRequest, DeviceTokenResponse>("authentication.RpcAuthentication", "AppDeviceTokenUpdate", new() { UserId = owner.User.UserId.ToString(), DeviceToken = "tok-" + owner.User.UserId });
@@ -152,7 +152,7 @@ public class AccountsTests(AppFixture app)
     }
 
     [Fact]
-    public async Task Job3_EditsReadsAndDeletesABill()
+    public async Task EditsReadsAndDeletesABill()
     {
         var (admin, r, u1, _, owner, _, _) = await Arrange();
         var a = Seed(r, u1, BillModel.UYI, PaymentStatusModel.Pending, 40);
@@ -186,7 +186,7 @@ public class AccountsTests(AppFixture app)
     }
 
     [Fact]
-    public async Task Job4_AUnitsBalanceByCategory()
+    public async Task AUnitsBalanceByCategory()
     {
         var (admin, r, u1, u2, owner, owner2, tenant) = await Arrange();
         Seed(r, u1, BillModel.Mantenimiento, PaymentStatusModel.Pending, 100);
@@ -228,7 +228,7 @@ public class AccountsTests(AppFixture app)
     }
 
     [Fact]
-    public async Task Job5_AResidencesBillsVerifiedListsAndMonthlyReport()
+    public async Task AResidencesBillsVerifiedListsAndMonthlyReport()
     {
         var (admin, r, u1, u2, owner, _, _) = await Arrange();
         var m = Seed(r, u1, BillModel.Mantenimiento, PaymentStatusModel.Pending, 100);
@@ -266,7 +266,7 @@ public class AccountsTests(AppFixture app)
     }
 
     [Fact]
-    public async Task Job6_APaymentProofImage()
+    public async Task APaymentProofImage()
     {
         var (admin, r, u1, _, owner, _, _) = await Arrange();
         var a = Seed(r, u1, BillModel.Renovacion, PaymentStatusModel.Pending, 10);
