@@ -1214,13 +1214,13 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 													FeeTitle = n.FeeTitle,
 													Fees = n.Fees.ToString(),
 													User =
-Util.Assign(n.User != null ?
+n.User != null ?
  new User_Model
  {
 	 UserId = n.UserId.ToString(),
 	 FirstName = n.User!.FirstName,
 	 LastName = n.User!.LastName,
- } : null),
+ } : null,
 													DueDate = n.DueDate.ToString()
 												}).ToListAsync();
 
@@ -1260,13 +1260,13 @@ Util.Assign(n.User != null ?
 													FeeTitle = n.FeeTitle,
 													Fees = n.Fees.ToString(),
 													User =
-												Util.Assign(n.User != null ?
+												n.User != null ?
 												 new User_Model
 												 {
 													 UserId = n.UserId.ToString(),
 													 FirstName = n.User!.FirstName,
 													 LastName = n.User!.LastName,
-												 } : null),
+												 } : null,
 													DueDate = n.DueDate.ToString()
 												}).ToListAsync();
 

@@ -1,8 +1,0 @@
-namespace SOLRITRA.GrpcService.Utility
-{
-    public static class Util
-    {
-        /// <summary>Returns its argument (used in query projections to assign a sub-message or null).</summary>
-        public static T Assign<T>(T value) => value;
-    }
-}
