@@ -15,24 +15,24 @@ namespace SOLRITRA.GrpcService.Services
             await EnsurePayerOrStaff(context, request.AccountsId);
             try
             {
-                var findAllAccounts = await _db.Accounts.Where(x => x.AccountsId == Guid.Parse(request.AccountsId)).Include(u => u.User).FirstOrDefaultAsync(default);
-                if (findAllAccounts != null)
+                var account = await _db.Accounts.Where(x => x.AccountsId == Guid.Parse(request.AccountsId)).Include(u => u.User).FirstOrDefaultAsync(default);
+                if (account != null)
                 {
-                    accountsResponse.AccountsId = findAllAccounts.AccountsId.ToString();
-                    accountsResponse.ResidenceId = findAllAccounts.Residence?.ResidenceId.ToString();
-                    accountsResponse.FeeTitle = findAllAccounts.FeeTitle;
-                    accountsResponse.Fees = findAllAccounts.Fees;
-                    accountsResponse.Description = findAllAccounts.Description;
-                    accountsResponse.PaymentStatus = findAllAccounts.PaymentStatus;
-                    accountsResponse.PaymentFor = findAllAccounts.BillFor;
+                    accountsResponse.AccountsId = account.AccountsId.ToString();
+                    accountsResponse.ResidenceId = account.Residence?.ResidenceId.ToString();
+                    accountsResponse.FeeTitle = account.FeeTitle;
+                    accountsResponse.Fees = account.Fees;
+                    accountsResponse.Description = account.Description;
+                    accountsResponse.PaymentStatus = account.PaymentStatus;
+                    accountsResponse.PaymentFor = account.BillFor;
                     accountsResponse.User = new UserRequest
                     {
-                        UserId = findAllAccounts.User?.UserId.ToString(),
-                        FirstName = findAllAccounts.User?.FirstName,
-                        LastName = findAllAccounts.User?.LastName,
-                        Email = findAllAccounts.User?.Email,
-                        NRIC = findAllAccounts.User?.NRIC,
-                        Passport = findAllAccounts.User?.Passport,
+                        UserId = account.User?.UserId.ToString(),
+                        FirstName = account.User?.FirstName,
+                        LastName = account.User?.LastName,
+                        Email = account.User?.Email,
+                        NRIC = account.User?.NRIC,
+                        Passport = account.User?.Passport,
                     };
 
                 }

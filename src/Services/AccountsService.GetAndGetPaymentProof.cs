@@ -17,11 +17,11 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize]
         public override async Task<AccountsList> Get(ResidenceAccountsLookupModel request, ServerCallContext context)
         {
-            AccountsList obj = new AccountsList();
+            AccountsList result = new AccountsList();
             context.EnsureSelfOrStaff(request.User);
             try
             {
-                List<AccountsRequest> list_o = new List<AccountsRequest>();
+                List<AccountsRequest> items = new List<AccountsRequest>();
                 Residence residence = new Residence();
 
                 if (request.ResidenceId != null)
@@ -38,7 +38,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     foreach (var item in accounts)
                     {
-                        AccountsRequest o = new AccountsRequest
+                        AccountsRequest accountRequest = new AccountsRequest
                         {
                             AccountsId = item.AccountsId.ToString(),
                             ResidenceId = item.Residence?.ResidenceId.ToString(),
@@ -59,31 +59,31 @@ namespace SOLRITRA.GrpcService.Services
                             DateCreated = item.DateCreated.ToString(),
                             DateModified = item.DateModified.ToString()
                         };
-                        list_o.Add(o);
+                        items.Add(accountRequest);
                     }
-                    obj.Items.AddRange(list_o);
-                    return await Task.FromResult(obj);
+                    result.Items.AddRange(items);
+                    return await Task.FromResult(result);
                 }
                 else
                 {
-                    obj.Error = new ErrorModel
+                    result.Error = new ErrorModel
                     {
                         Message = "Registro no encontrado",
                         Code = Convert.ToInt32(System.Net.HttpStatusCode.NoContent),
                         IsOk = false
                     };
-                    return await Task.FromResult(obj);
+                    return await Task.FromResult(result);
                 }
             }
             catch (Exception ex)
             {
-                obj.Error = new ErrorModel
+                result.Error = new ErrorModel
                 {
                     Message = ex.Message + " " + ex.InnerException?.Message,
                     Code = Convert.ToInt32(System.Net.HttpStatusCode.InternalServerError),
                     IsOk = false
                 };
-                return await Task.FromResult(obj);
+                return await Task.FromResult(result);
             }
         }
 

@@ -25,27 +25,27 @@ namespace SOLRITRA.GrpcService.Services
 						var owner = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.UserId);
 						if(owner != null)
 						{
-								UserRequest oWner = new UserRequest()
+								UserRequest ownerRequest = new UserRequest()
 								{
 								FirstName = owner.FirstName,
 								LastName = owner.LastName,
 								PhoneNumber = owner.PhoneNumber,
 								NRIC = owner.NRIC
 							};
-							ownerTenantIfo.Owner = oWner;
+							ownerTenantIfo.Owner = ownerRequest;
 						}
 
 						var tenant = await _db.Users.FirstOrDefaultAsync(i => i.UserId == ifExists.Tenant);									
 						if(tenant != null)
 						{
-								UserRequest oWner = new UserRequest()
+								UserRequest tenantRequest = new UserRequest()
 								{
 								FirstName = tenant.FirstName,
 								LastName = tenant.LastName,
 								PhoneNumber = tenant.PhoneNumber,
 								NRIC = tenant.NRIC
 							};
-							ownerTenantIfo.Tenant = oWner;
+							ownerTenantIfo.Tenant = tenantRequest;
 						}
 							UnitRequest unitRequest = new UnitRequest()
 						{
@@ -83,7 +83,7 @@ namespace SOLRITRA.GrpcService.Services
 								var maintainItems = new List<AccountsRequest>();
 								foreach(var i in maintenanceBill)
 								{
-									AccountsRequest acform = new AccountsRequest()
+									AccountsRequest billRequest = new AccountsRequest()
 									{
 										AccountsId = i.AccountsId.ToString(),
 										ResidenceId = i.Residence?.ResidenceId.ToString(),
@@ -97,7 +97,7 @@ namespace SOLRITRA.GrpcService.Services
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor
 									};
-									maintainItems.Add(acform);
+									maintainItems.Add(billRequest);
 								}
 								acc.MaintainItems.Add(maintainItems);
 							}
@@ -107,7 +107,7 @@ namespace SOLRITRA.GrpcService.Services
 								var renovationItems = new List<AccountsRequest>();
 								foreach(var i in renovationBill)
 								{
-									AccountsRequest acform = new AccountsRequest()
+									AccountsRequest billRequest = new AccountsRequest()
 									{
 										AccountsId = i.AccountsId.ToString(),
 										ResidenceId = i.Residence?.ResidenceId.ToString(),
@@ -121,7 +121,7 @@ namespace SOLRITRA.GrpcService.Services
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor
 									};
-									renovationItems.Add(acform);
+									renovationItems.Add(billRequest);
 								}
 								acc.RenovationItems.Add(renovationItems);
 							}
@@ -131,7 +131,7 @@ namespace SOLRITRA.GrpcService.Services
 								var penantyItems = new List<AccountsRequest>();
 								foreach(var i in penantyBill)
 								{
-									AccountsRequest acform = new AccountsRequest()
+									AccountsRequest billRequest = new AccountsRequest()
 									{
 										AccountsId = i.AccountsId.ToString(),
 										ResidenceId = i.Residence?.ResidenceId.ToString(),
@@ -145,7 +145,7 @@ namespace SOLRITRA.GrpcService.Services
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor
 									};
-									penantyItems.Add(acform);
+									penantyItems.Add(billRequest);
 								}
 								acc.PenantyItems.Add(penantyItems);
 							}
@@ -155,7 +155,7 @@ namespace SOLRITRA.GrpcService.Services
 								var facilitiesItems = new List<AccountsRequest>();
 								foreach(var i in facilitiesBill)
 								{
-									AccountsRequest acform = new AccountsRequest()
+									AccountsRequest billRequest = new AccountsRequest()
 									{
 										AccountsId = i.AccountsId.ToString(),
 										ResidenceId = i.Residence?.ResidenceId.ToString(),
@@ -169,7 +169,7 @@ namespace SOLRITRA.GrpcService.Services
 										PaymentStatus = i.PaymentStatus,
 										PaymentFor = i.BillFor
 									};
-									facilitiesItems.Add(acform);
+									facilitiesItems.Add(billRequest);
 								}
 								acc.FacilitiesItems.Add(facilitiesItems);
 							}

@@ -84,11 +84,11 @@ namespace SOLRITRA.GrpcService.Services
                         _db.Accounts.Update(ifExists);
                         await _db.SaveChangesAsync();
 
-                        var ifExistss = await _db.Units.Where(x => x.UnitId == ifExists.Unit.UnitId).Include(u => u.User).FirstOrDefaultAsync();
-                        if (ifExistss != null)
+                        var unit = await _db.Units.Where(x => x.UnitId == ifExists.Unit.UnitId).Include(u => u.User).FirstOrDefaultAsync();
+                        if (unit != null)
                         {
                             var owner = await _db.Users
-                            .Where(i => i.UserId == ifExistss.User.UserId)
+                            .Where(i => i.UserId == unit.User.UserId)
                             .FirstOrDefaultAsync();
 
                             if (owner != null)
@@ -97,10 +97,10 @@ namespace SOLRITRA.GrpcService.Services
                                 push.HitNotification(ownerUser.DeviceToken, $@"Estado de tu cuenta ", $@"Tu estado de la cuenta es {ifExists.PaymentStatus}");
                                 WhatsAppService.WhatsAppNotificaciones(ownerUser.PhoneNumber, $@"Estado de tu cuenta ", $@"Tu estado de la cuenta es {ifExists.PaymentStatus}");
                             }
-                               var Tenant = await _db.Users.Where(i => (Guid?)i.UserId == ifExistss.Tenant).FirstOrDefaultAsync();
-                            if (Tenant != null)
+                               var tenant = await _db.Users.Where(i => (Guid?)i.UserId == unit.Tenant).FirstOrDefaultAsync();
+                            if (tenant != null)
                                 {
-                                var tenantUser = await _db.Users.Where(i => i.UserId == Tenant.UserId).FirstOrDefaultAsync();
+                                var tenantUser = await _db.Users.Where(i => i.UserId == tenant.UserId).FirstOrDefaultAsync();
                                 push.HitNotification(tenantUser.DeviceToken, $@"Estado de tu cuenta {ifExists.Description}", $@"Tu estado de la cuenta es {ifExists.PaymentStatus}");
                                 WhatsAppService.WhatsAppNotificaciones(tenantUser.PhoneNumber, $@"Estado de tu cuenta {ifExists.Description}", $@"Tu estado de la cuenta es {ifExists.PaymentStatus}");
                             }

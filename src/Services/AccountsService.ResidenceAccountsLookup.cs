@@ -33,7 +33,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (items.Count > 0)
                 {
-                    List<AccountsRequest> itmComm = new List<AccountsRequest>();
+                    List<AccountsRequest> accountRequests = new List<AccountsRequest>();
 
                     foreach (var item in items)
                     {
@@ -59,10 +59,10 @@ namespace SOLRITRA.GrpcService.Services
                             DateModified = item.DateModified.ToString(),                            
                         };
 
-                        itmComm.Add(accRequest);
+                        accountRequests.Add(accRequest);
                     }
 
-                    result.Items.AddRange(itmComm);
+                    result.Items.AddRange(accountRequests);
 
                     return await Task.FromResult(result);
                 }               

@@ -15,22 +15,22 @@ namespace SOLRITRA.GrpcService.Services
             {
                 if (request is not null)
                 {
-                    User? ownerInfo;
+                    User? occupant;
 
                     Unit? unit = await _db.Units.FirstOrDefaultAsync(x => x.UnitId == Guid.Parse(request.UnitId));
 
                     if (unit!.Tenant == null)
                     {
-                        ownerInfo = await _db.Users.FirstOrDefaultAsync(x => x.UserId == unit.UserId);
+                        occupant = await _db.Users.FirstOrDefaultAsync(x => x.UserId == unit.UserId);
                     }
                     else
                     {
-                        ownerInfo = await _db.Users.FirstOrDefaultAsync(x => x.UserId == unit.Tenant);
+                        occupant = await _db.Users.FirstOrDefaultAsync(x => x.UserId == unit.Tenant);
                     }
 
                     unitsAccounts.SendDate = DateTime.UtcNow.Day.ToString();
 
-                    UnitRequest unitRequest = await unit!.ConvertToUnitRequestRequest(ownerInfo!.ConvertToUserRequestRequest());
+                    UnitRequest unitRequest = await unit!.ConvertToUnitRequestRequest(occupant!.ConvertToUserRequestRequest());
 
                     unitsAccounts.Tittle = unitRequest.UnitNumber;
 
@@ -66,7 +66,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     foreach (Accounts item in accounts.DistinctBy(x => x.FeeTitle))
                     {
-                        Unit user = await _db.Units.FirstOrDefaultAsync(i => i.UnitId == item.Unit!.UnitId);
+                        Unit billUnit = await _db.Units.FirstOrDefaultAsync(i => i.UnitId == item.Unit!.UnitId);
 
                         var payment = new AccountsRequest
                         {
@@ -77,7 +77,7 @@ namespace SOLRITRA.GrpcService.Services
                             Description = item.Description,
                             DateCreated = item.DateCreated.ToString(),
                             SendDate = item.SendDate ?? "",
-                            Repeat = user!.UnitPrefix + '-' + user.UnitFloorNumber + '-' + user.UnitNumber,
+                            Repeat = billUnit!.UnitPrefix + '-' + billUnit.UnitFloorNumber + '-' + billUnit.UnitNumber,
                             IsClose = item.IsClose,
                             PaymentStatus = item.PaymentStatus,
                             PaymentFor = item.BillFor
@@ -124,7 +124,7 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         Unit unit = await _db.Units.FirstOrDefaultAsync(i => i.UnitId == item.Unit!.UnitId);
 
-                        var accu = new AccountsRequest
+                        var accountRequest = new AccountsRequest
                         {
                             AccountsId = item.AccountsId.ToString(),
                             ResidenceId = item.Residence?.ResidenceId.ToString(),
@@ -139,7 +139,7 @@ namespace SOLRITRA.GrpcService.Services
                             PaymentFor = item.BillFor
                         };
 
-                        items.Add(accu);
+                        items.Add(accountRequest);
                     }
 
                     response.Items.AddRange(items);

@@ -26,28 +26,28 @@ namespace SOLRITRA.GrpcService.Services
 
                         if(ifExists is not null)    
                         {
-                            var Info = new OwnerTenantIfo();
+                            var ownerTenant = new OwnerTenantIfo();
 
                             
-                            var info =  await _db.Users.Where(i => i.UserId == ifExists.User.UserId).FirstOrDefaultAsync();
-                            if(info is not null)
+                            var owner =  await _db.Users.Where(i => i.UserId == ifExists.User.UserId).FirstOrDefaultAsync();
+                            if(owner is not null)
                             {
-                                Info.Owner = new UserRequest(){
-                                    FirstName = info.FirstName,
-                                    LastName = info.LastName,
-                                    PhoneNumber = info.PhoneNumber,
-                                    NRIC = info.NRIC
+                                ownerTenant.Owner = new UserRequest(){
+                                    FirstName = owner.FirstName,
+                                    LastName = owner.LastName,
+                                    PhoneNumber = owner.PhoneNumber,
+                                    NRIC = owner.NRIC
                                 };
                             }
 
-                            var infodd =  await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
-                            if(infodd is not null)
+                            var tenant =  await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
+                            if(tenant is not null)
                             {
-                                Info.Tenant = new UserRequest(){
-                                    FirstName = infodd.FirstName,
-                                    LastName = infodd.LastName,
-                                    PhoneNumber = infodd.PhoneNumber,
-                                    NRIC = infodd.NRIC
+                                ownerTenant.Tenant = new UserRequest(){
+                                    FirstName = tenant.FirstName,
+                                    LastName = tenant.LastName,
+                                    PhoneNumber = tenant.PhoneNumber,
+                                    NRIC = tenant.NRIC
                                 };
                             }            
                             
@@ -70,7 +70,7 @@ namespace SOLRITRA.GrpcService.Services
                                 UnitSoldDate = ifExists.UnitSoldDate.ToString(),
                             };
 
-                            response.OwnerTenantIfo = Info;
+                            response.OwnerTenantIfo = ownerTenant;
 
 
                             var accounts = await _db.Accounts.Where(i => i.Unit.UnitId == ifExists.UnitId).ToListAsync();
@@ -135,11 +135,11 @@ namespace SOLRITRA.GrpcService.Services
                                 }
                                 
 
-                                var faccilities = accounts.Where(i => i.BillFor == Bill.Penalty).ToList();
-                                if(faccilities is not null)
+                                var penalty = accounts.Where(i => i.BillFor == Bill.Penalty).ToList();
+                                if(penalty is not null)
                                 {
-                                    var FacList = new List<AccountsRequest>();
-                                    foreach(var acc in faccilities)
+                                    var PenList = new List<AccountsRequest>();
+                                    foreach(var acc in penalty)
                                     {
                                         var Acc = new AccountsRequest();
                                         Acc.AccountsId = acc.AccountsId.ToString();
@@ -154,17 +154,17 @@ namespace SOLRITRA.GrpcService.Services
                                         Acc.Description = acc.Description;
                                         Acc.PaymentStatus = acc.PaymentStatus;
                                         Acc.PaymentFor = acc.BillFor;
-                                        FacList.Add(Acc);
+                                        PenList.Add(Acc);
                                     }
 
-                                    response.PenantyItems.Add(FacList);
+                                    response.PenantyItems.Add(PenList);
                                 }
 
-                                var penalty = accounts.Where(i => i.BillFor == Bill.Facilities || i.BillFor == Bill.FacilitiesUsage).ToList();
-                                if(penalty is not null)
+                                var facilities = accounts.Where(i => i.BillFor == Bill.Facilities || i.BillFor == Bill.FacilitiesUsage).ToList();
+                                if(facilities is not null)
                                 {
-                                    var PenList = new List<AccountsRequest>();
-                                    foreach(var acc in penalty)
+                                    var FacList = new List<AccountsRequest>();
+                                    foreach(var acc in facilities)
                                     {
                                         var Acc = new AccountsRequest();
                                         Acc.AccountsId = acc.AccountsId.ToString();
@@ -179,10 +179,10 @@ namespace SOLRITRA.GrpcService.Services
                                         Acc.Description = acc.Description;
                                         Acc.PaymentStatus = acc.PaymentStatus;
                                         Acc.PaymentFor = acc.BillFor;
-                                        PenList.Add(Acc);
+                                        FacList.Add(Acc);
                                     }
 
-                                    response.FacilitiesItems.Add(PenList);
+                                    response.FacilitiesItems.Add(FacList);
                                 }
                                 
                             }    

@@ -36,7 +36,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 	[Authorize (Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
 	public async override Task<AccountsResponse> InsertAccounts(AccountsRequest request, ServerCallContext context)
 	{
-			Accounts _accounts = new Accounts
+			Accounts newAccount = new Accounts
 			{
 				AccountsId = new Guid(),
                 BillFor = request.PaymentFor,
@@ -60,7 +60,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 
 			Accounts existingAccount = await _db.Accounts
 				.Where(a => a.UnitId == Guid.Parse(request.UnitId) && a.ResidenceId == Guid.Parse(request.ResidenceId))
-				.FirstOrDefaultAsync() ?? _accounts;
+				.FirstOrDefaultAsync() ?? newAccount;
 
 			if (existingAccount != null)
 			{
@@ -316,9 +316,9 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
     {
         try
         {
-			string base_Folder =_authConfig.ReceiptsFolder ?? "/var/www/html/website";
+			string baseFolder =_authConfig.ReceiptsFolder ?? "/var/www/html/website";
 
-			string importFolder = System.IO.Path.Combine(base_Folder, "RecibosPagos");
+			string importFolder = System.IO.Path.Combine(baseFolder, "RecibosPagos");
 			if (!Directory.Exists(importFolder)) {
 				Directory.CreateDirectory(importFolder);
 			}
@@ -387,10 +387,10 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 							float maxWidth = 200;
 							float maxHeight = 80;
 							float scale = Math.Min(maxWidth / logoBitmap.Width, maxHeight / logoBitmap.Height);
-							float width_ = logoBitmap.Width * scale;
-							float height_ = logoBitmap.Height * scale;
-							float x = (width - width_) / 2f;
-							SKRect destRect = new SKRect(x, y, x + width_, y + height_);
+							float logoWidth = logoBitmap.Width * scale;
+							float logoHeight = logoBitmap.Height * scale;
+							float x = (width - logoWidth) / 2f;
+							SKRect destRect = new SKRect(x, y, x + logoWidth, y + logoHeight);
 							canvas.DrawBitmap(logoBitmap, destRect);
 						}
 						y += 110;
