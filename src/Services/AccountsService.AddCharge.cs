@@ -19,16 +19,12 @@ namespace SOLRITRA.GrpcService.Services {
 
                 SendNotification sendNotification = new SendNotification();
                 if (request.ResidenceId != null) {
-                    var res = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
-                    residence = res;
-                    res = null;
+                    residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
 
                 }
 
                 if (request.UnitId != null) {
-                    var un = await _db.Units.FindAsync(Guid.Parse(request.UnitId));
-                    unit = un;
-                    un = null;
+                    unit = await _db.Units.FindAsync(Guid.Parse(request.UnitId));
 
                         user = await _db.Users.FindAsync(unit.User.UserId);
 
@@ -73,7 +69,6 @@ namespace SOLRITRA.GrpcService.Services {
 
                         sendNotification.HitNotification(user.DeviceToken, $"{request.FeeTitle} : ${request.Fees.ToString()}", request.Description);
                         WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(user.PhoneNumber, $"{request.FeeTitle} : ${request.Fees.ToString()}", request.Description);
-                        account = null;
 
                     }
                 return await Task.FromResult(new AccountsResponse {

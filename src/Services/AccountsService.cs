@@ -47,7 +47,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
                 AccountYear = request.AccountYear,
 				AccountMonth = request.AccountMonth,
                 Description = request.Description,
-				Fees = Convert.ToDouble(request.Fees),
+				Fees = request.Fees,
                 FeeTitle = request.FeeTitle,
                 DueDate = TypeConverter.UnixTimeStampToDateTime(request.DueDate),
                 IsRead = request.IsRead,
@@ -146,13 +146,13 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 							notAttachToAll.AccountMonth = request.AccountMonth;
 							notAttachToAll.Description = request.Description;
 							notAttachToAll.AccountYear = request.AccountYear;
-							notAttachToAll.Fees = Convert.ToDouble(request.Fees);
+							notAttachToAll.Fees = request.Fees;
 							notAttachToAll.DueDate = TypeConverter.UnixTimeStampToDateTime(request.DueDate);
 							notAttachToAll.FeeTitle = request.FeeTitle;
 							notAttachToAll.IsRead = request.IsRead;
 							notAttachToAll.PaymentConfirmationSend = request.PaymentConfirmationSend;
-							notAttachToAll.PaymentStatus = (PaymentStatus)request.PaymentStatus;
-							notAttachToAll.PaymentBy = (PaymentBy?)request.PaymentBy;
+							notAttachToAll.PaymentStatus = request.PaymentStatus;
+							notAttachToAll.PaymentBy = request.PaymentBy;
 
 							_db.Update(notAttachToAll);
 						}
@@ -548,13 +548,13 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 				ifExists.AccountMonth = request.AccountMonth;
 				ifExists.Description = request.Description;
 				ifExists.AccountYear = request.AccountYear;
-				ifExists.Fees = Convert.ToDouble(request.Fees);
+				ifExists.Fees = request.Fees;
 				ifExists.DueDate = TypeConverter.UnixTimeStampToDateTime(request.DueDate);
 				ifExists.FeeTitle = request.FeeTitle;
 				ifExists.IsRead = request.IsRead;
 				ifExists.PaymentConfirmationSend = request.PaymentConfirmationSend;
-				ifExists.PaymentStatus = (PaymentStatus)request.PaymentStatus;
-				ifExists.PaymentBy = (PaymentBy)request.PaymentBy;
+				ifExists.PaymentStatus = request.PaymentStatus;
+				ifExists.PaymentBy = request.PaymentBy;
 
 				if (request.PaymentStatus == PaymentStatus.Approved)
 				{
@@ -637,7 +637,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 					PaymentConfirmationSend = model.PaymentConfirmationSend,
 					PaymentProof = ByteString.CopyFrom(model.PaymentProof ?? Array.Empty<byte>()),
 					Receipt = ByteString.CopyFrom(model.Receipt ?? Array.Empty<byte>()),
-					PaymentStatus = (PaymentStatus)model.PaymentStatus,
+					PaymentStatus = model.PaymentStatus,
 					PaymentBy = (PaymentBy)model.PaymentBy
 
 				};
@@ -888,7 +888,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 													AccountMonth = n.AccountMonth,
 													AccountYear = n.AccountYear,
 
-													BillFor = (Bill)n.BillFor,
+													BillFor = n.BillFor,
 													DateCreated = n.DateCreated.ToString(),
 													DateModified = n.DateModified.ToString(),
 													VerifiedAdminStatus = (AdminpaymentStatus)n.VerifiedAdminStatus,
@@ -902,7 +902,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 														ResidenceName = n.Unit.Residence.ResidenceName,
 														ResidenceId = n.Unit.ResidenceId.ToString()
 													},
-													PaymentStatus = (PaymentStatus)n.PaymentStatus,
+													PaymentStatus = n.PaymentStatus,
 													PaymentBy = (PaymentBy)n.PaymentBy,
 													PaymentProofImage = ByteString.CopyFrom(n.PaymentProof ?? Array.Empty<byte>()),
 
@@ -945,7 +945,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 													AccountMonth = n.AccountMonth,
 													AccountYear = n.AccountYear,
 
-													BillFor = (Bill)n.BillFor,
+													BillFor = n.BillFor,
 													DateCreated = n.DateCreated.ToString(),
 													DateModified = n.DateModified.ToString(),
 													VerifiedAdminStatus = (AdminpaymentStatus)n.VerifiedAdminStatus,
@@ -961,7 +961,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 														ResidenceName = n.Unit.Residence.ResidenceName,
 														ResidenceId = n.Unit.ResidenceId.ToString()
 													},
-													PaymentStatus = (PaymentStatus)n.PaymentStatus,
+													PaymentStatus = n.PaymentStatus,
 													PaymentBy = (PaymentBy)n.PaymentBy,
 													PaymentProofImage = ByteString.CopyFrom(n.PaymentProof ?? Array.Empty<byte>())
 												}).ToListAsync();
@@ -1002,7 +1002,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 													AccountMonth = n.AccountMonth,
 													AccountYear = n.AccountYear,
 
-													BillFor = (Bill)n.BillFor,
+													BillFor = n.BillFor,
 													DateCreated = n.DateCreated.ToString(),
 													DateModified = n.DateModified.ToString(),
 													VerifiedAdminStatus = (AdminpaymentStatus)n.VerifiedAdminStatus,
@@ -1016,7 +1016,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 														ResidenceName = n.Unit.Residence.ResidenceName,
 														ResidenceId = n.Unit.ResidenceId.ToString()
 													},
-													PaymentStatus = (PaymentStatus)n.PaymentStatus,
+													PaymentStatus = n.PaymentStatus,
 													PaymentBy = (PaymentBy)n.PaymentBy,
 													ResidenceAccounts = ByteString.CopyFrom(n.Unit.Residence.Accounts!.FirstOrDefault()!.PaymentProof ?? Array.Empty<byte>())
 												}).ToListAsync();
@@ -1035,7 +1035,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 													AccountMonth = n.AccountMonth,
 													AccountYear = n.AccountYear,
 
-													BillFor = (Bill)n.BillFor,
+													BillFor = n.BillFor,
 													DateCreated = n.DateCreated.ToString(),
 													DateModified = n.DateModified.ToString(),
 													VerifiedAdminStatus = (AdminpaymentStatus)n.VerifiedAdminStatus,
@@ -1049,7 +1049,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 														ResidenceName = n.Unit.Residence.ResidenceName,
 														ResidenceId = n.Unit.ResidenceId.ToString()
 													},
-													PaymentStatus = (PaymentStatus)n.PaymentStatus,
+													PaymentStatus = n.PaymentStatus,
 													PaymentBy = (PaymentBy)n.PaymentBy,
 													ResidenceAccounts = ByteString.CopyFrom(n.Unit.Residence.Accounts!.FirstOrDefault()!.PaymentProof ?? Array.Empty<byte>())
 												}).ToListAsync();
@@ -1097,7 +1097,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 													AccountMonth = n.AccountMonth,
 													AccountYear = n.AccountYear,
 
-													BillFor = (Bill)n.BillFor,
+													BillFor = n.BillFor,
 													DateCreated = n.DateCreated.ToString(),
 													DateModified = n.DateModified.ToString(),
 													VerifiedAdminStatus = (AdminpaymentStatus)n.VerifiedAdminStatus,
@@ -1111,7 +1111,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 														ResidenceName = n.Unit.Residence.ResidenceName,
 														ResidenceId = n.Unit.ResidenceId.ToString()
 													},
-													PaymentStatus = (PaymentStatus)n.PaymentStatus,
+													PaymentStatus = n.PaymentStatus,
 													PaymentBy = (PaymentBy)n.PaymentBy,
 													ResidenceAccounts = ByteString.CopyFrom(n.Unit.Residence.Accounts!.FirstOrDefault()!.PaymentProof ?? Array.Empty<byte>())
 												}).ToListAsync();
@@ -1130,7 +1130,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 													AccountMonth = n.AccountMonth,
 													AccountYear = n.AccountYear,
 
-													BillFor = (Bill)n.BillFor,
+													BillFor = n.BillFor,
 													DateCreated = n.DateCreated.ToString(),
 													DateModified = n.DateModified.ToString(),
 													VerifiedAdminStatus = (AdminpaymentStatus)n.VerifiedAdminStatus,
@@ -1144,7 +1144,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 														ResidenceName = n.Unit.Residence.ResidenceName,
 														ResidenceId = n.Unit.ResidenceId.ToString()
 													},
-													PaymentStatus = (PaymentStatus)n.PaymentStatus,
+													PaymentStatus = n.PaymentStatus,
 													PaymentBy = (PaymentBy)n.PaymentBy,
 													ResidenceAccounts = ByteString.CopyFrom(n.Unit.Residence.Accounts!.FirstOrDefault()!.PaymentProof ?? Array.Empty<byte>())
 												}).ToListAsync();
@@ -1194,7 +1194,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 													AccountMonth = n.AccountMonth,
 													AccountYear = n.AccountYear,
 													PaymentProofImage = ByteString.CopyFrom(n.PaymentProof ?? Array.Empty<byte>()),
-													BillFor = (Bill)n.BillFor,
+													BillFor = n.BillFor,
 													DateCreated = n.DateCreated.ToString(),
 													DateModified = n.DateModified.ToString("dd/MM/yyyy HH:mm:ss"),
 													VerifiedAdminStatus = (AdminpaymentStatus)n.VerifiedAdminStatus,
@@ -1208,7 +1208,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 														ResidenceName = n.Unit.Residence.ResidenceName,
 														ResidenceId = n.Unit.ResidenceId.ToString()
 													},
-													PaymentStatus = (PaymentStatus)n.PaymentStatus,
+													PaymentStatus = n.PaymentStatus,
 													PaymentBy = (PaymentBy)n.PaymentBy,
 													ResidenceAccounts = ByteString.CopyFrom(n.Unit.Residence.Accounts!.FirstOrDefault()!.PaymentProof ?? Array.Empty<byte>()),
 													FeeTitle = n.FeeTitle,
@@ -1240,7 +1240,7 @@ n.User != null ?
 													AccountMonth = n.AccountMonth,
 													AccountYear = n.AccountYear,
 													PaymentProofImage = ByteString.CopyFrom(n.PaymentProof ?? Array.Empty<byte>()),
-													BillFor = (Bill)n.BillFor,
+													BillFor = n.BillFor,
 													DateCreated = n.DateCreated.ToString(),
 													DateModified = n.DateModified.ToString("dd/MM/yyyy HH:mm:ss"),
 													VerifiedAdminStatus = (AdminpaymentStatus)n.VerifiedAdminStatus,
@@ -1254,7 +1254,7 @@ n.User != null ?
 														ResidenceName = n.Unit.Residence.ResidenceName,
 														ResidenceId = n.Unit.ResidenceId.ToString()
 													},
-													PaymentStatus = (PaymentStatus)n.PaymentStatus,
+													PaymentStatus = n.PaymentStatus,
 													PaymentBy = (PaymentBy)n.PaymentBy,
 													ResidenceAccounts = ByteString.CopyFrom(n.Unit.Residence.Accounts!.FirstOrDefault()!.PaymentProof ?? Array.Empty<byte>()),
 													FeeTitle = n.FeeTitle,
