@@ -25,8 +25,8 @@ namespace SOLRITRA.GrpcService.Services
                     ifExists.FeeTitle = !string.IsNullOrEmpty(request.FeeTitle) ? request.FeeTitle : ifExists.FeeTitle;
                     ifExists.Fees = request.Fees!=0 ? request.Fees : ifExists.Fees;
                     ifExists.Description = request.Description != null ? request.Description : ifExists.Description;
-                    ifExists.PaymentStatus = request.PaymentStatus != 0 ? request.PaymentStatus : ifExists.PaymentStatus;
-                    ifExists.BillFor= request.PaymentFor != 0 ? request.PaymentFor : ifExists.BillFor;
+                    ifExists.PaymentStatus = request.PaymentStatus != PaymentStatus.Nill ? request.PaymentStatus : ifExists.PaymentStatus;
+                    ifExists.BillFor= request.PaymentFor != Bill.BillNill ? request.PaymentFor : ifExists.BillFor;
                     ifExists.DateModified = DateTime.Now;
 
                     _db.Accounts.Update(ifExists);

@@ -116,7 +116,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 List<AccountsRequest> items = new();
 
-                var listAccounts = await _db.Accounts.Where(x => (x.Residence == residence && (int)x.VerifiedAdminStatus == 1)).Include(i => i.Unit).ToListAsync();
+                var listAccounts = await _db.Accounts.Where(x => (x.Residence == residence && x.VerifiedAdminStatus == AdminpaymentStatus.Pending)).Include(i => i.Unit).ToListAsync();
 
                 if (listAccounts.Count != 0)
                 {
