@@ -89,20 +89,20 @@ namespace SOLRITRA.GrpcService.Services
                                     var MainList = new List<AccountsRequest>();
                                     foreach(var acc in maintain)
                                     {
-                                        var Acc = new AccountsRequest();
-                                        Acc.AccountsId = acc.AccountsId.ToString();
-                                        Acc.ResidenceId = acc.Residence?.ResidenceId.ToString();
-                                        Acc.FeeTitle = acc.FeeTitle;
-                                        Acc.Fees = acc.Fees;
-                                        Acc.Description = acc.Description;
-                                        Acc.DateCreated = acc.DateCreated.ToString();
-                                        Acc.SendDate = acc.SendDate ?? "";
-                                        Acc.Repeat = acc.Repeat ?? "";
-                                        Acc.IsClose = acc.IsClose;
-                                        Acc.Description = acc.Description;
-                                        Acc.PaymentStatus = acc.PaymentStatus;
-                                        Acc.PaymentFor = acc.BillFor;
-                                        MainList.Add(Acc);
+                                        var billRequest = new AccountsRequest();
+                                        billRequest.AccountsId = acc.AccountsId.ToString();
+                                        billRequest.ResidenceId = acc.Residence?.ResidenceId.ToString();
+                                        billRequest.FeeTitle = acc.FeeTitle;
+                                        billRequest.Fees = acc.Fees;
+                                        billRequest.Description = acc.Description;
+                                        billRequest.DateCreated = acc.DateCreated.ToString();
+                                        billRequest.SendDate = acc.SendDate ?? "";
+                                        billRequest.Repeat = acc.Repeat ?? "";
+                                        billRequest.IsClose = acc.IsClose;
+                                        billRequest.Description = acc.Description;
+                                        billRequest.PaymentStatus = acc.PaymentStatus;
+                                        billRequest.PaymentFor = acc.BillFor;
+                                        MainList.Add(billRequest);
                                     }
 
                                     response.MaintainItems.Add(MainList);
@@ -115,20 +115,20 @@ namespace SOLRITRA.GrpcService.Services
                                     var RenList = new List<AccountsRequest>();
                                     foreach(var acc in renovation)
                                     {
-                                        var Acc = new AccountsRequest();
-                                        Acc.AccountsId = acc.AccountsId.ToString();
-                                        Acc.ResidenceId = acc.Residence?.ResidenceId.ToString();
-                                        Acc.FeeTitle = acc.FeeTitle;
-                                        Acc.Fees = acc.Fees;
-                                        Acc.Description = acc.Description;
-                                        Acc.DateCreated = acc.DateCreated.ToString();
-                                        Acc.SendDate = acc.SendDate ?? "";
-                                        Acc.Repeat = acc.Repeat ?? "";
-                                        Acc.IsClose = acc.IsClose;
-                                        Acc.Description = acc.Description;
-                                        Acc.PaymentStatus = acc.PaymentStatus;
-                                        Acc.PaymentFor = acc.BillFor;
-                                        RenList.Add(Acc);
+                                        var billRequest = new AccountsRequest();
+                                        billRequest.AccountsId = acc.AccountsId.ToString();
+                                        billRequest.ResidenceId = acc.Residence?.ResidenceId.ToString();
+                                        billRequest.FeeTitle = acc.FeeTitle;
+                                        billRequest.Fees = acc.Fees;
+                                        billRequest.Description = acc.Description;
+                                        billRequest.DateCreated = acc.DateCreated.ToString();
+                                        billRequest.SendDate = acc.SendDate ?? "";
+                                        billRequest.Repeat = acc.Repeat ?? "";
+                                        billRequest.IsClose = acc.IsClose;
+                                        billRequest.Description = acc.Description;
+                                        billRequest.PaymentStatus = acc.PaymentStatus;
+                                        billRequest.PaymentFor = acc.BillFor;
+                                        RenList.Add(billRequest);
                                     }
 
                                     response.RenovationItems.Add(RenList);
@@ -141,20 +141,20 @@ namespace SOLRITRA.GrpcService.Services
                                     var PenList = new List<AccountsRequest>();
                                     foreach(var acc in penalty)
                                     {
-                                        var Acc = new AccountsRequest();
-                                        Acc.AccountsId = acc.AccountsId.ToString();
-                                        Acc.ResidenceId = acc.Residence?.ResidenceId.ToString();
-                                        Acc.FeeTitle = acc.FeeTitle;
-                                        Acc.Fees = acc.Fees;
-                                        Acc.Description = acc.Description;
-                                        Acc.DateCreated = acc.DateCreated.ToString();
-                                        Acc.SendDate = acc.SendDate ?? "";
-                                        Acc.Repeat = acc.Repeat ?? "";
-                                        Acc.IsClose = acc.IsClose;
-                                        Acc.Description = acc.Description;
-                                        Acc.PaymentStatus = acc.PaymentStatus;
-                                        Acc.PaymentFor = acc.BillFor;
-                                        PenList.Add(Acc);
+                                        var billRequest = new AccountsRequest();
+                                        billRequest.AccountsId = acc.AccountsId.ToString();
+                                        billRequest.ResidenceId = acc.Residence?.ResidenceId.ToString();
+                                        billRequest.FeeTitle = acc.FeeTitle;
+                                        billRequest.Fees = acc.Fees;
+                                        billRequest.Description = acc.Description;
+                                        billRequest.DateCreated = acc.DateCreated.ToString();
+                                        billRequest.SendDate = acc.SendDate ?? "";
+                                        billRequest.Repeat = acc.Repeat ?? "";
+                                        billRequest.IsClose = acc.IsClose;
+                                        billRequest.Description = acc.Description;
+                                        billRequest.PaymentStatus = acc.PaymentStatus;
+                                        billRequest.PaymentFor = acc.BillFor;
+                                        PenList.Add(billRequest);
                                     }
 
                                     response.PenantyItems.Add(PenList);
@@ -166,20 +166,20 @@ namespace SOLRITRA.GrpcService.Services
                                     var FacList = new List<AccountsRequest>();
                                     foreach(var acc in facilities)
                                     {
-                                        var Acc = new AccountsRequest();
-                                        Acc.AccountsId = acc.AccountsId.ToString();
-                                        Acc.ResidenceId = acc.Residence?.ResidenceId.ToString();
-                                        Acc.FeeTitle = acc.FeeTitle;
-                                        Acc.Fees = acc.Fees;
-                                        Acc.Description = acc.Description;
-                                        Acc.DateCreated = acc.DateCreated.ToString();
-                                        Acc.SendDate = acc.SendDate is not null ? acc.SendDate : "0";
-                                        Acc.Repeat = acc.Repeat is not null ? acc.Repeat : "0";
-                                        Acc.IsClose = acc.IsClose;
-                                        Acc.Description = acc.Description;
-                                        Acc.PaymentStatus = acc.PaymentStatus;
-                                        Acc.PaymentFor = acc.BillFor;
-                                        FacList.Add(Acc);
+                                        var billRequest = new AccountsRequest();
+                                        billRequest.AccountsId = acc.AccountsId.ToString();
+                                        billRequest.ResidenceId = acc.Residence?.ResidenceId.ToString();
+                                        billRequest.FeeTitle = acc.FeeTitle;
+                                        billRequest.Fees = acc.Fees;
+                                        billRequest.Description = acc.Description;
+                                        billRequest.DateCreated = acc.DateCreated.ToString();
+                                        billRequest.SendDate = acc.SendDate is not null ? acc.SendDate : "0";
+                                        billRequest.Repeat = acc.Repeat is not null ? acc.Repeat : "0";
+                                        billRequest.IsClose = acc.IsClose;
+                                        billRequest.Description = acc.Description;
+                                        billRequest.PaymentStatus = acc.PaymentStatus;
+                                        billRequest.PaymentFor = acc.BillFor;
+                                        FacList.Add(billRequest);
                                     }
 
                                     response.FacilitiesItems.Add(FacList);

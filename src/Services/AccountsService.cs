@@ -318,9 +318,9 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
         {
 			string baseFolder =_authConfig.ReceiptsFolder ?? "/var/www/html/website";
 
-			string importFolder = System.IO.Path.Combine(baseFolder, "RecibosPagos");
-			if (!Directory.Exists(importFolder)) {
-				Directory.CreateDirectory(importFolder);
+			string receiptsFolder = System.IO.Path.Combine(baseFolder, "RecibosPagos");
+			if (!Directory.Exists(receiptsFolder)) {
+				Directory.CreateDirectory(receiptsFolder);
 			}
 
 			string countFolder = System.IO.Path.Combine(Directory.GetCurrentDirectory(), "contadores");
@@ -343,7 +343,7 @@ public partial class AccountsService : RpcAccounts.RpcAccountsBase
 			File.WriteAllText(counterFilePath, counter.ToString());
 
 			string fileName = $"Recibo_{counter}.png";
-			string filePath = System.IO.Path.Combine(importFolder, fileName);
+			string filePath = System.IO.Path.Combine(receiptsFolder, fileName);
 			string logoPath = System.IO.Path.Combine(Directory.GetCurrentDirectory(), "logo", "logo.png");
 			string fontRegularPath = System.IO.Path.Combine(Directory.GetCurrentDirectory(), "Fonts" ,"Inter_18pt-Medium.ttf");
 			string fontBoldPath = System.IO.Path.Combine(Directory.GetCurrentDirectory(), "Fonts", "Inter_18pt-Bold.ttf");
