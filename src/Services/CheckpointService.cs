@@ -39,7 +39,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                             residence = await _db.Residences.FindAsync(new Guid(request.ResidenceId));
                         }
 
-                        Checkpoint Checkpoint = new Checkpoint()
+                        Checkpoint checkpoint = new Checkpoint()
                         {
                             CheckpointId = Guid.NewGuid(),
                             Title = request.Title + " " + i.ToString(),
@@ -49,7 +49,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                             Residence = residence,
                             DateCreated = DateTime.Now
                         };
-                        _db.Checkpoints.Add(Checkpoint);
+                        _db.Checkpoints.Add(checkpoint);
                         await _db.SaveChangesAsync();
                     }
 
@@ -155,7 +155,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                     residence = await _db.Residences.FindAsync(new Guid(request.ResidenceId));
                 }
 
-                GuardCheckpoint Checkpoint = new GuardCheckpoint()
+                GuardCheckpoint visit = new GuardCheckpoint()
                 {
                     GuardCheckpointId = Guid.NewGuid(),
                     CheckpointId = Guid.Parse(request.CheckpointId),
@@ -168,17 +168,17 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                 };
                 if (request.Proof2.Count() != 0)
                 {
-                    Checkpoint.Proof2 = request.Proof2.ToByteArray();
+                    visit.Proof2 = request.Proof2.ToByteArray();
                 };
                 if (request.Proof3.Count() != 0)
                 {
-                    Checkpoint.Proof3 = request.Proof3.ToByteArray();
+                    visit.Proof3 = request.Proof3.ToByteArray();
                 };
                 if (request.Proof4.Count() != 0)
                 {
-                    Checkpoint.Proof4 = request.Proof4.ToByteArray();
+                    visit.Proof4 = request.Proof4.ToByteArray();
                 };
-                _db.GuardCheckpoints.Add(Checkpoint);
+                _db.GuardCheckpoints.Add(visit);
                 await _db.SaveChangesAsync();
 
                 return await Task.FromResult(new CheckpointResponse() { IsOk = true, Response = "Su registro del Punto de Control se realizó con éxito." });
@@ -209,23 +209,23 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
     {
         try
         {
-            var Checkpoint = new CheckpointVisitRequest();
+            var visit = new CheckpointVisitRequest();
 
             var ifExists = await _db.GuardCheckpoints
                 .Where(i => i.GuardCheckpointId == Guid.Parse(request.CheckpointId)).FirstOrDefaultAsync();
             if (ifExists != null)
             {
 
-                Checkpoint.CheckpointId = ifExists.CheckpointId.ToString();
-                Checkpoint.Proof = ByteString.CopyFrom(ifExists.Proof ?? Array.Empty<byte>());
-                Checkpoint.CheckDate = ifExists.CheckDate.ToString();
+                visit.CheckpointId = ifExists.CheckpointId.ToString();
+                visit.Proof = ByteString.CopyFrom(ifExists.Proof ?? Array.Empty<byte>());
+                visit.CheckDate = ifExists.CheckDate.ToString();
 
-                return await Task.FromResult(Checkpoint);
+                return await Task.FromResult(visit);
             }
             else
             {
-                Checkpoint.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
-                return await Task.FromResult(Checkpoint);
+                visit.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                return await Task.FromResult(visit);
             }
         }
         catch (Exception ex)
@@ -248,17 +248,17 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
     {
         try
         {
-            var Checkpoint = new CheckpointRequest();
+            var checkpoint = new CheckpointRequest();
 
             var ifExists = await _db.Checkpoints.Include(u => u.Residence)
                 .Where(i => i.CheckpointId == Guid.Parse(request.CheckpointId)).FirstOrDefaultAsync();
             if (ifExists != null)
             {
                 
-                Checkpoint.CheckpointId = ifExists.CheckpointId.ToString();
-                Checkpoint.Title = ifExists.Title;
-                Checkpoint.Description = ifExists.Description;
-                Checkpoint.Status = ifExists.Status;
+                checkpoint.CheckpointId = ifExists.CheckpointId.ToString();
+                checkpoint.Title = ifExists.Title;
+                checkpoint.Description = ifExists.Description;
+                checkpoint.Status = ifExists.Status;
                 if (ifExists.Residence != null)
                 {
                     var res = new ResidenceRequest
@@ -267,19 +267,19 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
                         ResidenceName = ifExists.Residence.ResidenceName ?? ""
                     };
 
-                    Checkpoint.Residence = res;
+                    checkpoint.Residence = res;
                 }
                 else
                 {
-                    Checkpoint.Residence = null;
+                    checkpoint.Residence = null;
                 }
 
-                return await Task.FromResult(Checkpoint);
+                return await Task.FromResult(checkpoint);
             }
             else
             {
-                Checkpoint.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
-                return await Task.FromResult(Checkpoint);
+                checkpoint.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                return await Task.FromResult(checkpoint);
             }
         }
         catch (Exception ex)
@@ -303,46 +303,46 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
         CheckpointsList obj = new CheckpointsList();
         try
         {
-            var CheckpointsList = new List<CheckpointRequest>();
+            var items = new List<CheckpointRequest>();
             Residence residence = new Residence();
             if (request.ResidenceId != null)
             {
                 residence = await _db.Residences.FindAsync(new Guid(request.ResidenceId));
             }
-            var Checkpoints = await _db.Checkpoints.Include(u => u.Residence)
+            var checkpoints = await _db.Checkpoints.Include(u => u.Residence)
                 .Where(x => x.Residence == residence).ToListAsync();
-            if (Checkpoints.Count != 0)
+            if (checkpoints.Count != 0)
             {
                 
-                foreach (var cus in Checkpoints)
+                foreach (var checkpoint in checkpoints)
                 {
-                    var CheckpointRequest = new CheckpointRequest()
+                    var item = new CheckpointRequest()
                     {
-                        CheckpointId = cus.CheckpointId.ToString(),
-                        Title = cus.Title,
-                        File = ByteString.CopyFrom(cus.File ?? Array.Empty<byte>()),
-                        Description = cus.Description,
-                        Status = cus.Status
+                        CheckpointId = checkpoint.CheckpointId.ToString(),
+                        Title = checkpoint.Title,
+                        File = ByteString.CopyFrom(checkpoint.File ?? Array.Empty<byte>()),
+                        Description = checkpoint.Description,
+                        Status = checkpoint.Status
                     };
-                    if (cus.Residence != null)
+                    if (checkpoint.Residence != null)
                     {
                         var res = new ResidenceRequest
                         {
-                            ResidenceId = cus.Residence.ResidenceId.ToString(),
-                            ResidenceName = cus.Residence.ResidenceName ?? ""
+                            ResidenceId = checkpoint.Residence.ResidenceId.ToString(),
+                            ResidenceName = checkpoint.Residence.ResidenceName ?? ""
                         };
 
-                        CheckpointRequest.Residence = res;
+                        item.Residence = res;
                     }
                     else
                     {
-                        CheckpointRequest.Residence = null;
+                        item.Residence = null;
                     }
 
-                    CheckpointsList.Add(CheckpointRequest);
+                    items.Add(item);
                 }
 
-                obj.Items.AddRange(CheckpointsList);
+                obj.Items.AddRange(items);
 
                 return await Task.FromResult(obj);
             }
@@ -370,9 +370,9 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
         VisiteCheckpointsList obj = new VisiteCheckpointsList();
         try
         {
-            var CheckpointsList = new List<CheckpointVisitRequest>();
-            DateTime FromDate = DateTime.Parse(request.DateCreated);
-            DateTime ToDate = DateTime.Parse(request.DateModified);
+            var items = new List<CheckpointVisitRequest>();
+            DateTime fromDate = DateTime.Parse(request.DateCreated);
+            DateTime toDate = DateTime.Parse(request.DateModified);
             Residence residence = new Residence();
             if (request.ResidenceId != null)
             {
@@ -380,58 +380,58 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
             }
             if (residence != null)
             {
-                var Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date).OrderByDescending(i => i.CheckDate).ToListAsync();
+                var visits = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= fromDate.Date && x.CheckDate.Date <= toDate.Date).OrderByDescending(i => i.CheckDate).ToListAsync();
                 if (request.UserId != Guid.Empty.ToString())
                 {
-                    Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.UserId == Guid.Parse(request.UserId)).OrderByDescending(i => i.CheckDate).ToListAsync();
+                    visits = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= fromDate.Date && x.CheckDate.Date <= toDate.Date && x.UserId == Guid.Parse(request.UserId)).OrderByDescending(i => i.CheckDate).ToListAsync();
                 }
                 if (request.CheckpointId != Guid.Empty.ToString())
                 {
-                    Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.CheckpointId == Guid.Parse(request.CheckpointId)).OrderByDescending(i => i.CheckDate).ToListAsync();
+                    visits = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= fromDate.Date && x.CheckDate.Date <= toDate.Date && x.CheckpointId == Guid.Parse(request.CheckpointId)).OrderByDescending(i => i.CheckDate).ToListAsync();
                 }
                 if (request.CheckpointId != Guid.Empty.ToString() && request.UserId != Guid.Empty.ToString())
                 {
-                    Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= FromDate.Date && x.CheckDate.Date <= ToDate.Date && x.UserId == Guid.Parse(request.UserId) && x.CheckpointId == Guid.Parse(request.CheckpointId)).OrderByDescending(i => i.CheckDate).ToListAsync();
+                    visits = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId && x.CheckDate.Date >= fromDate.Date && x.CheckDate.Date <= toDate.Date && x.UserId == Guid.Parse(request.UserId) && x.CheckpointId == Guid.Parse(request.CheckpointId)).OrderByDescending(i => i.CheckDate).ToListAsync();
                 }
 
-                foreach (var ser in Checkpoints)
+                foreach (var visit in visits)
                 {
 
-                    var VCheckpoint = await _db.Checkpoints
-                    .Where(x => x.CheckpointId == ser.CheckpointId).SingleOrDefaultAsync();
+                    var checkpoint = await _db.Checkpoints
+                    .Where(x => x.CheckpointId == visit.CheckpointId).SingleOrDefaultAsync();
 
-                    if (VCheckpoint != null)
+                    if (checkpoint != null)
                     {
-                        var VUser = await _db.Users
-                            .Where(x => x.UserId == ser.UserId).SingleOrDefaultAsync();
+                        var guard = await _db.Users
+                            .Where(x => x.UserId == visit.UserId).SingleOrDefaultAsync();
 
-                        var CheckpointRequest = new CheckpointVisitRequest()
+                        var item = new CheckpointVisitRequest()
                         {
-                            CheckpointId = VCheckpoint.Title,
-                            UserId = VUser?.FirstName + " " + VUser?.LastName,
-                            CheckDate = ser.CheckDate.ToString(),
-                            Proof = ByteString.CopyFrom(ser.Proof ?? Array.Empty<byte>()),
-                            Status = ser.Status,
-                            VisiteCheckpointId = ser.GuardCheckpointId.ToString(),
-                            Location = ser.Location ?? ""
+                            CheckpointId = checkpoint.Title,
+                            UserId = guard?.FirstName + " " + guard?.LastName,
+                            CheckDate = visit.CheckDate.ToString(),
+                            Proof = ByteString.CopyFrom(visit.Proof ?? Array.Empty<byte>()),
+                            Status = visit.Status,
+                            VisiteCheckpointId = visit.GuardCheckpointId.ToString(),
+                            Location = visit.Location ?? ""
                         };
-                        if (ser.Proof2 != null)
+                        if (visit.Proof2 != null)
                         {
-                            CheckpointRequest.Proof2 = ByteString.CopyFrom(ser.Proof2);
+                            item.Proof2 = ByteString.CopyFrom(visit.Proof2);
                         }
-                        if (ser.Proof3 != null)
+                        if (visit.Proof3 != null)
                         {
-                            CheckpointRequest.Proof3 = ByteString.CopyFrom(ser.Proof3);
+                            item.Proof3 = ByteString.CopyFrom(visit.Proof3);
                         }
-                        if (ser.Proof4 != null)
+                        if (visit.Proof4 != null)
                         {
-                            CheckpointRequest.Proof4 = ByteString.CopyFrom(ser.Proof4);
+                            item.Proof4 = ByteString.CopyFrom(visit.Proof4);
                         }
-                        CheckpointsList.Add(CheckpointRequest);
+                        items.Add(item);
                     }
                 }
 
-                obj.Items.AddRange(CheckpointsList);
+                obj.Items.AddRange(items);
 
                 return await Task.FromResult(obj);
             }
@@ -459,7 +459,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
         VisiteCheckpointsList obj = new VisiteCheckpointsList();
         try
         {
-            var CheckpointsList = new List<CheckpointVisitRequest>();
+            var items = new List<CheckpointVisitRequest>();
             Residence residence = new Residence();
             if (request.ResidenceId != null)
             {
@@ -467,32 +467,32 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
             }
             if (residence != null)
             {
-                var Checkpoints = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId).OrderByDescending(i => i.CheckDate).ToListAsync();
-                foreach (var ser in Checkpoints)
+                var visits = await _db.GuardCheckpoints.Where(x => x.ResidenceId == residence.ResidenceId).OrderByDescending(i => i.CheckDate).ToListAsync();
+                foreach (var visit in visits)
                 {
                     
-                    var VCheckpoint = await _db.Checkpoints
-                    .Where(x => x.CheckpointId == ser.CheckpointId).SingleOrDefaultAsync();
+                    var checkpoint = await _db.Checkpoints
+                    .Where(x => x.CheckpointId == visit.CheckpointId).SingleOrDefaultAsync();
 
-                    if (VCheckpoint != null)
+                    if (checkpoint != null)
                     {
-                        var VUser = await _db.Users
-                            .Where(x => x.UserId == ser.UserId).SingleOrDefaultAsync();
+                        var guard = await _db.Users
+                            .Where(x => x.UserId == visit.UserId).SingleOrDefaultAsync();
 
-                        var CheckpointRequest = new CheckpointVisitRequest()
+                        var item = new CheckpointVisitRequest()
                         {
-                            CheckpointId = VCheckpoint.Title,
-                            UserId = VUser?.FirstName + " " + VUser?.LastName,
-                            CheckDate = ser.CheckDate.ToString(),
-                            Proof = ByteString.CopyFrom(ser.Proof ?? Array.Empty<byte>()),
-                            Status = ser.Status,
-                            VisiteCheckpointId = ser.GuardCheckpointId.ToString()
+                            CheckpointId = checkpoint.Title,
+                            UserId = guard?.FirstName + " " + guard?.LastName,
+                            CheckDate = visit.CheckDate.ToString(),
+                            Proof = ByteString.CopyFrom(visit.Proof ?? Array.Empty<byte>()),
+                            Status = visit.Status,
+                            VisiteCheckpointId = visit.GuardCheckpointId.ToString()
                         };
-                        CheckpointsList.Add(CheckpointRequest);
+                        items.Add(item);
                     }
                 }
 
-                obj.Items.AddRange(CheckpointsList);
+                obj.Items.AddRange(items);
 
                 return await Task.FromResult(obj);
             }
