@@ -29,7 +29,7 @@ builder.Services.AddAuthentication("Bearer").AddJwtBearer("Bearer", o =>
 });
 builder.Services.AddAuthorization();
 
-builder.Services.AddScoped<SOLRITRA.GrpcService.Data.IFacilityBookingService, SOLRITRA.GrpcService.Data.FacilityBookingRepository>();
+builder.Services.AddScoped<SOLRITRA.GrpcService.Data.IFacilityBookingRepository, SOLRITRA.GrpcService.Data.FacilityBookingRepository>();
 builder.Services.AddScoped<SOLRITRA.GrpcService.Services.CustomService.IMailService, SOLRITRA.GrpcService.Services.CustomService.MailService>();
 
 var app = builder.Build();

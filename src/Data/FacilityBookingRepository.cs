@@ -7,19 +7,19 @@ using SOLRITRA.Utility.Models;
 namespace SOLRITRA.GrpcService.Data;
 
 /// <summary>The facility bookings that FacilityBookingService reads and writes.</summary>
-public interface IFacilityBookingService
+public interface IFacilityBookingRepository
 {
     Task CreateFacilityBookingAsync(FacilityBookingRequest request);
-    Task SupdateFacility(FacilityBookingRequest request);
-    Task SdeleteFacilityBooking(string facilityBookingId);
+    Task UpdateFacilityBooking(FacilityBookingRequest request);
+    Task DeleteFacilityBooking(string facilityBookingId);
     Task<List<FacilityBookingRequest>> GetFacilityBookingByFacilityId(string facilityId);
     Task<List<FacilityBookingRequest>> GetFacilityBookingByUserId(string userId);
     Task<List<FacilityBookingRequest>> GetFacilityBookingByResidenceId(string residenceId, StatusModel status);
     Task<List<FacilityBookingRequest>> GetFacilityBooking();
 }
 
-/// <summary>IFacilityBookingService over AppDbContext.FacilityBookings.</summary>
-public class FacilityBookingRepository(AppDbContext db) : IFacilityBookingService
+/// <summary>IFacilityBookingRepository over AppDbContext.FacilityBookings.</summary>
+public class FacilityBookingRepository(AppDbContext db) : IFacilityBookingRepository
 {
     static Guid? Id(string s) => Guid.TryParse(s, out var id) ? id : null;
 
@@ -42,7 +42,7 @@ public class FacilityBookingRepository(AppDbContext db) : IFacilityBookingServic
     }
 
     /// <summary>Changes the fields that the request sets.</summary>
-    public async Task SupdateFacility(FacilityBookingRequest request)
+    public async Task UpdateFacilityBooking(FacilityBookingRequest request)
     {
         var booking = await Find(request.FacilityBookingId);
         if (Id(request.FacilityId) is Guid facilityId) booking.FacilityId = facilityId;
@@ -56,7 +56,7 @@ public class FacilityBookingRepository(AppDbContext db) : IFacilityBookingServic
         await db.SaveChangesAsync();
     }
 
-    public async Task SdeleteFacilityBooking(string facilityBookingId)
+    public async Task DeleteFacilityBooking(string facilityBookingId)
     {
         db.FacilityBookings.Remove(await Find(facilityBookingId));
         await db.SaveChangesAsync();
