@@ -19,14 +19,14 @@ namespace SOLRITRA.GrpcService.Services
                     User? user = null;
                     Residence residence = null;
                     Building? building = null;
-                    Unit? nUnit = null;
+                    Unit? visitedUnit = null;
 
                     if (request.UserId != null && request.UserId != "" && request.ResidenceId != null && request.ResidenceId != "")
                     {
                         user = await this._db.Users.FindAsync(Guid.Parse(request.UserId!));
                         residence = await this._db.Residences.FindAsync(Guid.Parse(request.ResidenceId!))!;
-                        nUnit = unit;
-                        building = await this._db.Buildings.Where(i => i.BuildingId == nUnit.Building!.BuildingId).SingleOrDefaultAsync();
+                        visitedUnit = unit;
+                        building = await this._db.Buildings.Where(i => i.BuildingId == visitedUnit.Building!.BuildingId).SingleOrDefaultAsync();
                     }
 
                     Visitor visitor = new Visitor
@@ -34,7 +34,7 @@ namespace SOLRITRA.GrpcService.Services
                         VisitorId = Guid.NewGuid(),
                         Residence = residence!,
                         Building = building!,
-                        Unit = nUnit!,
+                        Unit = visitedUnit!,
                         Name = request.Name,
                         ICNumber = request.ICNumber,
                         PerpouseOfVisit = request.PerpouseOfVisit,

@@ -16,7 +16,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
             if (unit != null) { 
                 User user = null;
                 Residence residence = null;
-                Unit unit1 = null;
+                Unit visitedUnit = null;
                 Building building = null;
                 if (request.UserId != null && request.UserId != "" && request.ResidenceId != null && request.ResidenceId != "")
                 {
@@ -24,9 +24,9 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
 
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
 
-                    unit1 = await _db.Units.FindAsync(Guid.Parse(request.UnitId));
+                    visitedUnit = await _db.Units.FindAsync(Guid.Parse(request.UnitId));
 
-                    building = await _db.Buildings.Where(i => i.BuildingId == unit1.Building.BuildingId).SingleOrDefaultAsync();
+                    building = await _db.Buildings.Where(i => i.BuildingId == visitedUnit.Building.BuildingId).SingleOrDefaultAsync();
                 }
 
                 Visitor visitor = new()
@@ -34,7 +34,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                     VisitorId = Guid.NewGuid(),
                     Residence = residence,
                     Building = building,
-                    Unit = unit1,
+                    Unit = visitedUnit,
                     Name = request.Name,
                     ICNumber = request.ICNumber,
                     PerpouseOfVisit = request.PerpouseOfVisit,

@@ -15,16 +15,16 @@ namespace SOLRITRA.GrpcService.Services
             VisitorsList result = new();
             try
             {
-                List<VisitorRequest> visitor = new ();
+                List<VisitorRequest> visitors = new ();
                 Residence residence = new() ;
                 if (request.ResidenceId != null && request.ResidenceId != "")
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
 
-                Unit unituser = await _db.Units.Where(x => x.User.UserId == Guid.Parse(request.UserId) || x.Tenant == Guid.Parse(request.UserId)).Include(i=> i.User).FirstOrDefaultAsync();
-                if (unituser is not null)
+                Unit userUnit = await _db.Units.Where(x => x.User.UserId == Guid.Parse(request.UserId) || x.Tenant == Guid.Parse(request.UserId)).Include(i=> i.User).FirstOrDefaultAsync();
+                if (userUnit is not null)
                 {
                     List<Visitor> list = await _db.Visitors.Where(x => x.Residence == residence
-                    && x.Unit.UnitId == unituser.UnitId).ToListAsync();
+                    && x.Unit.UnitId == userUnit.UnitId).ToListAsync();
 
                     if (list.Count > 0)
                     {
@@ -51,9 +51,9 @@ namespace SOLRITRA.GrpcService.Services
                                 CheckIn = item.CheckIn.ToString()
                             };
 
-                            visitor.Add(visitorModel);
+                            visitors.Add(visitorModel);
                         }
-                        result.Items.AddRange(visitor);
+                        result.Items.AddRange(visitors);
                         result = await Task.FromResult(result);
                     }
                     else

@@ -38,34 +38,34 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (result.Count > 0)
                 {
-                    foreach (var i in result)
+                    foreach (var visitor in result)
                     {
-                        var building = await _db.Buildings.SingleOrDefaultAsync(x => x.BuildingId == i.BuildingId);
-                        var unit = await _db.Units.SingleOrDefaultAsync(x => x.UnitId == i.Unit.UnitId);
+                        var building = await _db.Buildings.SingleOrDefaultAsync(x => x.BuildingId == visitor.BuildingId);
+                        var unit = await _db.Units.SingleOrDefaultAsync(x => x.UnitId == visitor.Unit.UnitId);
                         Parking parking = null;
-                        if (i.IsPreVisit == false)
+                        if (visitor.IsPreVisit == false)
                         {
-                            parking = await _db.Parkings.SingleOrDefaultAsync(x => x.ParkingId == i.ParkingId);
+                            parking = await _db.Parkings.SingleOrDefaultAsync(x => x.ParkingId == visitor.ParkingId);
                         }
 
                         data.Add(new VisitorRequest()
                         {
-                            VisitorId = i.VisitorId.ToString(),
-                            Name = i.Name,
-                            VehicleNumber = i.VehicleNumber,
+                            VisitorId = visitor.VisitorId.ToString(),
+                            Name = visitor.Name,
+                            VehicleNumber = visitor.VehicleNumber,
                             ResidenceId = residence.ResidenceName,
                             BuildingId = building?.BuildingName,
                             UnitId = unit.UnitPrefix + unit.UnitFloorNumber + unit.UnitNumber,
-                            ICNumber = i.ICNumber,
-                            PerpouseOfVisit = i.PerpouseOfVisit,
-                            VisitBy = i.VisitBy,
-                            IsPreVisit = i.IsPreVisit,
+                            ICNumber = visitor.ICNumber,
+                            PerpouseOfVisit = visitor.PerpouseOfVisit,
+                            VisitBy = visitor.VisitBy,
+                            IsPreVisit = visitor.IsPreVisit,
                             ParkingId = parking == null ? "" : parking.ParkingNumber.ToString(),
-                            IsCheckIn = i.IsCheckIn,
-                            IsCheckOut = i.IsCheckOut,
-                            CheckIn = i.CheckIn.ToString(),
-                            CheckOut = i.CheckOut.ToString(),
-                            ICProof = ByteString.CopyFrom(i.File ?? new byte[0])
+                            IsCheckIn = visitor.IsCheckIn,
+                            IsCheckOut = visitor.IsCheckOut,
+                            CheckIn = visitor.CheckIn.ToString(),
+                            CheckOut = visitor.CheckOut.ToString(),
+                            ICProof = ByteString.CopyFrom(visitor.File ?? new byte[0])
                         });
                     }
                     list.Items.AddRange(data);

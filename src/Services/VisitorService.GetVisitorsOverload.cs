@@ -13,7 +13,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     /// </summary>
     public async Task<VisitorsList> GetVisitors(ResidenceVisitorLookupModel request, ServerCallContext context)
     {
-        VisitorsList vet = new();
+        VisitorsList result = new();
         try
         {
             List<VisitorRequest> list = new();
@@ -36,7 +36,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                     // throws and is reported through the catch block.
                     var building = await _db.Buildings.Where(x => x.BuildingId == item.Building.BuildingId).SingleOrDefaultAsync();
                     var unit = await _db.Units.Where(x => x.UnitId == item.Unit.UnitId).SingleOrDefaultAsync();
-                    VisitorRequest vet3 = new()
+                    VisitorRequest visitorRequest = new()
                     {
                         VisitorId = item.VisitorId.ToString(),
                         Name = item.Name,
@@ -55,34 +55,34 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
                         CheckOut = item.CheckOut.ToString(),
                         ICProof = Google.Protobuf.ByteString.CopyFrom(item.File),
                     };
-                    list.Add(vet3);
+                    list.Add(visitorRequest);
                 }
-                vet.Items.AddRange(list);
+                result.Items.AddRange(list);
 
-                return await Task.FromResult(vet);
+                return await Task.FromResult(result);
             }
 
             // Reached only when no visitor matches; the reply carries code 204 with IsOk false.
-            vet.Error = new ErrorModel
+            result.Error = new ErrorModel
             {
                 Message = "Registro no encontrado",
                 Code = Convert.ToInt32(HttpStatusCode.NoContent),
                 IsOk = false
             };
 
-            return await Task.FromResult(vet);
+            return await Task.FromResult(result);
         }
         catch (Exception ex)
         {
             // The inner exception message is appended after a space when present.
-            vet.Error = new ErrorModel
+            result.Error = new ErrorModel
             {
                 Message = ex.Message + " " + ex.InnerException?.Message,
                 Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                 IsOk = false
             };
 
-            return await Task.FromResult(vet);
+            return await Task.FromResult(result);
         }
     }
 }

@@ -18,77 +18,77 @@ namespace SOLRITRA.GrpcService.Services
         /// </summary>
         public override async Task<VisitorRequest> LoadVisitorData(VisitorLookupModel request, ServerCallContext context)
         {
-            VisitorRequest v = new VisitorRequest();
+            VisitorRequest model = new VisitorRequest();
             try
             {
                 // Guid.Parse throws on a malformed id; the catch below turns that into a 500 reply
                 // instead of the 404 used for an unknown id.
-                var iVisitor = await _db.Visitors.Where(i => i.VisitorId == Guid.Parse(request.VisitorId))
+                var visitor = await _db.Visitors.Where(i => i.VisitorId == Guid.Parse(request.VisitorId))
                 .FirstOrDefaultAsync();
-                if (iVisitor is not null)
+                if (visitor is not null)
                 {
-                    if (iVisitor.IsCheckIn)
+                    if (visitor.IsCheckIn)
                     {
-                        v.Error = new ErrorModel
+                        model.Error = new ErrorModel
                         {
                             Message = "El código ya ha sido utilizado. El visitante ya ha hecho check-in.",
                             Code = 400,
                             IsOk = false
                         };
-                        var result = await Task.FromResult(v);
+                        var result = await Task.FromResult(model);
                         return result;
                     }
 
                     // A record with no creation date is refused, since its age cannot be checked.
-                    if (iVisitor.DateCreated is not null)
+                    if (visitor.DateCreated is not null)
                     {
                         // Age is measured against local time, so DateCreated must be stored in the
                         // same local clock. A code created at 09:00 passes at 13:00 (exactly 4.0
                         // hours) and fails at 13:01.
-                        var hoursDifference = DateTime.Now - iVisitor.DateCreated.Value;
+                        var hoursDifference = DateTime.Now - visitor.DateCreated.Value;
                         if (hoursDifference.TotalHours > 4.0)
                         {
-                            v.Error = new ErrorModel
+                            model.Error = new ErrorModel
                             {
                                 Message = "El código ha expirado. Han pasado más de 4 horas desde su generación.",
                                 Code = 400,
                                 IsOk = false
                             };
-                            return await Task.FromResult(v);
+                            return await Task.FromResult(model);
                         }
                     }
                     else
                     {
-                        v.Error = new ErrorModel
+                        model.Error = new ErrorModel
                         {
                             Message = "No se pudo verificar la fecha de creación del registro.",
                             Code = 500,
                             IsOk = false
                         };
-                        return await Task.FromResult(v);
+                        return await Task.FromResult(model);
                     }
 
-                    v.VisitorId = iVisitor.VisitorId.ToString();
-                    v.Name = iVisitor.Name;
-                    v.VehicleNumber = iVisitor.VehicleNumber;
+                    model.VisitorId = visitor.VisitorId.ToString();
+                    model.Name = visitor.Name;
+                    model.VehicleNumber = visitor.VehicleNumber;
                     // Residence, Building and Unit load on first read; a visitor without one gives
                     // null, which these wrapper fields take.
-                    v.ResidenceId = iVisitor.Residence?.ResidenceName ?? null;
-                    v.BuildingId = iVisitor.Building?.BuildingName;
+                    model.ResidenceId = visitor.Residence?.ResidenceName ?? null;
+                    model.BuildingId = visitor.Building?.BuildingName;
                     // The unit label joins prefix, floor and number with no separator, so prefix
                     // "A", floor 3, unit 12 gives "A312".
-                    v.UnitId = iVisitor.Unit != null ? $"{iVisitor.Unit.UnitPrefix}{iVisitor.Unit.UnitFloorNumber}{iVisitor.Unit.UnitNumber}" : null; 
-                    v.ICNumber = iVisitor.ICNumber;
-                    v.PerpouseOfVisit = iVisitor.PerpouseOfVisit;
-                    v.VisitBy = iVisitor.VisitBy;
-                    v.IsPreVisit = iVisitor.IsPreVisit;
-                    v.IsCheckIn = iVisitor.IsCheckIn;
-                    v.IsCheckOut = iVisitor.IsCheckOut;
-                    return await Task.FromResult(v);
+                    model.UnitId = visitor.Unit != null ? $"{visitor.Unit.UnitPrefix}{visitor.Unit.UnitFloorNumber}{visitor.Unit.UnitNumber}" : null; 
+                    model.ICNumber = visitor.ICNumber;
+                    model.PerpouseOfVisit = visitor.PerpouseOfVisit;
+                    model.VisitBy = visitor.VisitBy;
+                    model.IsPreVisit = visitor.IsPreVisit;
+                    model.IsCheckIn = visitor.IsCheckIn;
+                    model.IsCheckOut = visitor.IsCheckOut;
+                    return await Task.FromResult(model);
                 }
 
-                v.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
-                return await Task.FromResult(v);
+                model.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                return await Task.FromResult(model);
             }
             catch (Exception ex)
             {

@@ -49,9 +49,9 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
 
             var visitors = _db.Visitors.Where(i => !i.IsCheckOut).ToList();
 
-            var visitor = visitors.Count(i => i.Code == request.Code);
+            var pendingWithCode = visitors.Count(i => i.Code == request.Code);
 
-            if (visitor >= 10)
+            if (pendingWithCode >= 10)
                 return await Task.FromResult(new VisitorResponse
                 {
                     IsOk = false,
@@ -158,9 +158,9 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
 
             var visitors = _db.Visitors.Where(i => !i.IsCheckOut).ToList();
 
-            var visitor = visitors.Count(i => i.Code == request.Code);
+            var pendingWithCode = visitors.Count(i => i.Code == request.Code);
 
-            if (visitor >= 10)
+            if (pendingWithCode >= 10)
                 return await Task.FromResult(new VisitorResponse
                 {
                     IsOk = false,

@@ -26,10 +26,10 @@ public partial class VisitorService: RpcVisitor.RpcVisitorBase
             {
                 foreach (var visitor in visitors)
                 {
-                    var Building = await _db.Buildings.Where(x => x.BuildingId == visitor.BuildingId).SingleOrDefaultAsync();
-                    var Unit = await _db.Units.Where(x => x.UnitId == visitor.Unit.UnitId).SingleOrDefaultAsync();
+                    var building = await _db.Buildings.Where(x => x.BuildingId == visitor.BuildingId).SingleOrDefaultAsync();
+                    var unit = await _db.Units.Where(x => x.UnitId == visitor.Unit.UnitId).SingleOrDefaultAsync();
 
-                    var Parking = await _db.Parkings.Where(x => x.ParkingId == visitor.ParkingId).SingleOrDefaultAsync();
+                    var parking = await _db.Parkings.Where(x => x.ParkingId == visitor.ParkingId).SingleOrDefaultAsync();
                    
                     var ifExists = await _db.Units.Where(i => i.UnitId == visitor.Unit.UnitId).Include(r => r.UnitDocs).FirstOrDefaultAsync();
 
@@ -67,9 +67,9 @@ public partial class VisitorService: RpcVisitor.RpcVisitorBase
                         Name = visitor.Name,
                         VehicleNumber = visitor.VehicleNumber,
                         ResidenceId = residence.ResidenceName,
-                        BuildingId = Building?.BuildingName,
-                        UnitId = Unit.UnitPrefix + Unit.UnitFloorNumber + Unit.UnitNumber,
-                        ParkingId = Parking != null ? Parking.ParkingNumber.ToString() : "0",
+                        BuildingId = building?.BuildingName,
+                        UnitId = unit.UnitPrefix + unit.UnitFloorNumber + unit.UnitNumber,
+                        ParkingId = parking != null ? parking.ParkingNumber.ToString() : "0",
                         ICNumber = visitor.ICNumber,
                         PerpouseOfVisit = visitor.PerpouseOfVisit,
                         VisitBy = visitor.VisitBy,

@@ -53,7 +53,7 @@ namespace SOLRITRA.GrpcService.Services
                                     ownerTenantIfo.Tenant = tenant;
                                 }
                             }
-                            var tempVisitor = new VisitorRequest()
+                            var visitorRequest = new VisitorRequest()
                             {
                                 VisitorId = visitor.VisitorId.ToString(),
                                 Name = visitor.Name,
@@ -69,7 +69,7 @@ namespace SOLRITRA.GrpcService.Services
                                 CheckIn = visitor.CheckIn.ToString(),
                                 OwnerTenantIfo = ownerTenantIfo
                             };
-                            visitorsList.Add(tempVisitor);
+                            visitorsList.Add(visitorRequest);
                         }
 
                     }
