@@ -35,8 +35,7 @@ namespace SOLRITRA.GrpcService.Services
                             Code = 400,
                             IsOk = false
                         };
-                        var result = await Task.FromResult(model);
-                        return result;
+                        return await Task.FromResult(model);
                     }
 
                     // A record with no creation date is refused, since its age cannot be checked.
@@ -73,7 +72,7 @@ namespace SOLRITRA.GrpcService.Services
                     model.VehicleNumber = visitor.VehicleNumber;
                     // Residence, Building and Unit load on first read; a visitor without one gives
                     // null, which these wrapper fields take.
-                    model.ResidenceId = visitor.Residence?.ResidenceName ?? null;
+                    model.ResidenceId = visitor.Residence?.ResidenceName;
                     model.BuildingId = visitor.Building?.BuildingName;
                     // The unit label joins prefix, floor and number with no separator, so prefix
                     // "A", floor 3, unit 12 gives "A312".

@@ -306,11 +306,9 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
     {
         try
         {
-            var visitor = await _db.Visitors
+            var ifExists = await _db.Visitors
                 .Where(x => x.VisitorId == Guid.Parse(request.VisitorId))
                 .FirstOrDefaultAsync();
-
-            var ifExists = visitor;
 
             if (ifExists is not null)
             {
@@ -396,7 +394,7 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
             .Where(i => i.ResidenceId == buildingGet!.ResidenceId)
             .FirstOrDefaultAsync();
 
-        var visitorResponse = new VisitorRequest
+        return new VisitorRequest
         {
             VisitorId = ifExists!.VisitorId.ToString(),
             Name = ifExists.Name,
@@ -406,8 +404,6 @@ public partial class VisitorService : RpcVisitor.RpcVisitorBase
             VehicleNumber = ifExists.VehicleNumber,
             ResidenceUuid = residence!.ResidenceId.ToString()
         };
-
-        return visitorResponse;
     }
 
     /// <summary>

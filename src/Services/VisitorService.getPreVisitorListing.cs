@@ -43,7 +43,7 @@ namespace SOLRITRA.GrpcService.Services
                                     owner.PhoneNumber = getUser.PhoneNumber;
                                     ownerTenantIfo.Owner = owner;
                                 }
-                                var getTenant = await _db.Users.Where(i => (Guid?)i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
+                                var getTenant = await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
                                 if (getTenant != null)
                                 {
                                     var tenant = new UserRequest();
@@ -65,7 +65,7 @@ namespace SOLRITRA.GrpcService.Services
                                 PerpouseOfVisit = visitor.PerpouseOfVisit,
                                 VisitBy = visitor.VisitBy,
                                 IsPreVisit = visitor.IsPreVisit,
-                                ParkingId = parking == null ? '0'.ToString() : parking.ParkingNumber.ToString(),
+                                ParkingId = parking == null ? "0" : parking.ParkingNumber.ToString(),
                                 CheckIn = visitor.CheckIn.ToString(),
                                 OwnerTenantIfo = ownerTenantIfo
                             };
