@@ -3,7 +3,7 @@
 //     source: Protos/facilitybooking.proto
 // </auto-generated>
 // Original file comments:
-// Facility bookings (package facilitybooking). Not compiled at build time: FacilityBooking.cs
+// Facility bookings (package facilitybooking). Not compiled at build time: FacilitybookingLookupsAndList.cs
 // holds messages [2]-[5] (hand-written); FacilitybookingReflection, FacilityBookingResponse,
 // FacilityBookingRequest and the Facilitybooking service class were generated once with
 // protoc and grpc_csharp_plugin of Grpc.Tools 2.85.0 into src/FacilitybookingMessages.cs and

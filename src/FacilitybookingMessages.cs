@@ -935,7 +935,7 @@ namespace SOLRITRA.GrpcService {
   }
 
   // FacilityBookingLookupModel, UserFacilityBookingLookupModel, ResidenceFacilityBookingLookupModel and
-  // FacilityBookingsList ([2]-[5]) are in FacilityBooking.cs.
+  // FacilityBookingsList ([2]-[5]) are in FacilitybookingLookupsAndList.cs.
   #endregion
 
 }
