@@ -1,5 +1,5 @@
 // Accounts enums: one C# type per column (Accounts.BillFor, PaymentStatus, PaymentBy, VerifiedAdminStatus)
-// and the enums of Protos/accounts.proto (the generated ones are not committed, as for Unit.2.cs/unit.proto).
+// and the enums of Protos/accounts.proto (the generated ones are not committed, as for UnitEnums.cs/unit.proto).
 // The first commit writes them under several names: the entity-side names are aliases below, and a
 // member spelled otherwise but meaning the same thing is an alias by equal number.
 global using Bill = SOLRITRA.GrpcService.BillModel;

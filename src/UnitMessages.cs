@@ -3,7 +3,7 @@
 //     source: Protos/unit.proto
 // </auto-generated>
 // Generated once with protoc and grpc_csharp_plugin of Grpc.Tools 2.85.0 from src/Protos/unit.proto;
-// only the classes that unit.cs, UnitRequest.cs and Unit.2.cs (the enums, hand-written) lack.
+// only the classes that UnitLookupModels.cs, UnitRequest.cs and UnitEnums.cs (the enums, hand-written) lack.
 #pragma warning disable 0414, 1591, 0612, 3021, 8981
 #region Designer generated code
 
