@@ -27,26 +27,26 @@ namespace SOLRITRA.GrpcService.Services
                 if (isResidenceExist == null)
                 {
                     // Inserting new residence...
-                    var residenceRequest = new Residence();
-                    residenceRequest.ResidenceId = Guid.NewGuid();
-                    residenceRequest.ResidenceName = request.ResidenceName;
-                    residenceRequest.ResidenceType = request.ResidenceType;
-                    residenceRequest.PhoneNumber = request.PhoneNumber;
-                    residenceRequest.OfficeNumber = request.OfficeNumber;
-                    residenceRequest.EmailAddress = request.EmailAddress;
-                    residenceRequest.Address1 = request.Address1;
-                    residenceRequest.Address2 = request.Address2;
-                    residenceRequest.City = request.City;
-                    residenceRequest.State = int.TryParse(request.State, out var state) ? state : 0;
-                    residenceRequest.ZipCode = request.ZipCode;
-                    residenceRequest.Country = request.Country;
-                    residenceRequest.Description = request.Description;
-                    residenceRequest.Status = request.Status;
-                    residenceRequest.Price = request.Price;
-                    residenceRequest.DateCreated = DateTime.Now;
-                    residenceRequest.SubscriptionStart = request.SubscriptionStart;
-                    residenceRequest.SubscriptionEnd = request.SubscriptionEnd;
-                    _db.Residences.Add(residenceRequest);
+                    var residence = new Residence();
+                    residence.ResidenceId = Guid.NewGuid();
+                    residence.ResidenceName = request.ResidenceName;
+                    residence.ResidenceType = request.ResidenceType;
+                    residence.PhoneNumber = request.PhoneNumber;
+                    residence.OfficeNumber = request.OfficeNumber;
+                    residence.EmailAddress = request.EmailAddress;
+                    residence.Address1 = request.Address1;
+                    residence.Address2 = request.Address2;
+                    residence.City = request.City;
+                    residence.State = int.TryParse(request.State, out var state) ? state : 0;
+                    residence.ZipCode = request.ZipCode;
+                    residence.Country = request.Country;
+                    residence.Description = request.Description;
+                    residence.Status = request.Status;
+                    residence.Price = request.Price;
+                    residence.DateCreated = DateTime.Now;
+                    residence.SubscriptionStart = request.SubscriptionStart;
+                    residence.SubscriptionEnd = request.SubscriptionEnd;
+                    _db.Residences.Add(residence);
                     await _db.SaveChangesAsync();
 
                     // Update residenceId for Buildings...
@@ -56,7 +56,7 @@ namespace SOLRITRA.GrpcService.Services
 
                         if (_buildings != null)
                         {
-                            _buildings.Residence = residenceRequest;
+                            _buildings.Residence = residence;
                             _db.Buildings.Update(_buildings);
                             await _db.SaveChangesAsync();
                         }
@@ -69,7 +69,7 @@ namespace SOLRITRA.GrpcService.Services
 
                         if (_management != null)
                         {
-                            _management.Residence = residenceRequest;
+                            _management.Residence = residence;
                             _db.Managements.Update(_management);
                             await _db.SaveChangesAsync();
                         }
@@ -86,7 +86,7 @@ namespace SOLRITRA.GrpcService.Services
                             {
                                 ResidenceFacility _facilityResidence = new();
                                 _facilityResidence.ResidenceFacilityId = Guid.NewGuid();
-                                _facilityResidence.Residence = residenceRequest;
+                                _facilityResidence.Residence = residence;
                                 _facilityResidence.Facility = _facility;
                                 _facilityResidence.DateCreated = DateTime.Now;
                                 _db.ResidenceFacilities.Add(_facilityResidence);
@@ -104,7 +104,7 @@ namespace SOLRITRA.GrpcService.Services
                             _residenceDoc.File = item.File.ToArray();
                             _residenceDoc.FileName = item.FileName;
                             _residenceDoc.FileType = item.FileType;
-                            _residenceDoc.Residence = residenceRequest;
+                            _residenceDoc.Residence = residence;
                             _db.ResidenceDocs.Add(_residenceDoc);
                             await _db.SaveChangesAsync();
                         }
@@ -119,7 +119,7 @@ namespace SOLRITRA.GrpcService.Services
                             parkingSpaces.ParkingId = Guid.NewGuid();
                             parkingSpaces.ParkingNumber = i;
                             parkingSpaces.ParkingName = "Parqueadero de Visita " + i;
-                            parkingSpaces.ResidenceId = residenceRequest.ResidenceId;
+                            parkingSpaces.ResidenceId = residence.ResidenceId;
                             _db.Parkings.Add(parkingSpaces);
                             await _db.SaveChangesAsync();
                         }
@@ -134,7 +134,7 @@ namespace SOLRITRA.GrpcService.Services
                             parkingSpaces.UnitParkingId = Guid.NewGuid();
                             parkingSpaces.ParkingNumber = i;
                             parkingSpaces.ParkingName = "Parqueadero de Residencia " + i;
-                            parkingSpaces.ResidenceId = residenceRequest.ResidenceId;
+                            parkingSpaces.ResidenceId = residence.ResidenceId;
                             _db.UnitParkings.Add(parkingSpaces);
                             await _db.SaveChangesAsync();
                         }
@@ -375,11 +375,11 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (ifExists.ResidenceDocs != null)
                     {
-                        var residenceDocLis = new List<ResidenceDocModel>();
+                        var residenceDocList = new List<ResidenceDocModel>();
 
                         foreach (var doc in ifExists.ResidenceDocs)
                         {
-                            var ResidenceDoc = new ResidenceDocModel
+                            var residenceDoc = new ResidenceDocModel
                             {
                                 ResidenceDocId = doc.ResidenceDocId.ToString(),
                                 File = Google.Protobuf.ByteString.CopyFrom(doc?.File),
@@ -387,10 +387,10 @@ namespace SOLRITRA.GrpcService.Services
                                 FileType = doc?.FileType,
                             };
 
-                            residenceDocLis.Add(ResidenceDoc);
+                            residenceDocList.Add(residenceDoc);
                         }
 
-                        residenceRequest.ResidenceDocs.AddRange(residenceDocLis);
+                        residenceRequest.ResidenceDocs.AddRange(residenceDocList);
                     }
 
                     return await Task.FromResult(residenceRequest);
@@ -413,7 +413,7 @@ namespace SOLRITRA.GrpcService.Services
             var obj = new ResidencesList();
             try
             {
-                var residentList = new List<ResidenceRequest>();
+                var residenceList = new List<ResidenceRequest>();
                 var residences = await _db.Residences!.Include(r => r.ResidenceDocs).Include(f => f.ResidenceFacilities).Include(m => m.Managements).Include(b => b.Buildings).ToListAsync();
 
                 if (residences.Count != 0)
@@ -446,7 +446,7 @@ namespace SOLRITRA.GrpcService.Services
                             var resBuilding = new List<ResBuilding>();
                             foreach (var building in item.Buildings)
                             {
-                                var g = new ResBuilding
+                                var resBuildingRequest = new ResBuilding
                                 {
                                     BuildingId = building.BuildingId.ToString(),
                                     BuildingName = building.BuildingName ?? "",
@@ -460,7 +460,7 @@ namespace SOLRITRA.GrpcService.Services
                                     DateModified = building.DateModified.ToString()
                                 };
 
-                                resBuilding.Add(g);
+                                resBuilding.Add(resBuildingRequest);
                             }
 
                             residenceRequest.ResBuilding.AddRange(resBuilding);
@@ -498,11 +498,11 @@ namespace SOLRITRA.GrpcService.Services
 
                         if (item.ResidenceDocs != null)
                         {
-                            var residenceDocLis = new List<ResidenceDocModel>();
+                            var residenceDocList = new List<ResidenceDocModel>();
 
                             foreach (var doc in item.ResidenceDocs)
                             {
-                                var ResidenceDoc = new ResidenceDocModel
+                                var residenceDoc = new ResidenceDocModel
                                 {
                                     ResidenceDocId = doc.ResidenceDocId.ToString(),
                                     File = Google.Protobuf.ByteString.CopyFrom(doc?.File),
@@ -510,17 +510,17 @@ namespace SOLRITRA.GrpcService.Services
                                     FileType = doc?.FileType,
                                 };
 
-                                residenceDocLis.Add(ResidenceDoc);
+                                residenceDocList.Add(residenceDoc);
                             }
 
-                            residenceRequest.ResidenceDocs.AddRange(residenceDocLis);
+                            residenceRequest.ResidenceDocs.AddRange(residenceDocList);
                         }
 
-                        residentList.Add(residenceRequest);
+                        residenceList.Add(residenceRequest);
                         
                     }
 
-                    obj.Items.AddRange(residentList);
+                    obj.Items.AddRange(residenceList);
                     return await Task.FromResult(obj);
                 }
                 else
@@ -632,16 +632,16 @@ namespace SOLRITRA.GrpcService.Services
             var obj = new ResidencesParkingList();
             try
             {
-                var residentList = new List<ResidenceParkingResponse>();
-                var residences = await _db.Parkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+                var parkingList = new List<ResidenceParkingResponse>();
+                var parkings = await _db.Parkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
 
-                if (residences.Count != 0)
+                if (parkings.Count != 0)
                 {
-                    foreach (var item in residences)
+                    foreach (var item in parkings)
                     {
                         if (item.VisitorId == Guid.Empty)
                         {
-                            var residenceRequest = new ResidenceParkingResponse
+                            var parking = new ResidenceParkingResponse
                             {
                                 ParkingId = item.ParkingId.ToString(),
                                 ResidenceId = item.ResidenceId.ToString(),
@@ -652,11 +652,11 @@ namespace SOLRITRA.GrpcService.Services
                                 CheckOutDateTime = item.CheckOutDateTime.ToString()
                             };
 
-                            residentList.Add(residenceRequest);
+                            parkingList.Add(parking);
                         }
                     }
 
-                    obj.Items.AddRange(residentList);
+                    obj.Items.AddRange(parkingList);
                     return await Task.FromResult(obj);
                 }
                 else
@@ -678,16 +678,16 @@ namespace SOLRITRA.GrpcService.Services
             var obj = new ResidencesParkingList();
             try
             {
-                var residentList = new List<ResidenceParkingResponse>();
-                var residences = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+                var parkingList = new List<ResidenceParkingResponse>();
+                var parkings = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
 
-                if (residences.Count != 0)
+                if (parkings.Count != 0)
                 {
-                    foreach (var item in residences)
+                    foreach (var item in parkings)
                     {
                         if (item.UnitId == Guid.Empty)
                         {
-                            var residenceRequest = new ResidenceParkingResponse
+                            var parking = new ResidenceParkingResponse
                             {
                                 ParkingId = item.UnitParkingId.ToString(),
                                 ResidenceId = item.ResidenceId.ToString(),
@@ -695,11 +695,11 @@ namespace SOLRITRA.GrpcService.Services
                                 ParkingName = item.ParkingName
                             };
 
-                            residentList.Add(residenceRequest);
+                            parkingList.Add(parking);
                         }
                     }
 
-                    obj.Items.AddRange(residentList);
+                    obj.Items.AddRange(parkingList);
                     return await Task.FromResult(obj);
                 }
                 else
@@ -721,16 +721,16 @@ namespace SOLRITRA.GrpcService.Services
             var obj = new ResidencesParkingList();
             try
             {
-                var residentList = new List<ResidenceParkingResponse>();
-                var residences = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+                var parkingList = new List<ResidenceParkingResponse>();
+                var parkings = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
 
-                if (residences.Count != 0)
+                if (parkings.Count != 0)
                 {
-                    foreach (var item in residences)
+                    foreach (var item in parkings)
                     {
                         var unit = await _db.Units!.Where(i => i.UnitId == item.UnitId).FirstOrDefaultAsync();
 
-                        var residenceRequest = new ResidenceParkingResponse
+                        var parking = new ResidenceParkingResponse
                         {
                             ParkingId = item.UnitParkingId.ToString(),
                             ResidenceId = item.ResidenceId.ToString(),
@@ -739,12 +739,12 @@ namespace SOLRITRA.GrpcService.Services
                         };
 
                         if (unit != null)
-                            residenceRequest.VisitorId = unit.UnitPrefix.ToString() + ' ' + unit.UnitFloorNumber.ToString() + ' ' + unit.UnitNumber.ToString();
+                            parking.VisitorId = unit.UnitPrefix.ToString() + ' ' + unit.UnitFloorNumber.ToString() + ' ' + unit.UnitNumber.ToString();
 
-                        residentList.Add(residenceRequest);
+                        parkingList.Add(parking);
                     }
 
-                    obj.Items.AddRange(residentList);
+                    obj.Items.AddRange(parkingList);
                     return await Task.FromResult(obj);
                 }
                 else
