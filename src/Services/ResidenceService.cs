@@ -52,12 +52,12 @@ namespace SOLRITRA.GrpcService.Services
                     // Update residenceId for Buildings...
                     foreach (var item in request.ResBuilding)
                     {
-                        var _buildings = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
+                        var building = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
 
-                        if (_buildings != null)
+                        if (building != null)
                         {
-                            _buildings.Residence = residence;
-                            _db.Buildings.Update(_buildings);
+                            building.Residence = residence;
+                            _db.Buildings.Update(building);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -65,12 +65,12 @@ namespace SOLRITRA.GrpcService.Services
                     // Update residenceId for Management...
                     if (!string.IsNullOrEmpty(request.ManagementId) && request.ManagementId != Guid.Empty.ToString())
                     {
-                        var _management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
+                        var management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
 
-                        if (_management != null)
+                        if (management != null)
                         {
-                            _management.Residence = residence;
-                            _db.Managements.Update(_management);
+                            management.Residence = residence;
+                            _db.Managements.Update(management);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -80,16 +80,16 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         foreach (var item in request.ResFacility)
                         {
-                            var _facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
+                            var facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
 
-                            if (_facility != null)
+                            if (facility != null)
                             {
-                                ResidenceFacility _facilityResidence = new();
-                                _facilityResidence.ResidenceFacilityId = Guid.NewGuid();
-                                _facilityResidence.Residence = residence;
-                                _facilityResidence.Facility = _facility;
-                                _facilityResidence.DateCreated = DateTime.Now;
-                                _db.ResidenceFacilities.Add(_facilityResidence);
+                                ResidenceFacility residenceFacility = new();
+                                residenceFacility.ResidenceFacilityId = Guid.NewGuid();
+                                residenceFacility.Residence = residence;
+                                residenceFacility.Facility = facility;
+                                residenceFacility.DateCreated = DateTime.Now;
+                                _db.ResidenceFacilities.Add(residenceFacility);
                                 await _db.SaveChangesAsync();
                             }
                         }
@@ -99,13 +99,13 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         foreach (var item in request.ResidenceDocs)
                         {
-                            var _residenceDoc = new ResidenceDoc();
-                            _residenceDoc.ResidenceDocId = Guid.NewGuid();
-                            _residenceDoc.File = item.File.ToArray();
-                            _residenceDoc.FileName = item.FileName;
-                            _residenceDoc.FileType = item.FileType;
-                            _residenceDoc.Residence = residence;
-                            _db.ResidenceDocs.Add(_residenceDoc);
+                            var residenceDoc = new ResidenceDoc();
+                            residenceDoc.ResidenceDocId = Guid.NewGuid();
+                            residenceDoc.File = item.File.ToArray();
+                            residenceDoc.FileName = item.FileName;
+                            residenceDoc.FileType = item.FileType;
+                            residenceDoc.Residence = residence;
+                            _db.ResidenceDocs.Add(residenceDoc);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -196,12 +196,12 @@ namespace SOLRITRA.GrpcService.Services
                         // Update residenceId for Buildings...
                         foreach (var item in request.ResBuilding)
                         {
-                            var _buildings = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
+                            var building = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
 
-                            if (_buildings != null)
+                            if (building != null)
                             {
-                                _buildings.Residence = ifExists;
-                                _db.Buildings.Update(_buildings);
+                                building.Residence = ifExists;
+                                _db.Buildings.Update(building);
                                 await _db.SaveChangesAsync();
                             }
                         }
@@ -219,12 +219,12 @@ namespace SOLRITRA.GrpcService.Services
                             await _db.SaveChangesAsync();
                         }
 
-                        var _management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
+                        var management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
 
-                        if (_management != null)
+                        if (management != null)
                         {
-                            _management.Residence = ifExists;
-                            _db.Managements.Update(_management);
+                            management.Residence = ifExists;
+                            _db.Managements.Update(management);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -241,14 +241,14 @@ namespace SOLRITRA.GrpcService.Services
 
                         foreach (var item in request.ResidenceDocs)
                         {
-                            var _residenceDoc = new ResidenceDoc();
-                            _residenceDoc.ResidenceDocId = Guid.NewGuid();
-                            _residenceDoc.File = item.File.ToArray();
-                            _residenceDoc.FileName = item.FileName;
-                            _residenceDoc.FileType = item.FileType;
+                            var residenceDoc = new ResidenceDoc();
+                            residenceDoc.ResidenceDocId = Guid.NewGuid();
+                            residenceDoc.File = item.File.ToArray();
+                            residenceDoc.FileName = item.FileName;
+                            residenceDoc.FileType = item.FileType;
 
-                            _residenceDoc.Residence = ifExists;
-                            _db.ResidenceDocs.Add(_residenceDoc);
+                            residenceDoc.Residence = ifExists;
+                            _db.ResidenceDocs.Add(residenceDoc);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -266,16 +266,16 @@ namespace SOLRITRA.GrpcService.Services
                         // Update residenceId for Facility...
                         foreach (var item in request.ResFacility)
                         {
-                            var _facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
+                            var facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
 
-                            if (_facility != null)
+                            if (facility != null)
                             {
-                                ResidenceFacility _facilityResidence = new();
-                                _facilityResidence.ResidenceFacilityId = Guid.NewGuid();
-                                _facilityResidence.Residence = ifExists;
-                                _facilityResidence.Facility = _facility;
-                                _facilityResidence.DateModified = DateTime.Now;
-                                _db.ResidenceFacilities.Add(_facilityResidence);
+                                ResidenceFacility residenceFacility = new();
+                                residenceFacility.ResidenceFacilityId = Guid.NewGuid();
+                                residenceFacility.Residence = ifExists;
+                                residenceFacility.Facility = facility;
+                                residenceFacility.DateModified = DateTime.Now;
+                                _db.ResidenceFacilities.Add(residenceFacility);
                                 await _db.SaveChangesAsync();
                             }
                         }
