@@ -170,7 +170,7 @@ namespace SOLRITRA.GrpcService.Services
                     model.Error = new()
                     {
                         Message = "Registro no encontrado. Id de solicitud inválido.",
-                        Code = 404,
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false
                     };
 

@@ -397,7 +397,7 @@ namespace SOLRITRA.GrpcService.Services
                 }
                 else
                 {
-                    residenceRequest.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    residenceRequest.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                     return await Task.FromResult(residenceRequest);
                 }
             }

@@ -1085,7 +1085,7 @@ namespace SOLRITRA.GrpcService.Services
                     unitRequest.Error = new ErrorModel
                     {
                         Message = "Registro no encontrado. Id de solicitud inválido.",
-                        Code = 404,
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false
                     };
 
@@ -1162,7 +1162,7 @@ namespace SOLRITRA.GrpcService.Services
                     unitRequest.Error = new ErrorModel
                     {
                         Message = "Registro no encontrado. Id de solicitud inválido.",
-                        Code = 404,
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false
                     };
 
