@@ -135,11 +135,9 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (!string.IsNullOrEmpty(request.BuildingId) && !string.IsNullOrEmpty(request.UserId))
                 {
-                    Building b = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
-                    building = b;
+                    building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
 
-                    User u = await _db.Users.FindAsync(Guid.Parse(request.UserId));
-                    user = u;
+                    user = await _db.Users.FindAsync(Guid.Parse(request.UserId));
                 }
 
                 if (unit != null)
