@@ -1060,7 +1060,7 @@ namespace SOLRITRA.GrpcService.Services
 
                         foreach (var item in unit.UnitDocs)
                         {
-                            UnitDocModel UnitDoc = new UnitDocModel()
+                            UnitDocModel unitDoc = new UnitDocModel()
                             {
                                 UnitDocId = item?.UnitDocId.ToString(),
                                 File = ByteString.CopyFrom(item?.File),
@@ -1068,7 +1068,7 @@ namespace SOLRITRA.GrpcService.Services
                                 FileType = item?.FileType
                             };
 
-                            unitDocModels.Add(UnitDoc);
+                            unitDocModels.Add(unitDoc);
                         }
 
                         unitRequest.UnitDocs.Add(unitDocModels);
@@ -1119,7 +1119,7 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                OwnerTenantIfo unitRequest = new OwnerTenantIfo();
+                OwnerTenantIfo ownerTenantInfo = new OwnerTenantIfo();
 
                 Unit ifExists = await _db.Units.Where(i => i.UnitId == Guid.Parse(request.UnitId)).Include(r => r.UnitDocs).FirstOrDefaultAsync();
 
@@ -1129,42 +1129,42 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (owner != null)
                     {
-                        UserRequest ownerinfo = new UserRequest();
+                        UserRequest ownerInfo = new UserRequest();
 
-                        ownerinfo.FirstName = owner.FirstName;
-                        ownerinfo.LastName = owner.LastName;
-                        ownerinfo.PhoneNumber = owner.PhoneNumber;
+                        ownerInfo.FirstName = owner.FirstName;
+                        ownerInfo.LastName = owner.LastName;
+                        ownerInfo.PhoneNumber = owner.PhoneNumber;
 
-                        unitRequest.Owner = ownerinfo;
+                        ownerTenantInfo.Owner = ownerInfo;
                     }
 
-                    User Tenant = await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
+                    User tenant = await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
 
-                    if (Tenant != null)
+                    if (tenant != null)
                     {
-                        UserRequest Tenantinfo = new UserRequest();
+                        UserRequest tenantInfo = new UserRequest();
 
-                        Tenantinfo.FirstName = Tenant.FirstName;
-                        Tenantinfo.LastName = Tenant.LastName;
-                        Tenantinfo.PhoneNumber = Tenant.PhoneNumber;
+                        tenantInfo.FirstName = tenant.FirstName;
+                        tenantInfo.LastName = tenant.LastName;
+                        tenantInfo.PhoneNumber = tenant.PhoneNumber;
 
-                        unitRequest.Tenant = Tenantinfo;
+                        ownerTenantInfo.Tenant = tenantInfo;
                     }
 
-                    var result = await Task.FromResult(unitRequest);
+                    var result = await Task.FromResult(ownerTenantInfo);
 
                     return result;
                 }
                 else
                 {
-                    unitRequest.Error = new ErrorModel
+                    ownerTenantInfo.Error = new ErrorModel
                     {
                         Message = "Registro no encontrado. Id de solicitud inválido.",
                         Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequest);
+                    var result = await Task.FromResult(ownerTenantInfo);
 
                     return result;
                 }
@@ -1201,7 +1201,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (ifExists != null)
                 {
-                    UnitDocModel UnitDoc = new UnitDocModel()
+                    UnitDocModel unitDoc = new UnitDocModel()
                     {
                         UnitDocId = ifExists.UnitDocId.ToString(),
                         File = ByteString.CopyFrom(ifExists?.File),
@@ -1209,13 +1209,13 @@ namespace SOLRITRA.GrpcService.Services
                         FileType = ifExists?.FileType
                     };
 
-                    var result = await Task.FromResult(UnitDoc);
+                    var result = await Task.FromResult(unitDoc);
 
                     return result;
                 }
                 else
                 {
-                    UnitDocModel UnitDoc = new UnitDocModel
+                    UnitDocModel unitDoc = new UnitDocModel
                     {
                         Error = new ErrorModel
                         {
@@ -1225,14 +1225,14 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     };
 
-                    var result = await Task.FromResult(UnitDoc);
+                    var result = await Task.FromResult(unitDoc);
 
                     return result;
                 }
             }
             catch (Exception e)
             {
-                UnitDocModel UnitDoc = new UnitDocModel
+                UnitDocModel unitDoc = new UnitDocModel
                 {
                     Error = new ErrorModel
                     {
@@ -1242,7 +1242,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 };
 
-                var result = await Task.FromResult(UnitDoc);
+                var result = await Task.FromResult(unitDoc);
 
                 return result;
             }
