@@ -325,7 +325,7 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<Unit> unit = await _db.Units
+                List<Unit> units = await _db.Units
                     .Where(x =>
                     x.UnitStatus == UnitStatusModel.Ussold &&
                     x.Building.Residence.ResidenceId == Guid.Parse(request.ResidentId))
@@ -333,9 +333,9 @@ namespace SOLRITRA.GrpcService.Services
                     .Include(u => u.User)
                     .ToListAsync();
 
-                if (unit.Count != 0)
+                if (units.Count != 0)
                 {
-                    foreach (var itemUnit in unit)
+                    foreach (var itemUnit in units)
                     {
                         string maintainPending = "0";
                         string penantyPending = "0";
@@ -497,14 +497,14 @@ namespace SOLRITRA.GrpcService.Services
                     building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
                 }
 
-                List<Unit> unit = await _db.Units.Where(x => building != null && x.Building == building && x.UnitStatus == UnitStatusModel.Ussold)
+                List<Unit> units = await _db.Units.Where(x => building != null && x.Building == building && x.UnitStatus == UnitStatusModel.Ussold)
                     .Include(b => b.Building)
                     .Include(u => u.User)
                     .ToListAsync();
 
-                if (unit.Count != 0)
+                if (units.Count != 0)
                 {
-                    foreach (var item in unit)
+                    foreach (var item in units)
                     {
                         UnitRequest unitRequest = new()
                         {
@@ -599,14 +599,14 @@ namespace SOLRITRA.GrpcService.Services
                     building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
                 }
 
-                List<Unit> unit = await _db.Units.Where(x => building != null && x.Building == building)
+                List<Unit> units = await _db.Units.Where(x => building != null && x.Building == building)
                     .Include(b => b.Building)
                     .Include(u => u.User)
                     .ToListAsync();
 
-                if (unit.Count != 0)
+                if (units.Count != 0)
                 {
-                    foreach (var item in unit)
+                    foreach (var item in units)
                     {
                         UnitRequest unitRequest = new()
                         {
@@ -695,24 +695,24 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<Building> building = new();
+                List<Building> buildings = new();
                 if (request.ResidentId != null)
                 {
                     Residence residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidentId));
-                    building = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
+                    buildings = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
                 }
 
-                if(building.Count != 0) 
+                if(buildings.Count != 0) 
                 {
-                    foreach (var itemBuilding in building)
+                    foreach (var itemBuilding in buildings)
                     {
-                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.User.UserId == Guid.Parse(request.UserId))
+                        List<Unit> units = await _db.Units.Where(x => x.Building == itemBuilding && x.User.UserId == Guid.Parse(request.UserId))
                         .Include(u => u.User)
                         .ToListAsync();
 
-                        if (unit != null)
+                        if (units != null)
                         {
-                            foreach (var itemUnit in unit)
+                            foreach (var itemUnit in units)
                             {
                                 if (itemUnit.UnitTenantRole == UnitRoleModel.Tenant && !itemUnit.TenantActive)
                                 {
@@ -809,25 +809,25 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<Building> building = new();
+                List<Building> buildings = new();
                 if (request.ResidentId != null)
                 {
                     Residence residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidentId));
-                    building = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
+                    buildings = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
                 }
 
-                if (building.Count != 0)
+                if (buildings.Count != 0)
                 {
-                    foreach (var itemBuilding in building)
+                    foreach (var itemBuilding in buildings)
                     {
-                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Usavailable && x.UnitRole == UnitRoleModel.Owner)
+                        List<Unit> units = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Usavailable && x.UnitRole == UnitRoleModel.Owner)
                         .Include(b => b.Building)
                         .Include(u => u.User)
                         .ToListAsync();
 
-                        if (unit.Count != 0)
+                        if (units.Count != 0)
                         {
-                            foreach (var itemUnit in unit)
+                            foreach (var itemUnit in units)
                             {
                                 UnitRequest unitRequest = new()
                                 {
@@ -918,25 +918,25 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<Building> building = new();
+                List<Building> buildings = new();
                 if (request.ResidentId != null)
                 {
                     Residence residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidentId));
-                    building = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
+                    buildings = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
                 }
 
-                if (building.Count != 0)
+                if (buildings.Count != 0)
                 {
-                    foreach (var itemBuilding in building)
+                    foreach (var itemBuilding in buildings)
                     {
-                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Ussold)
+                        List<Unit> units = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Ussold)
                         .Include(b => b.Building)
                         .Include(u => u.User)
                         .ToListAsync();
 
-                        if (unit.Count != 0)
+                        if (units.Count != 0)
                         {
-                            foreach (var item in unit)
+                            foreach (var item in units)
                             {
                                 UnitRequest unitRequest = new()
                                 {
