@@ -208,7 +208,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     foreach (var x in result)
                     {
-                        var items = new BuildingRequest()
+                        var buildingRequest = new BuildingRequest()
                         {
                             BuildingId = x.BuildingId.ToString(),
                             BuildingName = x.BuildingName ?? "",
@@ -228,14 +228,14 @@ namespace SOLRITRA.GrpcService.Services
                                 ResidenceName = x.Residence.ResidenceName ?? "",
                             };
 
-                            items.Residence = residence;
+                            buildingRequest.Residence = residence;
                         }
                         else
                         {
-                            items.Residence = null;
+                            buildingRequest.Residence = null;
                         }
 
-                        list.Add(items);
+                        list.Add(buildingRequest);
 
                     }
 

@@ -115,12 +115,12 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         for (int i = 1; i <= visitorParking; i++)
                         {
-                            var parkingSpaces = new Parking();
-                            parkingSpaces.ParkingId = Guid.NewGuid();
-                            parkingSpaces.ParkingNumber = i;
-                            parkingSpaces.ParkingName = "Parqueadero de Visita " + i;
-                            parkingSpaces.ResidenceId = residence.ResidenceId;
-                            _db.Parkings.Add(parkingSpaces);
+                            var parking = new Parking();
+                            parking.ParkingId = Guid.NewGuid();
+                            parking.ParkingNumber = i;
+                            parking.ParkingName = "Parqueadero de Visita " + i;
+                            parking.ResidenceId = residence.ResidenceId;
+                            _db.Parkings.Add(parking);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -130,12 +130,12 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         for (int i = 1; i <= residenceParking; i++)
                         {
-                            var parkingSpaces = new UnitParking();
-                            parkingSpaces.UnitParkingId = Guid.NewGuid();
-                            parkingSpaces.ParkingNumber = i;
-                            parkingSpaces.ParkingName = "Parqueadero de Residencia " + i;
-                            parkingSpaces.ResidenceId = residence.ResidenceId;
-                            _db.UnitParkings.Add(parkingSpaces);
+                            var unitParking = new UnitParking();
+                            unitParking.UnitParkingId = Guid.NewGuid();
+                            unitParking.ParkingNumber = i;
+                            unitParking.ParkingName = "Parqueadero de Residencia " + i;
+                            unitParking.ResidenceId = residence.ResidenceId;
+                            _db.UnitParkings.Add(unitParking);
                             await _db.SaveChangesAsync();
                         }
                     }
