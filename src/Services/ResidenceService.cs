@@ -184,12 +184,12 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (request.ResBuilding.Count > 0)
                     {
-                        var isBuildingExist = await _db.Buildings!.Where(x => x.Residence == ifExists).ToListAsync();
+                        var linkedBuildings = await _db.Buildings!.Where(x => x.Residence == ifExists).ToListAsync();
 
-                        foreach (var deletebuilding in isBuildingExist)
+                        foreach (var linkedBuilding in linkedBuildings)
                         {
-                            deletebuilding.Residence = null;
-                            _db.Buildings.Update(deletebuilding);
+                            linkedBuilding.Residence = null;
+                            _db.Buildings.Update(linkedBuilding);
                             await _db.SaveChangesAsync();
                         }
 
