@@ -27,37 +27,37 @@ namespace SOLRITRA.GrpcService.Services
                 if (isResidenceExist == null)
                 {
                     // Inserting new residence...
-                    var residenceRequest = new Residence();
-                    residenceRequest.ResidenceId = Guid.NewGuid();
-                    residenceRequest.ResidenceName = request.ResidenceName;
-                    residenceRequest.ResidenceType = request.ResidenceType;
-                    residenceRequest.PhoneNumber = request.PhoneNumber;
-                    residenceRequest.OfficeNumber = request.OfficeNumber;
-                    residenceRequest.EmailAddress = request.EmailAddress;
-                    residenceRequest.Address1 = request.Address1;
-                    residenceRequest.Address2 = request.Address2;
-                    residenceRequest.City = request.City;
-                    residenceRequest.State = int.TryParse(request.State, out var state) ? state : 0;
-                    residenceRequest.ZipCode = request.ZipCode;
-                    residenceRequest.Country = request.Country;
-                    residenceRequest.Description = request.Description;
-                    residenceRequest.Status = request.Status;
-                    residenceRequest.Price = request.Price;
-                    residenceRequest.DateCreated = DateTime.Now;
-                    residenceRequest.SubscriptionStart = request.SubscriptionStart;
-                    residenceRequest.SubscriptionEnd = request.SubscriptionEnd;
-                    _db.Residences.Add(residenceRequest);
+                    var residence = new Residence();
+                    residence.ResidenceId = Guid.NewGuid();
+                    residence.ResidenceName = request.ResidenceName;
+                    residence.ResidenceType = request.ResidenceType;
+                    residence.PhoneNumber = request.PhoneNumber;
+                    residence.OfficeNumber = request.OfficeNumber;
+                    residence.EmailAddress = request.EmailAddress;
+                    residence.Address1 = request.Address1;
+                    residence.Address2 = request.Address2;
+                    residence.City = request.City;
+                    residence.State = int.TryParse(request.State, out var state) ? state : 0;
+                    residence.ZipCode = request.ZipCode;
+                    residence.Country = request.Country;
+                    residence.Description = request.Description;
+                    residence.Status = request.Status;
+                    residence.Price = request.Price;
+                    residence.DateCreated = DateTime.Now;
+                    residence.SubscriptionStart = request.SubscriptionStart;
+                    residence.SubscriptionEnd = request.SubscriptionEnd;
+                    _db.Residences.Add(residence);
                     await _db.SaveChangesAsync();
 
                     // Update residenceId for Buildings...
                     foreach (var item in request.ResBuilding)
                     {
-                        var _buildings = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
+                        var building = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
 
-                        if (_buildings != null)
+                        if (building != null)
                         {
-                            _buildings.Residence = residenceRequest;
-                            _db.Buildings.Update(_buildings);
+                            building.Residence = residence;
+                            _db.Buildings.Update(building);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -65,12 +65,12 @@ namespace SOLRITRA.GrpcService.Services
                     // Update residenceId for Management...
                     if (!string.IsNullOrEmpty(request.ManagementId) && request.ManagementId != Guid.Empty.ToString())
                     {
-                        var _management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
+                        var management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
 
-                        if (_management != null)
+                        if (management != null)
                         {
-                            _management.Residence = residenceRequest;
-                            _db.Managements.Update(_management);
+                            management.Residence = residence;
+                            _db.Managements.Update(management);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -80,16 +80,16 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         foreach (var item in request.ResFacility)
                         {
-                            var _facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
+                            var facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
 
-                            if (_facility != null)
+                            if (facility != null)
                             {
-                                ResidenceFacility _facilityResidence = new();
-                                _facilityResidence.ResidenceFacilityId = Guid.NewGuid();
-                                _facilityResidence.Residence = residenceRequest;
-                                _facilityResidence.Facility = _facility;
-                                _facilityResidence.DateCreated = DateTime.Now;
-                                _db.ResidenceFacilities.Add(_facilityResidence);
+                                ResidenceFacility residenceFacility = new();
+                                residenceFacility.ResidenceFacilityId = Guid.NewGuid();
+                                residenceFacility.Residence = residence;
+                                residenceFacility.Facility = facility;
+                                residenceFacility.DateCreated = DateTime.Now;
+                                _db.ResidenceFacilities.Add(residenceFacility);
                                 await _db.SaveChangesAsync();
                             }
                         }
@@ -99,13 +99,13 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         foreach (var item in request.ResidenceDocs)
                         {
-                            var _residenceDoc = new ResidenceDoc();
-                            _residenceDoc.ResidenceDocId = Guid.NewGuid();
-                            _residenceDoc.File = item.File.ToArray();
-                            _residenceDoc.FileName = item.FileName;
-                            _residenceDoc.FileType = item.FileType;
-                            _residenceDoc.Residence = residenceRequest;
-                            _db.ResidenceDocs.Add(_residenceDoc);
+                            var residenceDoc = new ResidenceDoc();
+                            residenceDoc.ResidenceDocId = Guid.NewGuid();
+                            residenceDoc.File = item.File.ToArray();
+                            residenceDoc.FileName = item.FileName;
+                            residenceDoc.FileType = item.FileType;
+                            residenceDoc.Residence = residence;
+                            _db.ResidenceDocs.Add(residenceDoc);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -115,12 +115,12 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         for (int i = 1; i <= visitorParking; i++)
                         {
-                            var parkingSpaces = new Parking();
-                            parkingSpaces.ParkingId = Guid.NewGuid();
-                            parkingSpaces.ParkingNumber = i;
-                            parkingSpaces.ParkingName = "Parqueadero de Visita " + i;
-                            parkingSpaces.ResidenceId = residenceRequest.ResidenceId;
-                            _db.Parkings.Add(parkingSpaces);
+                            var parking = new Parking();
+                            parking.ParkingId = Guid.NewGuid();
+                            parking.ParkingNumber = i;
+                            parking.ParkingName = "Parqueadero de Visita " + i;
+                            parking.ResidenceId = residence.ResidenceId;
+                            _db.Parkings.Add(parking);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -130,12 +130,12 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         for (int i = 1; i <= residenceParking; i++)
                         {
-                            var parkingSpaces = new UnitParking();
-                            parkingSpaces.UnitParkingId = Guid.NewGuid();
-                            parkingSpaces.ParkingNumber = i;
-                            parkingSpaces.ParkingName = "Parqueadero de Residencia " + i;
-                            parkingSpaces.ResidenceId = residenceRequest.ResidenceId;
-                            _db.UnitParkings.Add(parkingSpaces);
+                            var unitParking = new UnitParking();
+                            unitParking.UnitParkingId = Guid.NewGuid();
+                            unitParking.ParkingNumber = i;
+                            unitParking.ParkingName = "Parqueadero de Residencia " + i;
+                            unitParking.ResidenceId = residence.ResidenceId;
+                            _db.UnitParkings.Add(unitParking);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -184,24 +184,24 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (request.ResBuilding.Count > 0)
                     {
-                        var isBuildingExist = await _db.Buildings!.Where(x => x.Residence == ifExists).ToListAsync();
+                        var linkedBuildings = await _db.Buildings!.Where(x => x.Residence == ifExists).ToListAsync();
 
-                        foreach (var deletebuilding in isBuildingExist)
+                        foreach (var linkedBuilding in linkedBuildings)
                         {
-                            deletebuilding.Residence = null;
-                            _db.Buildings.Update(deletebuilding);
+                            linkedBuilding.Residence = null;
+                            _db.Buildings.Update(linkedBuilding);
                             await _db.SaveChangesAsync();
                         }
 
                         // Update residenceId for Buildings...
                         foreach (var item in request.ResBuilding)
                         {
-                            var _buildings = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
+                            var building = await _db.Buildings!.FindAsync(Guid.Parse(item.BuildingId));
 
-                            if (_buildings != null)
+                            if (building != null)
                             {
-                                _buildings.Residence = ifExists;
-                                _db.Buildings.Update(_buildings);
+                                building.Residence = ifExists;
+                                _db.Buildings.Update(building);
                                 await _db.SaveChangesAsync();
                             }
                         }
@@ -219,12 +219,12 @@ namespace SOLRITRA.GrpcService.Services
                             await _db.SaveChangesAsync();
                         }
 
-                        var _management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
+                        var management = await _db.Managements!.FindAsync(Guid.Parse(request.ManagementId));
 
-                        if (_management != null)
+                        if (management != null)
                         {
-                            _management.Residence = ifExists;
-                            _db.Managements.Update(_management);
+                            management.Residence = ifExists;
+                            _db.Managements.Update(management);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -241,14 +241,14 @@ namespace SOLRITRA.GrpcService.Services
 
                         foreach (var item in request.ResidenceDocs)
                         {
-                            var _residenceDoc = new ResidenceDoc();
-                            _residenceDoc.ResidenceDocId = Guid.NewGuid();
-                            _residenceDoc.File = item.File.ToArray();
-                            _residenceDoc.FileName = item.FileName;
-                            _residenceDoc.FileType = item.FileType;
+                            var residenceDoc = new ResidenceDoc();
+                            residenceDoc.ResidenceDocId = Guid.NewGuid();
+                            residenceDoc.File = item.File.ToArray();
+                            residenceDoc.FileName = item.FileName;
+                            residenceDoc.FileType = item.FileType;
 
-                            _residenceDoc.Residence = ifExists;
-                            _db.ResidenceDocs.Add(_residenceDoc);
+                            residenceDoc.Residence = ifExists;
+                            _db.ResidenceDocs.Add(residenceDoc);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -266,16 +266,16 @@ namespace SOLRITRA.GrpcService.Services
                         // Update residenceId for Facility...
                         foreach (var item in request.ResFacility)
                         {
-                            var _facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
+                            var facility = await _db.Facilitys.Where(x => x.FacilityId == Guid.Parse(item.FacilityId!)).FirstOrDefaultAsync();
 
-                            if (_facility != null)
+                            if (facility != null)
                             {
-                                ResidenceFacility _facilityResidence = new();
-                                _facilityResidence.ResidenceFacilityId = Guid.NewGuid();
-                                _facilityResidence.Residence = ifExists;
-                                _facilityResidence.Facility = _facility;
-                                _facilityResidence.DateModified = DateTime.Now;
-                                _db.ResidenceFacilities.Add(_facilityResidence);
+                                ResidenceFacility residenceFacility = new();
+                                residenceFacility.ResidenceFacilityId = Guid.NewGuid();
+                                residenceFacility.Residence = ifExists;
+                                residenceFacility.Facility = facility;
+                                residenceFacility.DateModified = DateTime.Now;
+                                _db.ResidenceFacilities.Add(residenceFacility);
                                 await _db.SaveChangesAsync();
                             }
                         }
@@ -375,11 +375,11 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (ifExists.ResidenceDocs != null)
                     {
-                        var residenceDocLis = new List<ResidenceDocModel>();
+                        var residenceDocList = new List<ResidenceDocModel>();
 
                         foreach (var doc in ifExists.ResidenceDocs)
                         {
-                            var ResidenceDoc = new ResidenceDocModel
+                            var residenceDoc = new ResidenceDocModel
                             {
                                 ResidenceDocId = doc.ResidenceDocId.ToString(),
                                 File = Google.Protobuf.ByteString.CopyFrom(doc?.File),
@@ -387,17 +387,17 @@ namespace SOLRITRA.GrpcService.Services
                                 FileType = doc?.FileType,
                             };
 
-                            residenceDocLis.Add(ResidenceDoc);
+                            residenceDocList.Add(residenceDoc);
                         }
 
-                        residenceRequest.ResidenceDocs.AddRange(residenceDocLis);
+                        residenceRequest.ResidenceDocs.AddRange(residenceDocList);
                     }
 
                     return await Task.FromResult(residenceRequest);
                 }
                 else
                 {
-                    residenceRequest.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    residenceRequest.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                     return await Task.FromResult(residenceRequest);
                 }
             }
@@ -413,7 +413,7 @@ namespace SOLRITRA.GrpcService.Services
             var obj = new ResidencesList();
             try
             {
-                var residentList = new List<ResidenceRequest>();
+                var residenceList = new List<ResidenceRequest>();
                 var residences = await _db.Residences!.Include(r => r.ResidenceDocs).Include(f => f.ResidenceFacilities).Include(m => m.Managements).Include(b => b.Buildings).ToListAsync();
 
                 if (residences.Count != 0)
@@ -446,7 +446,7 @@ namespace SOLRITRA.GrpcService.Services
                             var resBuilding = new List<ResBuilding>();
                             foreach (var building in item.Buildings)
                             {
-                                var g = new ResBuilding
+                                var resBuildingRequest = new ResBuilding
                                 {
                                     BuildingId = building.BuildingId.ToString(),
                                     BuildingName = building.BuildingName ?? "",
@@ -460,7 +460,7 @@ namespace SOLRITRA.GrpcService.Services
                                     DateModified = building.DateModified.ToString()
                                 };
 
-                                resBuilding.Add(g);
+                                resBuilding.Add(resBuildingRequest);
                             }
 
                             residenceRequest.ResBuilding.AddRange(resBuilding);
@@ -498,11 +498,11 @@ namespace SOLRITRA.GrpcService.Services
 
                         if (item.ResidenceDocs != null)
                         {
-                            var residenceDocLis = new List<ResidenceDocModel>();
+                            var residenceDocList = new List<ResidenceDocModel>();
 
                             foreach (var doc in item.ResidenceDocs)
                             {
-                                var ResidenceDoc = new ResidenceDocModel
+                                var residenceDoc = new ResidenceDocModel
                                 {
                                     ResidenceDocId = doc.ResidenceDocId.ToString(),
                                     File = Google.Protobuf.ByteString.CopyFrom(doc?.File),
@@ -510,17 +510,17 @@ namespace SOLRITRA.GrpcService.Services
                                     FileType = doc?.FileType,
                                 };
 
-                                residenceDocLis.Add(ResidenceDoc);
+                                residenceDocList.Add(residenceDoc);
                             }
 
-                            residenceRequest.ResidenceDocs.AddRange(residenceDocLis);
+                            residenceRequest.ResidenceDocs.AddRange(residenceDocList);
                         }
 
-                        residentList.Add(residenceRequest);
+                        residenceList.Add(residenceRequest);
                         
                     }
 
-                    obj.Items.AddRange(residentList);
+                    obj.Items.AddRange(residenceList);
                     return await Task.FromResult(obj);
                 }
                 else
@@ -632,16 +632,16 @@ namespace SOLRITRA.GrpcService.Services
             var obj = new ResidencesParkingList();
             try
             {
-                var residentList = new List<ResidenceParkingResponse>();
-                var residences = await _db.Parkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+                var parkingList = new List<ResidenceParkingResponse>();
+                var parkings = await _db.Parkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
 
-                if (residences.Count != 0)
+                if (parkings.Count != 0)
                 {
-                    foreach (var item in residences)
+                    foreach (var item in parkings)
                     {
                         if (item.VisitorId == Guid.Empty)
                         {
-                            var residenceRequest = new ResidenceParkingResponse
+                            var parking = new ResidenceParkingResponse
                             {
                                 ParkingId = item.ParkingId.ToString(),
                                 ResidenceId = item.ResidenceId.ToString(),
@@ -652,11 +652,11 @@ namespace SOLRITRA.GrpcService.Services
                                 CheckOutDateTime = item.CheckOutDateTime.ToString()
                             };
 
-                            residentList.Add(residenceRequest);
+                            parkingList.Add(parking);
                         }
                     }
 
-                    obj.Items.AddRange(residentList);
+                    obj.Items.AddRange(parkingList);
                     return await Task.FromResult(obj);
                 }
                 else
@@ -678,16 +678,16 @@ namespace SOLRITRA.GrpcService.Services
             var obj = new ResidencesParkingList();
             try
             {
-                var residentList = new List<ResidenceParkingResponse>();
-                var residences = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+                var parkingList = new List<ResidenceParkingResponse>();
+                var parkings = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
 
-                if (residences.Count != 0)
+                if (parkings.Count != 0)
                 {
-                    foreach (var item in residences)
+                    foreach (var item in parkings)
                     {
                         if (item.UnitId == Guid.Empty)
                         {
-                            var residenceRequest = new ResidenceParkingResponse
+                            var parking = new ResidenceParkingResponse
                             {
                                 ParkingId = item.UnitParkingId.ToString(),
                                 ResidenceId = item.ResidenceId.ToString(),
@@ -695,11 +695,11 @@ namespace SOLRITRA.GrpcService.Services
                                 ParkingName = item.ParkingName
                             };
 
-                            residentList.Add(residenceRequest);
+                            parkingList.Add(parking);
                         }
                     }
 
-                    obj.Items.AddRange(residentList);
+                    obj.Items.AddRange(parkingList);
                     return await Task.FromResult(obj);
                 }
                 else
@@ -721,16 +721,16 @@ namespace SOLRITRA.GrpcService.Services
             var obj = new ResidencesParkingList();
             try
             {
-                var residentList = new List<ResidenceParkingResponse>();
-                var residences = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
+                var parkingList = new List<ResidenceParkingResponse>();
+                var parkings = await _db.UnitParkings!.Where(i => i.ResidenceId == Guid.Parse(request.ResidenceId)).OrderBy(i => i.ParkingNumber).ToListAsync();
 
-                if (residences.Count != 0)
+                if (parkings.Count != 0)
                 {
-                    foreach (var item in residences)
+                    foreach (var item in parkings)
                     {
                         var unit = await _db.Units!.Where(i => i.UnitId == item.UnitId).FirstOrDefaultAsync();
 
-                        var residenceRequest = new ResidenceParkingResponse
+                        var parking = new ResidenceParkingResponse
                         {
                             ParkingId = item.UnitParkingId.ToString(),
                             ResidenceId = item.ResidenceId.ToString(),
@@ -739,12 +739,12 @@ namespace SOLRITRA.GrpcService.Services
                         };
 
                         if (unit != null)
-                            residenceRequest.VisitorId = unit.UnitPrefix.ToString() + ' ' + unit.UnitFloorNumber.ToString() + ' ' + unit.UnitNumber.ToString();
+                            parking.VisitorId = unit.UnitPrefix.ToString() + ' ' + unit.UnitFloorNumber.ToString() + ' ' + unit.UnitNumber.ToString();
 
-                        residentList.Add(residenceRequest);
+                        parkingList.Add(parking);
                     }
 
-                    obj.Items.AddRange(residentList);
+                    obj.Items.AddRange(parkingList);
                     return await Task.FromResult(obj);
                 }
                 else

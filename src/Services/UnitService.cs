@@ -135,11 +135,9 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (!string.IsNullOrEmpty(request.BuildingId) && !string.IsNullOrEmpty(request.UserId))
                 {
-                    Building b = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
-                    building = b;
+                    building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
 
-                    User u = await _db.Users.FindAsync(Guid.Parse(request.UserId));
-                    user = u;
+                    user = await _db.Users.FindAsync(Guid.Parse(request.UserId));
                 }
 
                 if (unit != null)
@@ -327,7 +325,7 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<Unit> unit = await _db.Units
+                List<Unit> units = await _db.Units
                     .Where(x =>
                     x.UnitStatus == UnitStatusModel.Ussold &&
                     x.Building.Residence.ResidenceId == Guid.Parse(request.ResidentId))
@@ -335,9 +333,9 @@ namespace SOLRITRA.GrpcService.Services
                     .Include(u => u.User)
                     .ToListAsync();
 
-                if (unit.Count != 0)
+                if (units.Count != 0)
                 {
-                    foreach (var itemUnit in unit)
+                    foreach (var itemUnit in units)
                     {
                         string maintainPending = "0";
                         string penantyPending = "0";
@@ -499,14 +497,14 @@ namespace SOLRITRA.GrpcService.Services
                     building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
                 }
 
-                List<Unit> unit = await _db.Units.Where(x => building != null && x.Building == building && x.UnitStatus == UnitStatusModel.Ussold)
+                List<Unit> units = await _db.Units.Where(x => building != null && x.Building == building && x.UnitStatus == UnitStatusModel.Ussold)
                     .Include(b => b.Building)
                     .Include(u => u.User)
                     .ToListAsync();
 
-                if (unit.Count != 0)
+                if (units.Count != 0)
                 {
-                    foreach (var item in unit)
+                    foreach (var item in units)
                     {
                         UnitRequest unitRequest = new()
                         {
@@ -601,14 +599,14 @@ namespace SOLRITRA.GrpcService.Services
                     building = await _db.Buildings.FindAsync(Guid.Parse(request.BuildingId));
                 }
 
-                List<Unit> unit = await _db.Units.Where(x => building != null && x.Building == building)
+                List<Unit> units = await _db.Units.Where(x => building != null && x.Building == building)
                     .Include(b => b.Building)
                     .Include(u => u.User)
                     .ToListAsync();
 
-                if (unit.Count != 0)
+                if (units.Count != 0)
                 {
-                    foreach (var item in unit)
+                    foreach (var item in units)
                     {
                         UnitRequest unitRequest = new()
                         {
@@ -697,24 +695,24 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<Building> building = new();
+                List<Building> buildings = new();
                 if (request.ResidentId != null)
                 {
                     Residence residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidentId));
-                    building = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
+                    buildings = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
                 }
 
-                if(building.Count != 0) 
+                if(buildings.Count != 0) 
                 {
-                    foreach (var itemBuilding in building)
+                    foreach (var itemBuilding in buildings)
                     {
-                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.User.UserId == Guid.Parse(request.UserId))
+                        List<Unit> units = await _db.Units.Where(x => x.Building == itemBuilding && x.User.UserId == Guid.Parse(request.UserId))
                         .Include(u => u.User)
                         .ToListAsync();
 
-                        if (unit != null)
+                        if (units != null)
                         {
-                            foreach (var itemUnit in unit)
+                            foreach (var itemUnit in units)
                             {
                                 if (itemUnit.UnitTenantRole == UnitRoleModel.Tenant && !itemUnit.TenantActive)
                                 {
@@ -811,25 +809,25 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<Building> building = new();
+                List<Building> buildings = new();
                 if (request.ResidentId != null)
                 {
                     Residence residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidentId));
-                    building = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
+                    buildings = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
                 }
 
-                if (building.Count != 0)
+                if (buildings.Count != 0)
                 {
-                    foreach (var itemBuilding in building)
+                    foreach (var itemBuilding in buildings)
                     {
-                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Usavailable && x.UnitRole == UnitRoleModel.Owner)
+                        List<Unit> units = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Usavailable && x.UnitRole == UnitRoleModel.Owner)
                         .Include(b => b.Building)
                         .Include(u => u.User)
                         .ToListAsync();
 
-                        if (unit.Count != 0)
+                        if (units.Count != 0)
                         {
-                            foreach (var itemUnit in unit)
+                            foreach (var itemUnit in units)
                             {
                                 UnitRequest unitRequest = new()
                                 {
@@ -920,25 +918,25 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<Building> building = new();
+                List<Building> buildings = new();
                 if (request.ResidentId != null)
                 {
                     Residence residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidentId));
-                    building = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
+                    buildings = await _db.Buildings.Where(x => x.Residence == residence && x.IsUnitCreated == true).ToListAsync();
                 }
 
-                if (building.Count != 0)
+                if (buildings.Count != 0)
                 {
-                    foreach (var itemBuilding in building)
+                    foreach (var itemBuilding in buildings)
                     {
-                        List<Unit> unit = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Ussold)
+                        List<Unit> units = await _db.Units.Where(x => x.Building == itemBuilding && x.UnitStatus == UnitStatusModel.Ussold)
                         .Include(b => b.Building)
                         .Include(u => u.User)
                         .ToListAsync();
 
-                        if (unit.Count != 0)
+                        if (units.Count != 0)
                         {
-                            foreach (var item in unit)
+                            foreach (var item in units)
                             {
                                 UnitRequest unitRequest = new()
                                 {
@@ -1062,7 +1060,7 @@ namespace SOLRITRA.GrpcService.Services
 
                         foreach (var item in unit.UnitDocs)
                         {
-                            UnitDocModel UnitDoc = new UnitDocModel()
+                            UnitDocModel unitDoc = new UnitDocModel()
                             {
                                 UnitDocId = item?.UnitDocId.ToString(),
                                 File = ByteString.CopyFrom(item?.File),
@@ -1070,7 +1068,7 @@ namespace SOLRITRA.GrpcService.Services
                                 FileType = item?.FileType
                             };
 
-                            unitDocModels.Add(UnitDoc);
+                            unitDocModels.Add(unitDoc);
                         }
 
                         unitRequest.UnitDocs.Add(unitDocModels);
@@ -1085,7 +1083,7 @@ namespace SOLRITRA.GrpcService.Services
                     unitRequest.Error = new ErrorModel
                     {
                         Message = "Registro no encontrado. Id de solicitud inválido.",
-                        Code = 404,
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false
                     };
 
@@ -1121,7 +1119,7 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                OwnerTenantIfo unitRequest = new OwnerTenantIfo();
+                OwnerTenantIfo ownerTenantInfo = new OwnerTenantIfo();
 
                 Unit ifExists = await _db.Units.Where(i => i.UnitId == Guid.Parse(request.UnitId)).Include(r => r.UnitDocs).FirstOrDefaultAsync();
 
@@ -1131,42 +1129,42 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (owner != null)
                     {
-                        UserRequest ownerinfo = new UserRequest();
+                        UserRequest ownerInfo = new UserRequest();
 
-                        ownerinfo.FirstName = owner.FirstName;
-                        ownerinfo.LastName = owner.LastName;
-                        ownerinfo.PhoneNumber = owner.PhoneNumber;
+                        ownerInfo.FirstName = owner.FirstName;
+                        ownerInfo.LastName = owner.LastName;
+                        ownerInfo.PhoneNumber = owner.PhoneNumber;
 
-                        unitRequest.Owner = ownerinfo;
+                        ownerTenantInfo.Owner = ownerInfo;
                     }
 
-                    User Tenant = await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
+                    User tenant = await _db.Users.Where(i => i.UserId == ifExists.Tenant).FirstOrDefaultAsync();
 
-                    if (Tenant != null)
+                    if (tenant != null)
                     {
-                        UserRequest Tenantinfo = new UserRequest();
+                        UserRequest tenantInfo = new UserRequest();
 
-                        Tenantinfo.FirstName = Tenant.FirstName;
-                        Tenantinfo.LastName = Tenant.LastName;
-                        Tenantinfo.PhoneNumber = Tenant.PhoneNumber;
+                        tenantInfo.FirstName = tenant.FirstName;
+                        tenantInfo.LastName = tenant.LastName;
+                        tenantInfo.PhoneNumber = tenant.PhoneNumber;
 
-                        unitRequest.Tenant = Tenantinfo;
+                        ownerTenantInfo.Tenant = tenantInfo;
                     }
 
-                    var result = await Task.FromResult(unitRequest);
+                    var result = await Task.FromResult(ownerTenantInfo);
 
                     return result;
                 }
                 else
                 {
-                    unitRequest.Error = new ErrorModel
+                    ownerTenantInfo.Error = new ErrorModel
                     {
                         Message = "Registro no encontrado. Id de solicitud inválido.",
-                        Code = 404,
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequest);
+                    var result = await Task.FromResult(ownerTenantInfo);
 
                     return result;
                 }
@@ -1203,7 +1201,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (ifExists != null)
                 {
-                    UnitDocModel UnitDoc = new UnitDocModel()
+                    UnitDocModel unitDoc = new UnitDocModel()
                     {
                         UnitDocId = ifExists.UnitDocId.ToString(),
                         File = ByteString.CopyFrom(ifExists?.File),
@@ -1211,13 +1209,13 @@ namespace SOLRITRA.GrpcService.Services
                         FileType = ifExists?.FileType
                     };
 
-                    var result = await Task.FromResult(UnitDoc);
+                    var result = await Task.FromResult(unitDoc);
 
                     return result;
                 }
                 else
                 {
-                    UnitDocModel UnitDoc = new UnitDocModel
+                    UnitDocModel unitDoc = new UnitDocModel
                     {
                         Error = new ErrorModel
                         {
@@ -1227,14 +1225,14 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     };
 
-                    var result = await Task.FromResult(UnitDoc);
+                    var result = await Task.FromResult(unitDoc);
 
                     return result;
                 }
             }
             catch (Exception e)
             {
-                UnitDocModel UnitDoc = new UnitDocModel
+                UnitDocModel unitDoc = new UnitDocModel
                 {
                     Error = new ErrorModel
                     {
@@ -1244,7 +1242,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 };
 
-                var result = await Task.FromResult(UnitDoc);
+                var result = await Task.FromResult(unitDoc);
 
                 return result;
             }
