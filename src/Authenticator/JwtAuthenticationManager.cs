@@ -8,16 +8,16 @@ namespace SOLRITRA.GrpcService.Authenticator
     /// <summary>Issues and checks the JWTs: access (AccessTokenSecret), refresh (RefreshTokenSecret), password reset (ForgotPasswordSecret).</summary>
     public static class JwtAuthenticationManager
     {
-        /// <summary>The [Authorize(Roles = ...)] name of each role number.</summary>
-        public static string RoleName(AccountRoleModel role) => (int)role switch
+        /// <summary>The [Authorize(Roles = ...)] name of each role.</summary>
+        public static string RoleName(AccountRoleModel role) => role switch
         {
-            1 => "SuperAdministrator",
-            2 => "Administrator",
-            3 => "ManagementAdmin",
-            4 => "User",
-            5 => "SecurityGuard",
-            6 => "Technician",
-            7 => "UnitAdmin",
+            AccountRoleModel.SuperAdministrator => "SuperAdministrator",
+            AccountRoleModel.Administrator => "Administrator",
+            AccountRoleModel.ManagementAdmin => "ManagementAdmin",
+            AccountRoleModel.User => "User",
+            AccountRoleModel.SecurityGuard => "SecurityGuard",
+            AccountRoleModel.Technician => "Technician",
+            AccountRoleModel.UnitAdmin => "UnitAdmin",
             _ => null
         };
 
