@@ -86,7 +86,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 }
 
-                bool isRead = false;
+                bool hasAppRole = false;
                 var authenticationRequest = new AuthenticationRequest()
                 {
                     AccessTokenSecret = _authConfig.AccessTokenSecret,
@@ -102,28 +102,28 @@ namespace SOLRITRA.GrpcService.Services
                 };
                 if (checkUser?.Role != null)
                 {
-                    List<AccountRoleModel> account = new();
+                    List<AccountRoleModel> roles = new();
                     foreach (var role in checkUser.Role)
                     {
                         if (role == AccountRole.Admin)
                         {
-                            isRead = true;
+                            hasAppRole = true;
                         }
                         if (role == AccountRole.Guardia)
                         {
-                            isRead = true;
+                            hasAppRole = true;
                         }
                         
                         if (role == AccountRole.Usuario)
                         {
-                            isRead = true;
+                            hasAppRole = true;
                         }
-                        account.Add(role);
+                        roles.Add(role);
                     }
-                    authenticationRequest.Role.Add(account);
+                    authenticationRequest.Role.Add(roles);
                 }
                 var jwtToken = JwtAuthenticationManager.AppAuthenticate(authenticationRequest);
-                if (isRead)
+                if (hasAppRole)
                 {
                     return await Task.FromResult(jwtToken);
                 }
@@ -214,7 +214,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 }
 
-                bool isRead = false;
+                bool hasAppRole = false;
                 var authenticationRequest = new AuthenticationRequest()
                 {
                     AccessTokenSecret = _authConfig.AccessTokenSecret,
@@ -229,19 +229,19 @@ namespace SOLRITRA.GrpcService.Services
                 };
                 if (checkUser?.Role != null)
                 {
-                    List<AccountRoleModel> account = new();
+                    List<AccountRoleModel> roles = new();
                     foreach (var role in checkUser.Role)
                     {
                         if (role == AccountRole.Guardia)
                         {
-                            isRead = true;
+                            hasAppRole = true;
                         }
-                        account.Add(role);
+                        roles.Add(role);
                     }
-                    authenticationRequest.Role.Add(account);
+                    authenticationRequest.Role.Add(roles);
                 }
                 var jwtToken = JwtAuthenticationManager.AppAuthenticate(authenticationRequest);
-                if (isRead)
+                if (hasAppRole)
                 {
                     return await Task.FromResult(jwtToken);
                 }
@@ -332,7 +332,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 }
 
-                bool isRead = false;
+                bool hasAppRole = false;
                 var authenticationRequest = new AuthenticationRequest()
                 {
                     AccessTokenSecret = _authConfig.AccessTokenSecret,
@@ -347,19 +347,19 @@ namespace SOLRITRA.GrpcService.Services
                 };
                 if (checkUser?.Role != null)
                 {
-                    List<AccountRoleModel> account = new();
+                    List<AccountRoleModel> roles = new();
                     foreach (var role in checkUser.Role)
                     {
                         if (role == AccountRole.Admin || role == AccountRole.Guardia)
                         {
-                            isRead = true;
+                            hasAppRole = true;
                         }
-                        account.Add(role);
+                        roles.Add(role);
                     }
-                    authenticationRequest.Role.Add(account);
+                    authenticationRequest.Role.Add(roles);
                 }
                 var jwtToken = JwtAuthenticationManager.AppAuthenticate(authenticationRequest);
-                if (isRead)
+                if (hasAppRole)
                 {
                     return await Task.FromResult(jwtToken);
                 }
@@ -464,12 +464,12 @@ namespace SOLRITRA.GrpcService.Services
                 };
                 if (checkUser?.Role != null)
                 {
-                    List<AccountRoleModel> account = new();
+                    List<AccountRoleModel> roles = new();
                     foreach (var role in checkUser.Role)
                     {
-                        account.Add(role);
+                        roles.Add(role);
                     }
-                    authenticationRequest.Role.Add(account);
+                    authenticationRequest.Role.Add(roles);
                 }
                 var jwtToken = JwtAuthenticationManager.Authenticate(authenticationRequest);
                 return await Task.FromResult(jwtToken);
@@ -503,7 +503,7 @@ namespace SOLRITRA.GrpcService.Services
                             IsOk = false
                         }
                     };
-                var authenticationRequest = new ForgotPasswordRequest()
+                var forgotPasswordRequest = new ForgotPasswordRequest()
                 {
                     ForgotPasswordSecret = _authConfig.ForgotPasswordSecret,
                     AesSecret = _authConfig.AesSecret,
@@ -513,7 +513,7 @@ namespace SOLRITRA.GrpcService.Services
                     Email = checkUser?.Email,
                     Id = checkUser?.UserId.ToString()
                 };
-                var jwtToken = JwtAuthenticationManager.ResetPassword(authenticationRequest);
+                var jwtToken = JwtAuthenticationManager.ResetPassword(forgotPasswordRequest);
                 if (checkUser != null)
                 {
                     var name = checkUser.FirstName +" "+ checkUser.LastName;
@@ -633,15 +633,15 @@ namespace SOLRITRA.GrpcService.Services
                 };
                 if (checkUser?.Role != null)
                 {
-                    List<AccountRoleModel> account = new();
+                    List<AccountRoleModel> roles = new();
                     foreach (var role in checkUser.Role)
                     {
-                        account.Add(role);
+                        roles.Add(role);
                     }
-                    authenticationRequest.Role.Add(account);
+                    authenticationRequest.Role.Add(roles);
                 }
-                var jwtToken = JwtAuthenticationManager.RefreshToken(authenticationRequest);
-                if (jwtToken.Error.IsOk)
+                var refreshCheck = JwtAuthenticationManager.RefreshToken(authenticationRequest);
+                if (refreshCheck.Error.IsOk)
                 {
                     var jwtModel = JwtAuthenticationManager.Authenticate(authenticationRequest);
                     return await Task.FromResult(jwtModel);
