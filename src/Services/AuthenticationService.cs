@@ -648,7 +648,7 @@ namespace SOLRITRA.GrpcService.Services
                 }
                 else
                 {
-                    var accountActivateResponse = new AuthenticationResponse()
+                    return await Task.FromResult(new AuthenticationResponse()
                     {
                         Error = new ErrorModel()
                         {
@@ -656,8 +656,7 @@ namespace SOLRITRA.GrpcService.Services
                             Code = 400,
                             IsOk = false
                         }
-                    };
-                    return await Task.FromResult(accountActivateResponse);
+                    });
                 }
             }
             catch (Exception e)
@@ -678,8 +677,7 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var user = await _db.Users.Where(x=>x.Email == request.Email).FirstOrDefaultAsync();
-                var ifExists = user;
+                var ifExists = await _db.Users.Where(x=>x.Email == request.Email).FirstOrDefaultAsync();
                 if (ifExists != null)
                 {
                     var otp = await _db.OtpTrackers.Where(x => x.User == ifExists && x.Purpose == OtpPurpose.AccountActivation && x.IsSend == true && x.IsExpired == false)
@@ -724,8 +722,7 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var user = await _db.Users.Where(x=>x.UserId == Guid.Parse(request.UserId)).FirstOrDefaultAsync();
-                var ifExists = user;
+                var ifExists = await _db.Users.Where(x=>x.UserId == Guid.Parse(request.UserId)).FirstOrDefaultAsync();
                 if (ifExists != null)
                 {
                     ifExists.DeviceToken = request.DeviceToken;
@@ -751,8 +748,7 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var user = await _db.Users.Where(x=>x.UserId == Guid.Parse(request.Id)).FirstOrDefaultAsync();
-                var ifExists = user;
+                var ifExists = await _db.Users.Where(x=>x.UserId == Guid.Parse(request.Id)).FirstOrDefaultAsync();
                 if (ifExists != null)
                 {
                     ifExists.Status = Status.Inactivo;
