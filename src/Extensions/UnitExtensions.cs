@@ -5,7 +5,7 @@ namespace SOLRITRA.GrpcService.Extensions
     /// <summary>Entity → message conversions (accounts: GetUnitAccountsInformation).</summary>
     public static class UnitExtensions
     {
-        public static UserRequest ConvertToUserRequestRequest(this User user) => user == null ? null : new UserRequest
+        public static UserRequest ConvertToUserRequest(this User user) => user == null ? null : new UserRequest
         {
             UserId = user.UserId.ToString(),
             FirstName = user.FirstName ?? "",
@@ -16,7 +16,7 @@ namespace SOLRITRA.GrpcService.Extensions
             Passport = user.Passport ?? ""
         };
 
-        public static Task<UnitRequest> ConvertToUnitRequestRequest(this Unit unit, UserRequest user) => Task.FromResult(new UnitRequest
+        public static Task<UnitRequest> ConvertToUnitRequest(this Unit unit, UserRequest user) => Task.FromResult(new UnitRequest
         {
             UnitId = unit.UnitId.ToString(),
             UnitPrefix = unit.UnitPrefix ?? "",

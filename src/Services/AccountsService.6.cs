@@ -174,7 +174,7 @@ namespace SOLRITRA.GrpcService.Services
 								acc.FacilitiesItems.Add(facilitiesItems);
 							}
 							// Item1/Item2: the owner's open maintenance and water bills; Item3/Item4: the tenant's, where the unit is rented.
-							AccountsRequest Due(Accounts i) => new AccountsRequest { AccountsId = i.AccountsId.ToString(), ResidenceId = i.ResidenceId.ToString(), User = Extensions.UnitExtensions.ConvertToUserRequestRequest(i.User),
+							AccountsRequest Due(Accounts i) => new AccountsRequest { AccountsId = i.AccountsId.ToString(), ResidenceId = i.ResidenceId.ToString(), User = Extensions.UnitExtensions.ConvertToUserRequest(i.User),
 								FeeTitle = i.FeeTitle ?? "", Fees = i.Fees, Description = i.Description, PaymentStatus = i.PaymentStatus, PaymentFor = i.BillFor, DateCreated = i.DateCreated.ToString(), DateModified = i.DateModified.ToString() };
 							bool Open(Accounts i, BillModel bill, User user, bool overdue) => i.BillFor == bill && i.UserId == (user?.UserId ?? Guid.Empty) && i.ResidenceId == ifExists.ResidenceId
 								&& (i.PaymentStatus == PaymentStatus.Active || (overdue && i.PaymentStatus == PaymentStatus.Overdue));

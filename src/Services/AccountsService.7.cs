@@ -30,7 +30,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     unitsAccounts.SendDate = DateTime.UtcNow.Day.ToString();
 
-                    UnitRequest unitRequest = await unit!.ConvertToUnitRequestRequest(ownerInfo!.ConvertToUserRequestRequest());
+                    UnitRequest unitRequest = await unit!.ConvertToUnitRequest(ownerInfo!.ConvertToUserRequest());
 
                     unitsAccounts.Tittle = unitRequest.UnitNumber;
 
