@@ -5,8 +5,8 @@
 // Original file comments:
 // Users (package user). Not compiled at build time: UserRequest is committed in
 // src/UserRequest.cs; the rest was generated once with protoc and grpc_csharp_plugin
-// of Grpc.Tools 2.85.0 into src/UserGenerated.cs. Keep the message order
-// (UserRequest is MessageTypes[1]) and the field numbers and types.
+// of Grpc.Tools 2.85.0 into src/User.cs (all but UserRequest) and src/UserGrpc.cs.
+// Keep the message order (UserRequest is MessageTypes[1]) and the field numbers and types.
 #pragma warning disable 0414, 1591, 8981, 0612
 #region Designer generated code
 
