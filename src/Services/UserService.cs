@@ -88,14 +88,14 @@ namespace SOLRITRA.GrpcService.Services
 
                     var otp = RandomNumberGenerator.GetInt32(0, 999999).ToString("D6");
 
-                    string firstName = request.FirstName.Split('=')[0] + " " + request.LastName;
+                    string fullName = request.FirstName.Split('=')[0] + " " + request.LastName;
                     var source = SOLRITRA.GrpcService.Properties.Resources.register;
                     var template = Handlebars.Compile(source);
-                    var result = template(new { Name = firstName, Otp = otp });
+                    var result = template(new { Name = fullName, Otp = otp });
 
                     var sendWhatsAppVM = new SendWhatsAppVM
                     {
-                        Name = firstName,
+                        Name = fullName,
                         UserId = newUser.UserId,
                         Otp = Convert.ToInt32(otp),
                         Email = request.PhoneNumber,
@@ -109,7 +109,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     OtpTracker otpModel = responseV;
 
-                    var otpModelI = new OtpTracker()
+                    var otpTracker = new OtpTracker()
                     {
                         OtpTrackerId = otpModel.OtpTrackerId,
                         User = otpModel.User,
@@ -128,13 +128,13 @@ namespace SOLRITRA.GrpcService.Services
                     };
 
 
-                    var newUserR = await _db.Users.FirstOrDefaultAsync(x => x.UserId == newUser.UserId);
-                    otpModelI.User = newUserR;
+                    var savedUser = await _db.Users.FirstOrDefaultAsync(x => x.UserId == newUser.UserId);
+                    otpTracker.User = savedUser;
 
-                    _db.OtpTrackers.Add(otpModelI);
+                    _db.OtpTrackers.Add(otpTracker);
                     await _db.SaveChangesAsync();
 
-                    return otpModelI.Error != null ? new UserResponse()
+                    return otpTracker.Error != null ? new UserResponse()
                     {
                         IsOk = true,
                         Response = "Bienvenido " + request.FirstName.Split('=')[0] + request.LastName + ". Te has registrado exitosamente. Pero no ha sido posible enviarte el WhatsApp con las instrucciones, contáctate con el administrador."
@@ -427,7 +427,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<UsersList> GetAllUsers(Empty request, ServerCallContext context)
         {
-            var userRequest = new UsersList();
+            var usersList = new UsersList();
 
             try
             {
@@ -476,38 +476,38 @@ namespace SOLRITRA.GrpcService.Services
                         users.Add(user);
                     }
 
-                    userRequest.Items.AddRange(users);
-                    return await Task.FromResult(userRequest);
+                    usersList.Items.AddRange(users);
+                    return await Task.FromResult(usersList);
                 }
                 else
                 {
-                    userRequest.Error = new ErrorModel()
+                    usersList.Error = new ErrorModel()
                     {
                         Message = "Registro no encontrado",
                         Code = Convert.ToInt32(System.Net.HttpStatusCode.NoContent),
                         IsOk = false
                     };
 
-                    return await Task.FromResult(userRequest);
+                    return await Task.FromResult(usersList);
                 }
             }
             catch (Exception ex)
             {
-                userRequest.Error = new ErrorModel()
+                usersList.Error = new ErrorModel()
                 {
                     Message = ex.Message + ' ' + ex.InnerException?.Message,
                     Code = Convert.ToInt32(System.Net.HttpStatusCode.InternalServerError),
                     IsOk = false
                 };
 
-                return await Task.FromResult(userRequest);
+                return await Task.FromResult(usersList);
             }
         }
 
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<UsersList> GetAllResidentUsers(ResidenceUserLookupModel request, ServerCallContext context)
         {
-            var userRequest = new UsersList();
+            var usersList = new UsersList();
 
             try
             {
@@ -562,31 +562,31 @@ namespace SOLRITRA.GrpcService.Services
                         users.Add(user);
                     }
 
-                    userRequest.Items.AddRange(users);
-                    return await Task.FromResult(userRequest);
+                    usersList.Items.AddRange(users);
+                    return await Task.FromResult(usersList);
                 }
                 else
                 {
-                    userRequest.Error = new ErrorModel()
+                    usersList.Error = new ErrorModel()
                     {
                         Message = "Registro no encontrado",
                         Code = Convert.ToInt32(System.Net.HttpStatusCode.NoContent),
                         IsOk = false
                     };
 
-                    return await Task.FromResult(userRequest);
+                    return await Task.FromResult(usersList);
                 }
             }
             catch (Exception ex)
             {
-                userRequest.Error = new ErrorModel()
+                usersList.Error = new ErrorModel()
                 {
                     Message = ex.Message + ' ' + ex.InnerException?.Message,
                     Code = Convert.ToInt32(System.Net.HttpStatusCode.InternalServerError),
                     IsOk = false
                 };
 
-                return await Task.FromResult(userRequest);
+                return await Task.FromResult(usersList);
             }
         }
 
