@@ -105,9 +105,7 @@ namespace SOLRITRA.GrpcService.Services
                         Handlebars = result
                     };
 
-                    var responseV = await WhatsAppService.WhatsApp(sendWhatsAppVM);
-
-                    OtpTracker otpModel = responseV;
+                    var otpModel = await WhatsAppService.WhatsApp(sendWhatsAppVM);
 
                     var otpTracker = new OtpTracker()
                     {
@@ -211,17 +209,17 @@ namespace SOLRITRA.GrpcService.Services
                     else
                         user.Occupation = user.Occupation;
 
-                    if ((int)request.Nationality != 0)
+                    if (request.Nationality != NationalityModel.Nnull)
                         user.Nationality = request.Nationality;
                     else
                         user.Nationality = user.Nationality;
 
-                    if ((int)request.Gender != 0)
+                    if (request.Gender != GenderModel.Gnull)
                         user.Gender = request.Gender;
                     else
                         user.Gender = user.Gender;
 
-                    if ((int)request.Status != 0 && context.CallerIsStaff())
+                    if (request.Status != Status.Snull && context.CallerIsStaff())
                         user.Status = request.Status;
                     else
                         user.Status = user.Status;
