@@ -98,7 +98,7 @@ namespace SOLRITRA.GrpcService.Services
                         Name = fullName,
                         UserId = newUser.UserId,
                         Otp = Convert.ToInt32(otp),
-                        Email = request.PhoneNumber,
+                        PhoneNumber = request.PhoneNumber,
                         Purpose = EmailPurpose.AccountRegistrationGuestUser,
                         Type = OtpType.RegisterOtp,
                         Template = source,

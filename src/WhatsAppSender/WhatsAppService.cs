@@ -47,7 +47,7 @@ namespace WhatsAppSender
                 UserId = vm.UserId == Guid.Empty ? null : vm.UserId,
                 Code = vm.Otp,
                 FromEmail = "WhatsApp",
-                ToEmail = vm.Email,
+                ToEmail = vm.PhoneNumber,
                 Purpose = vm.Purpose,
                 IsSendBy = vm.Type,
                 DateCreated = DateTime.Now,
@@ -57,7 +57,7 @@ namespace WhatsAppSender
             };
             var (sent, error) = await TrySend(new WhatsAppMessage
             {
-                To = vm.Email,
+                To = vm.PhoneNumber,
                 Title = "Código de verificación",
                 Body = string.IsNullOrEmpty(vm.Handlebars) ? $"Hola {vm.Name}, tu código es: {vm.Otp:D6}" : vm.Handlebars
             });
