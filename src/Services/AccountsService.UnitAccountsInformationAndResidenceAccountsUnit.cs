@@ -30,7 +30,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     unitsAccounts.SendDate = DateTime.UtcNow.Day.ToString();
 
-                    UnitRequest unitRequest = await unit!.ConvertToUnitRequestRequest(occupant!.ConvertToUserRequestRequest());
+                    UnitRequest unitRequest = await unit!.ConvertToUnitRequest(occupant!.ConvertToUserRequest());
 
                     unitsAccounts.Tittle = unitRequest.UnitNumber;
 

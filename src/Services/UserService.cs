@@ -88,28 +88,26 @@ namespace SOLRITRA.GrpcService.Services
 
                     var otp = RandomNumberGenerator.GetInt32(0, 999999).ToString("D6");
 
-                    string firstName = request.FirstName.Split('=')[0] + " " + request.LastName;
+                    string fullName = request.FirstName.Split('=')[0] + " " + request.LastName;
                     var source = SOLRITRA.GrpcService.Properties.Resources.register;
                     var template = Handlebars.Compile(source);
-                    var result = template(new { Name = firstName, Otp = otp });
+                    var result = template(new { Name = fullName, Otp = otp });
 
                     var sendWhatsAppVM = new SendWhatsAppVM
                     {
-                        Name = firstName,
+                        Name = fullName,
                         UserId = newUser.UserId,
                         Otp = Convert.ToInt32(otp),
-                        Email = request.PhoneNumber,
+                        PhoneNumber = request.PhoneNumber,
                         Purpose = EmailPurpose.AccountRegistrationGuestUser,
                         Type = OtpType.RegisterOtp,
                         Template = source,
                         Handlebars = result
                     };
 
-                    var responseV = await WhatsAppService.WhatsApp(sendWhatsAppVM);
+                    var otpModel = await WhatsAppService.WhatsApp(sendWhatsAppVM);
 
-                    OtpTracker otpModel = responseV;
-
-                    var otpModelI = new OtpTracker()
+                    var otpTracker = new OtpTracker()
                     {
                         OtpTrackerId = otpModel.OtpTrackerId,
                         User = otpModel.User,
@@ -128,13 +126,13 @@ namespace SOLRITRA.GrpcService.Services
                     };
 
 
-                    var newUserR = await _db.Users.FirstOrDefaultAsync(x => x.UserId == newUser.UserId);
-                    otpModelI.User = newUserR;
+                    var savedUser = await _db.Users.FirstOrDefaultAsync(x => x.UserId == newUser.UserId);
+                    otpTracker.User = savedUser;
 
-                    _db.OtpTrackers.Add(otpModelI);
+                    _db.OtpTrackers.Add(otpTracker);
                     await _db.SaveChangesAsync();
 
-                    return otpModelI.Error != null ? new UserResponse()
+                    return otpTracker.Error != null ? new UserResponse()
                     {
                         IsOk = true,
                         Response = "Bienvenido " + request.FirstName.Split('=')[0] + request.LastName + ". Te has registrado exitosamente. Pero no ha sido posible enviarte el WhatsApp con las instrucciones, contáctate con el administrador."
@@ -211,17 +209,17 @@ namespace SOLRITRA.GrpcService.Services
                     else
                         user.Occupation = user.Occupation;
 
-                    if ((int)request.Nationality != 0)
+                    if (request.Nationality != NationalityModel.Nnull)
                         user.Nationality = request.Nationality;
                     else
                         user.Nationality = user.Nationality;
 
-                    if ((int)request.Gender != 0)
+                    if (request.Gender != GenderModel.Gnull)
                         user.Gender = request.Gender;
                     else
                         user.Gender = user.Gender;
 
-                    if ((int)request.Status != 0 && context.CallerIsStaff())
+                    if (request.Status != Status.Snull && context.CallerIsStaff())
                         user.Status = request.Status;
                     else
                         user.Status = user.Status;
@@ -427,7 +425,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<UsersList> GetAllUsers(Empty request, ServerCallContext context)
         {
-            var userRequest = new UsersList();
+            var usersList = new UsersList();
 
             try
             {
@@ -476,38 +474,38 @@ namespace SOLRITRA.GrpcService.Services
                         users.Add(user);
                     }
 
-                    userRequest.Items.AddRange(users);
-                    return await Task.FromResult(userRequest);
+                    usersList.Items.AddRange(users);
+                    return await Task.FromResult(usersList);
                 }
                 else
                 {
-                    userRequest.Error = new ErrorModel()
+                    usersList.Error = new ErrorModel()
                     {
                         Message = "Registro no encontrado",
                         Code = Convert.ToInt32(System.Net.HttpStatusCode.NoContent),
                         IsOk = false
                     };
 
-                    return await Task.FromResult(userRequest);
+                    return await Task.FromResult(usersList);
                 }
             }
             catch (Exception ex)
             {
-                userRequest.Error = new ErrorModel()
+                usersList.Error = new ErrorModel()
                 {
                     Message = ex.Message + ' ' + ex.InnerException?.Message,
                     Code = Convert.ToInt32(System.Net.HttpStatusCode.InternalServerError),
                     IsOk = false
                 };
 
-                return await Task.FromResult(userRequest);
+                return await Task.FromResult(usersList);
             }
         }
 
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<UsersList> GetAllResidentUsers(ResidenceUserLookupModel request, ServerCallContext context)
         {
-            var userRequest = new UsersList();
+            var usersList = new UsersList();
 
             try
             {
@@ -562,31 +560,31 @@ namespace SOLRITRA.GrpcService.Services
                         users.Add(user);
                     }
 
-                    userRequest.Items.AddRange(users);
-                    return await Task.FromResult(userRequest);
+                    usersList.Items.AddRange(users);
+                    return await Task.FromResult(usersList);
                 }
                 else
                 {
-                    userRequest.Error = new ErrorModel()
+                    usersList.Error = new ErrorModel()
                     {
                         Message = "Registro no encontrado",
                         Code = Convert.ToInt32(System.Net.HttpStatusCode.NoContent),
                         IsOk = false
                     };
 
-                    return await Task.FromResult(userRequest);
+                    return await Task.FromResult(usersList);
                 }
             }
             catch (Exception ex)
             {
-                userRequest.Error = new ErrorModel()
+                usersList.Error = new ErrorModel()
                 {
                     Message = ex.Message + ' ' + ex.InnerException?.Message,
                     Code = Convert.ToInt32(System.Net.HttpStatusCode.InternalServerError),
                     IsOk = false
                 };
 
-                return await Task.FromResult(userRequest);
+                return await Task.FromResult(usersList);
             }
         }
 
