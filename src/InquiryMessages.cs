@@ -1007,7 +1007,7 @@ namespace SOLRITRA.GrpcService {
 
   }
 
-  // ResInquiryLookupModel and InquirysList are in inquiry.cs.
+  // ResInquiryLookupModel and InquirysList are in Inquiry.cs.
   #endregion
 
 }
