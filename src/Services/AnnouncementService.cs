@@ -106,7 +106,7 @@ namespace SOLRITRA.GrpcService.Services
                 }
                 else if (Guid.Parse(request.Building) != Guid.Empty)
                 {
-                    var units = await _db.Units.Include(i => i.User).Where(i => i.Building.BuildingId == Guid.Parse(request.Building) && (int)i.UnitStatus == 1).ToListAsync();
+                    var units = await _db.Units.Include(i => i.User).Where(i => i.Building.BuildingId == Guid.Parse(request.Building) && i.UnitStatus == UnitStatusModel.Usavailable).ToListAsync();
 
                     if (units.Count != 0)
                     {
@@ -178,7 +178,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     foreach (var building in buildings)
                     {
-                        var units = await _db.Units.Include(i => i.User).Where(i => i.Building.BuildingId == building.BuildingId && (int)i.UnitStatus == 1).ToListAsync();
+                        var units = await _db.Units.Include(i => i.User).Where(i => i.Building.BuildingId == building.BuildingId && i.UnitStatus == UnitStatusModel.Usavailable).ToListAsync();
 
                         if (units.Count != 0)
                         {
@@ -473,7 +473,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 var AnnouncementResponse = await _db.Announcements.Where(x =>
                  x.Users.Contains(request.Users) &&
-                 (int)x.AnnouncementType == 1)
+                 x.AnnouncementType == AnnouncementTypeModel.Announcement)
                  .ToListAsync();
 
 
@@ -563,7 +563,7 @@ namespace SOLRITRA.GrpcService.Services
                 var announcementsListResponse = new List<AnnouncementRequest>();
 
                 var AnnouncementResponse = await _db.Announcements.Where(x =>
-                    x.Users.Contains(request.Users) && (int)x.AnnouncementType == 2)
+                    x.Users.Contains(request.Users) && x.AnnouncementType == AnnouncementTypeModel.Notice)
                    .ToListAsync();
 
 

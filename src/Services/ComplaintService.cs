@@ -323,17 +323,17 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (request.Status == StatusModel.Pendiente)
                 {
-                    var result0 = await _db.Complaints.Include(u => u.User).Where(x => ((int)x.Status) == 2 && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
+                    var result0 = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Pendiente && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
                     result = result0;
                 }
                 if (request.Status == StatusModel.Procesando)
                 {
-                    var result1 = await _db.Complaints.Include(u => u.User).Where(x => ((int)x.Status) == 6 && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
+                    var result1 = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Procesando && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
                     result = result1;
                 }
                 if (request.Status == StatusModel.Activo)
                 {
-                    var result2 = await _db.Complaints.Include(u => u.User).Where(x => ((int)x.Status) == 1 && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
+                    var result2 = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Activo && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
                     result = result2;
                 }
 
