@@ -196,8 +196,7 @@ namespace SOLRITRA.GrpcService.Services
                 
                 if (request.ResidenceId is not null)
                 {
-                    Residence? p = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
-                    residence = p;
+                    residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
 
 

@@ -47,7 +47,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 _db.Complaints.Add(complaint);
 
-                int op = await _db.SaveChangesAsync();
+                await _db.SaveChangesAsync();
 
                 if (request.ComplaintDocs.Count != 0)
                 {
@@ -323,18 +323,15 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (request.Status == StatusModel.Pendiente)
                 {
-                    var result0 = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Pendiente && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
-                    result = result0;
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Pendiente && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
                 }
                 if (request.Status == StatusModel.Procesando)
                 {
-                    var result1 = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Procesando && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
-                    result = result1;
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Procesando && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
                 }
                 if (request.Status == StatusModel.Activo)
                 {
-                    var result2 = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Activo && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
-                    result = result2;
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Activo && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
                 }
 
                 if (result.Count != 0)

@@ -79,8 +79,7 @@ namespace SOLRITRA.GrpcService.Services
             ManagementAdminResponse obj = new ManagementAdminResponse();
             try
             {
-                Residence? b = await _db.Residences.Where(x => x.ResidenceId == Guid.Parse(request.ResidenceId)).FirstOrDefaultAsync();
-                Residence? residence = b;
+                Residence? residence = await _db.Residences.Where(x => x.ResidenceId == Guid.Parse(request.ResidenceId)).FirstOrDefaultAsync();
                 int building = await _db.Buildings.Where(x => x.Residence == residence).CountAsync();
                 int user = await _db.Users.Where(x => x.Residence == residence && x.Role.Contains(AccountRole.User)).CountAsync();
                 int complaint = await _db.Complaints.Where(x => x.Residence == residence && x.Status == ComplaintStatus.Pending).CountAsync();

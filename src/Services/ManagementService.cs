@@ -313,8 +313,7 @@ namespace SOLRITRA.GrpcService.Services
                         list.Add(mng);
                     }
                     mngs.Items.AddRange(list);
-                    var response = await Task.FromResult(mngs);
-                    return response;
+                    return await Task.FromResult(mngs);
                 }
                 else
                 {

@@ -146,13 +146,12 @@ namespace SOLRITRA.GrpcService.Services
                     return await Task.FromResult(obj);
                 }
 
-                var response = new ErrorModel
+                obj.Error = new ErrorModel
                 {
                     Message = "Registro no encontrado",
                     Code = Convert.ToInt32(HttpStatusCode.NoContent),
                     IsOk = false
                 };
-                obj.Error = response;
 
                 return await Task.FromResult(obj);
             }
