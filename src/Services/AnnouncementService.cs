@@ -42,10 +42,10 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (Guid.Parse(request.Users) != Guid.Empty)
                 {
-                    var uni = await _db.Units.Include(i => i.User).FirstOrDefaultAsync(i => i.UnitId == Guid.Parse(request.Users));
-                    if (uni != null)
+                    var unit = await _db.Units.Include(i => i.User).FirstOrDefaultAsync(i => i.UnitId == Guid.Parse(request.Users));
+                    if (unit != null)
                     {
-                        var user = await _db.Users.FindAsync(uni.User?.UserId);
+                        var user = await _db.Users.FindAsync(unit.User?.UserId);
                         if (user != null)
                         {
                             users.Add(
@@ -323,11 +323,11 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (request.AnnouncementDocs.Count() > 0)
                     {
-                        var announcementDoc = await _db.AnnouncementDocs.Where(x => x.Announcement == ifExists).ToListAsync();
+                        var announcementDocs = await _db.AnnouncementDocs.Where(x => x.Announcement == ifExists).ToListAsync();
 
-                        if (announcementDoc.Count != 0)
+                        if (announcementDocs.Count != 0)
                         {
-                            _db.AnnouncementDocs.RemoveRange(announcementDoc);
+                            _db.AnnouncementDocs.RemoveRange(announcementDocs);
                             await _db.SaveChangesAsync();
                         }
 
@@ -389,30 +389,30 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var announcementList = new AnnouncementRequest();
+                var announcementRequest = new AnnouncementRequest();
 
-                var workOrder = await _db.Announcements.FirstOrDefaultAsync(i => i.AnnouncementId == Guid.Parse(request.AnnouncementId));
+                var announcement = await _db.Announcements.FirstOrDefaultAsync(i => i.AnnouncementId == Guid.Parse(request.AnnouncementId));
 
-                if (workOrder != null)
+                if (announcement != null)
                 {
-                    announcementList.AnnouncementId = workOrder.AnnouncementId.ToString();
-                    announcementList.Title = workOrder.Title;
-                    announcementList.Description = workOrder.Description;
-                    announcementList.AnnouncementType = workOrder.AnnouncementType;
+                    announcementRequest.AnnouncementId = announcement.AnnouncementId.ToString();
+                    announcementRequest.Title = announcement.Title;
+                    announcementRequest.Description = announcement.Description;
+                    announcementRequest.AnnouncementType = announcement.AnnouncementType;
 
-                    if (workOrder.Users != null)
+                    if (announcement.Users != null)
                     {
-                        var usersList = JsonConvert.DeserializeObject<List<UserRequestData>>(workOrder.Users);
+                        var usersList = JsonConvert.DeserializeObject<List<UserRequestData>>(announcement.Users);
                         if (usersList != null)
                         {
-                            announcementList.UserList.Add(usersList);
+                            announcementRequest.UserList.Add(usersList);
                         }
                     }
 
-                    if (workOrder.AnnouncementDocs != null)
+                    if (announcement.AnnouncementDocs != null)
                     {
                         var announcementDocs = new List<AnnouncementDocsModel>();
-                        foreach (var doc in workOrder.AnnouncementDocs)
+                        foreach (var doc in announcement.AnnouncementDocs)
                         {
                             var announcementDoc = new AnnouncementDocsModel
                             {
@@ -425,11 +425,11 @@ namespace SOLRITRA.GrpcService.Services
                             announcementDocs.Add(announcementDoc);
                         }
 
-                        announcementList.AnnouncementDocs.Add(announcementDocs);
+                        announcementRequest.AnnouncementDocs.Add(announcementDocs);
                     }
 
 
-                    return await Task.FromResult(announcementList);
+                    return await Task.FromResult(announcementRequest);
                 }
                 else
                 {
@@ -471,15 +471,15 @@ namespace SOLRITRA.GrpcService.Services
                 var announcementsList = new AnnouncementsList();
                 var announcementsListResponse = new List<AnnouncementRequest>();
 
-                var AnnouncementResponse = await _db.Announcements.Where(x =>
+                var announcements = await _db.Announcements.Where(x =>
                  x.Users.Contains(request.Users) &&
                  x.AnnouncementType == AnnouncementTypeModel.Announcement)
                  .ToListAsync();
 
 
-                if (AnnouncementResponse.Count != 0)
+                if (announcements.Count != 0)
                 {
-                    foreach (var announcement in AnnouncementResponse)
+                    foreach (var announcement in announcements)
                     {
                         var list = new AnnouncementRequest
                         {
@@ -542,14 +542,14 @@ namespace SOLRITRA.GrpcService.Services
             }
             catch (Exception ex)
             {
-                var workOrdersList = new AnnouncementsList();
-                workOrdersList.Error = new ErrorModel
+                var announcementsList = new AnnouncementsList();
+                announcementsList.Error = new ErrorModel
                 {
                     Message = ex.Message + " " + ex.InnerException?.Message,
                     Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                     IsOk = false
                 };
-                return await Task.FromResult(workOrdersList);
+                return await Task.FromResult(announcementsList);
             }
         }
 
@@ -562,14 +562,14 @@ namespace SOLRITRA.GrpcService.Services
                 var announcementsList = new AnnouncementsList();
                 var announcementsListResponse = new List<AnnouncementRequest>();
 
-                var AnnouncementResponse = await _db.Announcements.Where(x =>
+                var announcements = await _db.Announcements.Where(x =>
                     x.Users.Contains(request.Users) && x.AnnouncementType == AnnouncementTypeModel.Notice)
                    .ToListAsync();
 
 
-                if (AnnouncementResponse.Count != 0)
+                if (announcements.Count != 0)
                 {
-                    foreach (var announcement in AnnouncementResponse)
+                    foreach (var announcement in announcements)
                     {
                         var list = new AnnouncementRequest
                         {
