@@ -25,20 +25,20 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                SOLRITRA.Utility.Models.User User = null;
-                SOLRITRA.Utility.Models.Residence Residence = null;
+                SOLRITRA.Utility.Models.User user = null;
+                SOLRITRA.Utility.Models.Residence residence = null;
 
                 if(request.UserId != null && request.UserId != "" && request.ResidenceId != null && request.ResidenceId != "")
                 {
-                    User = await _db.Users.FindAsync(Guid.Parse(request.UserId));
-                    Residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
+                    user = await _db.Users.FindAsync(Guid.Parse(request.UserId));
+                    residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
 
                 SOLRITRA.Utility.Models.Complaint complaint = new SOLRITRA.Utility.Models.Complaint
                 {
                     ComplaintId = Guid.NewGuid(),
-                    User = User,
-                    Residence = Residence,
+                    User = user,
+                    Residence = residence,
                     Subject = request.Subject,
                     Message = request.Message,
                     Status = request.Status,
@@ -68,7 +68,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 }
 
-                return await Task.FromResult(new ComplaintResponse { IsOk = true, Response = "Hola, " + User?.FirstName + " " + User?.LastName + " tu queja se creó con éxito." });
+                return await Task.FromResult(new ComplaintResponse { IsOk = true, Response = "Hola, " + user?.FirstName + " " + user?.LastName + " tu queja se creó con éxito." });
             }
             catch (Exception ex)
             {
@@ -194,11 +194,11 @@ namespace SOLRITRA.GrpcService.Services
             try
             {
                 // Buscar el documento de la queja por el Id proporcionado
-                var complaintDocs = await _db.ComplaintDocs
+                var complaintDoc = await _db.ComplaintDocs
                     .Where(c => c.Complaint.ComplaintId == Guid.Parse(request.ComplaintId))
                     .FirstOrDefaultAsync();
 
-                if (complaintDocs == null)
+                if (complaintDoc == null)
                 {
                     return new ComplaintImageResponse
                     {
@@ -217,7 +217,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     IsOk = true,
                     Message = "Documentos obtenidos correctamente.",
-                    File = Google.Protobuf.ByteString.CopyFrom(complaintDocs.File)
+                    File = Google.Protobuf.ByteString.CopyFrom(complaintDoc.File)
                 };
             }
             catch (Exception ex)
@@ -309,8 +309,8 @@ namespace SOLRITRA.GrpcService.Services
             {
                 List<ComplaintRequest> complaints = new List<ComplaintRequest>();
 
-                DateTime FromDate = DateTime.Parse(request.DateCreated);
-                DateTime ToDate = DateTime.Parse(request.DateModified);
+                DateTime fromDate = DateTime.Parse(request.DateCreated);
+                DateTime toDate = DateTime.Parse(request.DateModified);
 
                 Residence residence = new Residence();
 
@@ -319,19 +319,19 @@ namespace SOLRITRA.GrpcService.Services
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
 
-                var result = await _db.Complaints.Include(u => u.User).Where(x => x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
+                var result = await _db.Complaints.Include(u => u.User).Where(x => x.Residence == residence && x.DateCreated.Date >= fromDate.Date && x.DateCreated.Date <= toDate.Date).ToListAsync();
 
                 if (request.Status == StatusModel.Pendiente)
                 {
-                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Pendiente && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Pendiente && x.Residence == residence && x.DateCreated.Date >= fromDate.Date && x.DateCreated.Date <= toDate.Date).ToListAsync();
                 }
                 if (request.Status == StatusModel.Procesando)
                 {
-                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Procesando && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Procesando && x.Residence == residence && x.DateCreated.Date >= fromDate.Date && x.DateCreated.Date <= toDate.Date).ToListAsync();
                 }
                 if (request.Status == StatusModel.Activo)
                 {
-                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Activo && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Activo && x.Residence == residence && x.DateCreated.Date >= fromDate.Date && x.DateCreated.Date <= toDate.Date).ToListAsync();
                 }
 
                 if (result.Count != 0)
@@ -365,14 +365,14 @@ namespace SOLRITRA.GrpcService.Services
                         {
                             List<ComplaintDocsModel> documents = new List<ComplaintDocsModel>();
 
-                            foreach (var ccd in item.ComplaintDocs)
+                            foreach (var doc in item.ComplaintDocs)
                             {
                                 ComplaintDocsModel document = new ComplaintDocsModel
                                 {
-                                    ComplaintDocId = ccd.ComplaintDocId.ToString(),
-                                    File = Google.Protobuf.ByteString.CopyFrom(ccd?.File),
-                                    FileName = ccd?.FileName,
-                                    FileType = ccd?.FileType
+                                    ComplaintDocId = doc.ComplaintDocId.ToString(),
+                                    File = Google.Protobuf.ByteString.CopyFrom(doc?.File),
+                                    FileName = doc?.FileName,
+                                    FileType = doc?.FileType
                                 };
 
                                 documents.Add(document);
@@ -419,11 +419,11 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 });
 
-                List<SOLRITRA.Utility.Models.ComplaintDocs> ComplaintDocs = await _db.ComplaintDocs.Where(x => x.Complaint == ifExists).ToListAsync();
+                List<SOLRITRA.Utility.Models.ComplaintDocs> complaintDocs = await _db.ComplaintDocs.Where(x => x.Complaint == ifExists).ToListAsync();
 
-                if (ComplaintDocs.Count != 0)
+                if (complaintDocs.Count != 0)
                 {
-                    _db.ComplaintDocs.RemoveRange(ComplaintDocs);
+                    _db.ComplaintDocs.RemoveRange(complaintDocs);
 
                     await _db.SaveChangesAsync();
                 }
