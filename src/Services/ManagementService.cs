@@ -54,7 +54,7 @@ namespace SOLRITRA.GrpcService.Services
                     {
                         foreach (var i in request.ManagementDocs)
                         {
-                            var ew = new ManagementDoc()
+                            var managementDoc = new ManagementDoc()
                             {
                                 ManagementDocId = Guid.NewGuid(),
                                 File = i.File.ToArray(),
@@ -62,7 +62,7 @@ namespace SOLRITRA.GrpcService.Services
                                 FileType = i.FileType,
                                 Management = newMng
                             };
-                            _db.ManagementDocs.Add(ew);
+                            _db.ManagementDocs.Add(managementDoc);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -135,7 +135,7 @@ namespace SOLRITRA.GrpcService.Services
                         }
                         foreach (var i in request.ManagementDocs)
                         {
-                            var ew = new ManagementDoc()
+                            var managementDoc = new ManagementDoc()
                             {
                                 ManagementDocId = Guid.NewGuid(),
                                 File = i.File.ToArray(),
@@ -143,7 +143,7 @@ namespace SOLRITRA.GrpcService.Services
                                 FileType = i.FileType,
                                 Management = ifExists
                             };
-                            _db.ManagementDocs.Add(ew);
+                            _db.ManagementDocs.Add(managementDoc);
                             await _db.SaveChangesAsync();
                         }
                     }
@@ -213,14 +213,14 @@ namespace SOLRITRA.GrpcService.Services
                         var docs = new List<ManagementDocModel>();
                         foreach (var i in ifExists.ManagementDocs)
                         {
-                            var score = new ManagementDocModel()
+                            var docModel = new ManagementDocModel()
                             {
                                 ManagementDocId = i.ManagementDocId.ToString(),
                                 File = Google.Protobuf.ByteString.CopyFrom(i?.File),
                                 FileName = i?.FileName,
                                 FileType = i?.FileType,
                             };
-                            docs.Add(score);
+                            docs.Add(docModel);
                         }
                         mng.ManagementDocs.Add(docs);
                     }
@@ -282,12 +282,12 @@ namespace SOLRITRA.GrpcService.Services
                         };
                         if (i.Residence is not null)
                         {
-                            var rez = new ResidenceRequest()
+                            var residence = new ResidenceRequest()
                             {
                                 ResidenceId = i.Residence.ResidenceId.ToString(),
                                 ResidenceName = i.Residence.ResidenceName
                             };
-                            mng.Residence = rez;
+                            mng.Residence = residence;
                         }
                         else
                         {

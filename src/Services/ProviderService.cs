@@ -103,26 +103,26 @@ namespace SOLRITRA.GrpcService.Services
             {
                 SerProviderRequest serProvider = new();
 
-                var getUserInfo = await _db.SerProviders.Where(i => i.SerProviderId == Guid.Parse(request.SerProviderId)).Include(u => u.Residence).FirstOrDefaultAsync();
-                if (getUserInfo != null)
+                var provider = await _db.SerProviders.Where(i => i.SerProviderId == Guid.Parse(request.SerProviderId)).Include(u => u.Residence).FirstOrDefaultAsync();
+                if (provider != null)
                 {
-                    serProvider.SerProviderId = getUserInfo.SerProviderId.ToString();
-                    serProvider.CompanyName = getUserInfo.CompanyName;
-                    serProvider.Description = getUserInfo.Description;
-                    serProvider.PhoneNumber = getUserInfo.PhoneNumber;
-                    serProvider.Link = getUserInfo.Link;
-                    serProvider.Price = getUserInfo.Price;
-                    serProvider.Natureofbusiness = getUserInfo.Natureofbusiness;
-                    serProvider.Status = getUserInfo.Status;
+                    serProvider.SerProviderId = provider.SerProviderId.ToString();
+                    serProvider.CompanyName = provider.CompanyName;
+                    serProvider.Description = provider.Description;
+                    serProvider.PhoneNumber = provider.PhoneNumber;
+                    serProvider.Link = provider.Link;
+                    serProvider.Price = provider.Price;
+                    serProvider.Natureofbusiness = provider.Natureofbusiness;
+                    serProvider.Status = provider.Status;
 
-                    if (getUserInfo.Residence != null)
+                    if (provider.Residence != null)
                     {
-                        var resident = new ResidenceRequest()
+                        var residence = new ResidenceRequest()
                         {
-                            ResidenceId = getUserInfo.Residence.ResidenceId.ToString(),
-                            ResidenceName = getUserInfo.Residence.ResidenceName,
+                            ResidenceId = provider.Residence.ResidenceId.ToString(),
+                            ResidenceName = provider.Residence.ResidenceName,
                         };
-                        serProvider.Residence = resident;
+                        serProvider.Residence = residence;
                     }
                     else
                     {
@@ -160,11 +160,11 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
-                var ifResidentExist = await _db.SerProviders.Where(x => x.Residence == residence).Include(r => r.Residence).ToListAsync();
+                var providers = await _db.SerProviders.Where(x => x.Residence == residence).Include(r => r.Residence).ToListAsync();
 
-                if (ifResidentExist.Count > 0)
+                if (providers.Count > 0)
                 {
-                    foreach (var item in ifResidentExist)
+                    foreach (var item in providers)
                     {
 
                         var serProvider = new SerProviderRequest
@@ -181,12 +181,12 @@ namespace SOLRITRA.GrpcService.Services
                         };
                         if (item.Residence != null)
                         {
-                            var residence1 = new ResidenceRequest()
+                            var residenceRequest = new ResidenceRequest()
                             {
                                 ResidenceId = item.Residence.ResidenceId.ToString(),
                                 ResidenceName = item.Residence.ResidenceName,
                             };
-                            serProvider.Residence = residence1;
+                            serProvider.Residence = residenceRequest;
                         }
                         else
                         {
