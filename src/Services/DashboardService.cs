@@ -29,9 +29,9 @@ namespace SOLRITRA.GrpcService.Services
             SuperAdminResponse obj = new SuperAdminResponse();
             try
             {
-                int residence = await _db.Residences.CountAsync();
-                int managemnt = await _db.Managements.CountAsync();
-                int building = await _db.Buildings.CountAsync();
+                int residenceCount = await _db.Residences.CountAsync();
+                int managementCount = await _db.Managements.CountAsync();
+                int buildingCount = await _db.Buildings.CountAsync();
                 List<User> users = await _db.Users.ToListAsync();
                 int userCount = 0;
                 if (users.Count()> 0)
@@ -52,9 +52,9 @@ namespace SOLRITRA.GrpcService.Services
                 List<Residence> residences = await _db.Residences.ToListAsync();
                 int residenceExpiry = residences.Count(x => DateTime.TryParseExact(x.SubscriptionEnd, "M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var endDate) && endDate >= currentDate && endDate <= threeMonthsFromNow);
                 
-                obj.ResidencyCount = residence.ToString();
-                obj.ManagementCount = managemnt.ToString();
-                obj.BuildingCount = building.ToString();
+                obj.ResidencyCount = residenceCount.ToString();
+                obj.ManagementCount = managementCount.ToString();
+                obj.BuildingCount = buildingCount.ToString();
                 obj.UserCount = userCount.ToString();
                 obj.ResidencyExpiry = residenceExpiry.ToString();
 
@@ -80,20 +80,20 @@ namespace SOLRITRA.GrpcService.Services
             try
             {
                 Residence? residence = await _db.Residences.Where(x => x.ResidenceId == Guid.Parse(request.ResidenceId)).FirstOrDefaultAsync();
-                int building = await _db.Buildings.Where(x => x.Residence == residence).CountAsync();
-                int user = await _db.Users.Where(x => x.Residence == residence && x.Role.Contains(AccountRole.User)).CountAsync();
-                int complaint = await _db.Complaints.Where(x => x.Residence == residence && x.Status == ComplaintStatus.Pending).CountAsync();
-                int serviceProvider = await _db.SerProviders.Where(x => x.Residence == residence).CountAsync();
+                int buildingCount = await _db.Buildings.Where(x => x.Residence == residence).CountAsync();
+                int userCount = await _db.Users.Where(x => x.Residence == residence && x.Role.Contains(AccountRole.User)).CountAsync();
+                int pendingComplaintCount = await _db.Complaints.Where(x => x.Residence == residence && x.Status == ComplaintStatus.Pending).CountAsync();
+                int serviceProviderCount = await _db.SerProviders.Where(x => x.Residence == residence).CountAsync();
                 int facilitycount = await _db.FacilityBookings.Where(x=>x.Residence==residence && x.Status == StatusModel.Activo).CountAsync();
                 int paymentcount = await _db.Accounts.Where(x=>x.Residence ==residence && x.VerifiedAdminStatus == AdminpaymentStatus.Verified).CountAsync();
                 int unitcount = await _db.Units.Where(x=>x.Building.Residence==residence && x.UnitStatus==UnitStatus.UserDeleted).CountAsync();
                 int taskpendingcount = await _db.Technicians.Where(x => x.Management.Residence == residence && x.Status == TechnicianWorkStatus.Pending).CountAsync();
                 int taskprocesscount = await _db.Technicians.Where(x => x.Management.Residence == residence && x.Status == TechnicianWorkStatus.InProgress).CountAsync();
 
-                obj.BuildingCount = building.ToString();
-                obj.UserCount = user.ToString();
-                obj.PendingComplaint = complaint.ToString();
-                obj.ServiceProviderCount = serviceProvider.ToString();
+                obj.BuildingCount = buildingCount.ToString();
+                obj.UserCount = userCount.ToString();
+                obj.PendingComplaint = pendingComplaintCount.ToString();
+                obj.ServiceProviderCount = serviceProviderCount.ToString();
                 obj.FacilityCount = facilitycount.ToString();
                 obj.PaymentCount = paymentcount.ToString();
                 obj.UserUnitCount=unitcount.ToString();
