@@ -171,7 +171,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<TechniciansList> GetPendingTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
             context.EnsureSelfOrStaff(request.TechnicianId);
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             try
@@ -185,7 +185,7 @@ namespace SOLRITRA.GrpcService.Services
                     foreach (var Technician in Technicians)
                     {
 
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
@@ -197,7 +197,7 @@ namespace SOLRITRA.GrpcService.Services
                             Status = Technician.Status,
                             DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
                         };
-                        Users.Add(response1);
+                        orders.Add(order);
                         var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
 
                         if (TechnicianDocs != null)
@@ -215,11 +215,11 @@ namespace SOLRITRA.GrpcService.Services
                                 };
                                 TechnicianDocsMap.Add(TechnicianDocModel);
                             }
-                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
                         }
                     }
 
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -245,7 +245,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<TechniciansList> GetActiveTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
             context.EnsureSelfOrStaff(request.TechnicianId);
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             try
@@ -259,7 +259,7 @@ namespace SOLRITRA.GrpcService.Services
                     foreach (var Technician in Technicians)
                     {
 
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
@@ -271,7 +271,7 @@ namespace SOLRITRA.GrpcService.Services
                             Status = Technician.Status,
                             DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
                         };
-                        Users.Add(response1);
+                        orders.Add(order);
                         var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
 
                         if (TechnicianDocs != null)
@@ -289,10 +289,10 @@ namespace SOLRITRA.GrpcService.Services
                                 };
                                 TechnicianDocsMap.Add(TechnicianDocModel);
                             }
-                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
                         }
                     }
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -318,7 +318,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<TechniciansList> GetCompleteTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
             context.EnsureSelfOrStaff(request.TechnicianId);
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             try
@@ -331,7 +331,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     foreach (var Technician in Technicians)
                     {
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
@@ -345,9 +345,9 @@ namespace SOLRITRA.GrpcService.Services
                             DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy"),
                             DateModified = DateTime.Parse(Technician.DateModified.ToString()).ToString("dd/MM/yyyy")
                         };
-                        Users.Add(response1);
+                        orders.Add(order);
                     }
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -510,22 +510,22 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var TechnicianDocsModel = new TechnicianDocsModel();
+                var technicianDoc = new TechnicianDocsModel();
                 var ifExists = await _db.TechnicianDocs.Where(i => i.TechnicianDocId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
 
                 if (ifExists != null)
                 {
-                    TechnicianDocsModel.TechnicianDocId = ifExists.TechnicianDocId.ToString();
-                    TechnicianDocsModel.FileType = ifExists.FileType;
-                    TechnicianDocsModel.FileName = ifExists.FileName;
-                    TechnicianDocsModel.File = ByteString.CopyFrom(ifExists.File);
+                    technicianDoc.TechnicianDocId = ifExists.TechnicianDocId.ToString();
+                    technicianDoc.FileType = ifExists.FileType;
+                    technicianDoc.FileName = ifExists.FileName;
+                    technicianDoc.File = ByteString.CopyFrom(ifExists.File);
 
-                    return await Task.FromResult(TechnicianDocsModel);
+                    return await Task.FromResult(technicianDoc);
                 }
                 else
                 {
-                    TechnicianDocsModel.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
-                    return await Task.FromResult(TechnicianDocsModel);
+                    technicianDoc.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    return await Task.FromResult(technicianDoc);
                 }
             }
             catch (Exception ex)
@@ -613,7 +613,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<TechniciansList> GetAllTechnicians(Empty request, ServerCallContext context)
         {
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             try
@@ -626,7 +626,7 @@ namespace SOLRITRA.GrpcService.Services
                     foreach (var Technician in Technicians)
                     {
 
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString() ?? "",
@@ -642,9 +642,9 @@ namespace SOLRITRA.GrpcService.Services
                         };
                         if (Technician.Proof != null)
                         {
-                            response1.Proof = ByteString.CopyFrom(Technician.Proof);
+                            order.Proof = ByteString.CopyFrom(Technician.Proof);
                         }
-                        Users.Add(response1);
+                        orders.Add(order);
 
                         var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
 
@@ -663,10 +663,10 @@ namespace SOLRITRA.GrpcService.Services
                                 };
                                 TechnicianDocsMap.Add(TechnicianDocModel);
                             }
-                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
                         }
                     }
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -691,7 +691,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<TechniciansList> GetAllTechniciansFilter(TechnicianRequest request, ServerCallContext context)
         {
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             var fromDate = DateTime.Parse(request.DateCreated);
@@ -757,7 +757,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     foreach (var Technician in Technicians)
                     {
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString() ?? "",
@@ -773,9 +773,9 @@ namespace SOLRITRA.GrpcService.Services
                         };
                         if (Technician.Proof != null)
                         {
-                            response1.Proof = ByteString.CopyFrom(Technician.Proof);
+                            order.Proof = ByteString.CopyFrom(Technician.Proof);
                         }
-                        Users.Add(response1);
+                        orders.Add(order);
                         var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
 
                         if (TechnicianDocs != null)
@@ -793,10 +793,10 @@ namespace SOLRITRA.GrpcService.Services
                                 };
                                 TechnicianDocsMap.Add(TechnicianDocModel);
                             }
-                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
                         }
                     }
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -824,10 +824,10 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var Technicians = await _db.Technicians
+                var technician = await _db.Technicians
                     .Where(i => i.TechnicianId == Guid.Parse(request.TechnicianId))
                     .FirstOrDefaultAsync();
-                if (Technicians == null)
+                if (technician == null)
                 {
                     return new TechnicianImageResponse
                     {
@@ -845,7 +845,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     IsOk = true,
                     Message = "Documentos obtenidos correctamente.",
-                    File = ByteString.CopyFrom(Technicians.Proof)
+                    File = ByteString.CopyFrom(technician.Proof)
                 };
             }
             catch (Exception ex)
