@@ -29,7 +29,7 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                Commitee Commitee = new()
+                Commitee commitee = new()
                 {
                     CommiteeId = System.Guid.NewGuid(),
                     ResidenceId = System.Guid.Parse(request.ResidenceId),
@@ -40,7 +40,7 @@ namespace SOLRITRA.GrpcService.Services
                     DateCreated = DateTime.Now
                 };
 
-                _db.Commitees.Add(Commitee);
+                _db.Commitees.Add(commitee);
                 await _db.SaveChangesAsync();
 
                 return await Task.FromResult(new CommiteeResponse
@@ -134,29 +134,29 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                CommiteeRequest CommiteeRequest = new();
+                CommiteeRequest commiteeRequest = new();
 
                 Commitee? ifExists = await _db.Commitees.Where(i => i.CommiteeId == Guid.Parse(request.CommiteeId)).FirstOrDefaultAsync();
 
                 if (ifExists is not null)
                 {
-                    CommiteeRequest.CommiteeId = ifExists.CommiteeId.ToString();
-                    CommiteeRequest.Name = ifExists.Name;
-                    CommiteeRequest.Unit = ifExists.Unit;
-                    CommiteeRequest.Position = ifExists.Position;
-                    CommiteeRequest.ContactNumber = ifExists.ContactNumber;
+                    commiteeRequest.CommiteeId = ifExists.CommiteeId.ToString();
+                    commiteeRequest.Name = ifExists.Name;
+                    commiteeRequest.Unit = ifExists.Unit;
+                    commiteeRequest.Position = ifExists.Position;
+                    commiteeRequest.ContactNumber = ifExists.ContactNumber;
 
-                    return await Task.FromResult(CommiteeRequest);
+                    return await Task.FromResult(commiteeRequest);
                 }
 
-                CommiteeRequest.Error = new ErrorModel
+                commiteeRequest.Error = new ErrorModel
                 {
                     Message = "Registro no encontrado. Id de solicitud inválido.",
                     Code = 404,
                     IsOk = false
                 };
 
-                return await Task.FromResult(CommiteeRequest);
+                return await Task.FromResult(commiteeRequest);
             }
             catch (Exception ex)
             {
@@ -189,7 +189,7 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                List<CommiteeRequest> CommiteeList = new();
+                List<CommiteeRequest> commiteeRequests = new();
 
                 Residence residence = new();
 
@@ -200,25 +200,25 @@ namespace SOLRITRA.GrpcService.Services
                 }
 
 
-                List<Commitee>? Commitees = await _db.Commitees.Where(x=>x.ResidenceId == residence.ResidenceId).ToListAsync();
+                List<Commitee>? commitees = await _db.Commitees.Where(x=>x.ResidenceId == residence.ResidenceId).ToListAsync();
 
-                if (Commitees.Count != 0)
+                if (commitees.Count != 0)
                 {
-                    foreach (Commitee Commitee in Commitees)
+                    foreach (Commitee commitee in commitees)
                     {
-                        CommiteeRequest CommiteeRequest = new()
+                        CommiteeRequest commiteeRequest = new()
                         {
-                            CommiteeId = Commitee.CommiteeId.ToString(),
-                            Name = Commitee.Name,
-                            Unit = Commitee.Unit,
-                            Position= Commitee.Position,
-                            ContactNumber = Commitee.ContactNumber,
+                            CommiteeId = commitee.CommiteeId.ToString(),
+                            Name = commitee.Name,
+                            Unit = commitee.Unit,
+                            Position= commitee.Position,
+                            ContactNumber = commitee.ContactNumber,
                         };
 
-                        CommiteeList.Add(CommiteeRequest);
+                        commiteeRequests.Add(commiteeRequest);
                     }
 
-                    obj.Items.AddRange(CommiteeList);
+                    obj.Items.AddRange(commiteeRequests);
                     return await Task.FromResult(obj);
                 }
 

@@ -35,7 +35,7 @@ namespace SOLRITRA.GrpcService.Services
                             .Where(i => i.UserId == Guid.Parse(request.User))
                             .SingleOrDefaultAsync();
 
-                    SOLRITRA.Utility.Models.Panics.Panic Panic = new SOLRITRA.Utility.Models.Panics.Panic()
+                    SOLRITRA.Utility.Models.Panics.Panic panic = new SOLRITRA.Utility.Models.Panics.Panic()
                     {
                         PanicId = Guid.NewGuid(),
                         ResidenceId = Guid.Parse(request.ResidenceId),
@@ -45,19 +45,19 @@ namespace SOLRITRA.GrpcService.Services
                         DateCreated = DateTime.Now
                     };
 
-                    _db.Panics.Add(Panic);
+                    _db.Panics.Add(panic);
                     await _db.SaveChangesAsync();
 
                     SendNotification notification = new SendNotification();
 
-                    var gurdlist = await _db.Users
+                    var guards = await _db.Users
                             .Include(i => i.Residence)
                             .Where(i => i.Residence.ResidenceId == Guid.Parse(request.ResidenceId) && i.Role.Contains(AccountRole.SecurityGuard))
                             .ToListAsync();
 
-                    if (gurdlist.Count > 0)
+                    if (guards.Count > 0)
                     {
-                        foreach (var guard in gurdlist)
+                        foreach (var guard in guards)
                         {
                             if (guard.DeviceToken != null)
                             {
@@ -106,7 +106,7 @@ namespace SOLRITRA.GrpcService.Services
 
             try
             {
-                var PanicList = new List<PanicRequest>();
+                var panicRequests = new List<PanicRequest>();
                 Residence residence = new Residence();
 
                 if (request.ResidenceId != null)
@@ -114,34 +114,34 @@ namespace SOLRITRA.GrpcService.Services
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
 
-                var Panics = await _db.Panics
+                var panics = await _db.Panics
                                         .Where(x => x.ResidenceId == residence.ResidenceId)
                                         .OrderByDescending(x => x.DateCreated)
                                         .ToListAsync();
 
-                if (Panics.Count > 0)
+                if (panics.Count > 0)
                 {
-                    foreach (var Panic in Panics)
+                    foreach (var panic in panics)
                     {
                         var userinfo = await _db.Users.
-                                        Where(i => i.UserId == Panic.User).
+                                        Where(i => i.UserId == panic.User).
                                         FirstOrDefaultAsync();
 
-                        var PanicRequest = new PanicRequest
+                        var panicRequest = new PanicRequest
                         {
-                            PanicId = Panic.PanicId.ToString(),
-                            ResidenceId = Panic.ResidenceId.ToString(),
-                            UnitId = Panic.UnitId,
-                            Message = Panic.Message,
+                            PanicId = panic.PanicId.ToString(),
+                            ResidenceId = panic.ResidenceId.ToString(),
+                            UnitId = panic.UnitId,
+                            Message = panic.Message,
                             User = userinfo?.FirstName + " " + userinfo?.LastName,
                             MobileNumber = userinfo?.PhoneNumber ?? "",
-                            DateCreated = Panic.DateCreated.ToString(),
+                            DateCreated = panic.DateCreated.ToString(),
 
                         };
 
-                        PanicList.Add(PanicRequest);
+                        panicRequests.Add(panicRequest);
                     }
-                    obj.Items.AddRange(PanicList);
+                    obj.Items.AddRange(panicRequests);
 
                     return await Task.FromResult(obj);
                 }
