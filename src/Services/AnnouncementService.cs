@@ -438,7 +438,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel
                         {
                             Message = "Registro no encontrado. Id de solicitud inválido.",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     });

@@ -152,7 +152,7 @@ namespace SOLRITRA.GrpcService.Services
                 commiteeRequest.Error = new ErrorModel
                 {
                     Message = "Registro no encontrado. Id de solicitud inválido.",
-                    Code = 404,
+                    Code = Convert.ToInt32(HttpStatusCode.NotFound),
                     IsOk = false
                 };
 

@@ -150,7 +150,7 @@ namespace SOLRITRA.GrpcService.Services
                     return await Task.FromResult(response);
                 }
 
-                return await Task.FromResult(new ComplaintRequest { Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false } });
+                return await Task.FromResult(new ComplaintRequest { Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
             }
             catch (Exception ex)
             {
@@ -206,7 +206,7 @@ namespace SOLRITRA.GrpcService.Services
                         Message = "No se encontraron documentos para este Id.",
                         Error = new ErrorModel
                         {
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             Message = "No se encontraron documentos asociados con el Id proporcionado."
                         }
                     };
@@ -229,7 +229,7 @@ namespace SOLRITRA.GrpcService.Services
                     Message = "Error interno al procesar la solicitud.",
                     Error = new ErrorModel
                     {
-                        Code = 500,
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                         Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty)
                     }
                 };

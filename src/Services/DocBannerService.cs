@@ -198,7 +198,7 @@ public class DocBannerService : RpcDocBanner.RpcDocBannerBase
                     Error = new()
                     {
                         Message = "Registro no encontrado. Id de solicitud inválido.",
-                        Code = 404,
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false,
                     }
                 });

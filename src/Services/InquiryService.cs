@@ -118,7 +118,7 @@ namespace SOLRITRA.GrpcService.Services
                     inquiryRequest.Error = new ErrorModel()
                     {
                         Message = "Registro no encontrado. Id de solicitud inválido.",
-                        Code = 404,
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false
                     };
                     return await Task.FromResult(inquiryRequest);

@@ -232,7 +232,7 @@ namespace SOLRITRA.GrpcService.Services
                     mng.Error = new ErrorModel
                     {
                         Message = "Datos no encontrados. Id inválido.",
-                        Code = 404,
+                        Code = Convert.ToInt32(HttpStatusCode.NotFound),
                         IsOk = false
                     };
                     return await Task.FromResult(mng);

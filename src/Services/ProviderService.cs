@@ -133,7 +133,7 @@ namespace SOLRITRA.GrpcService.Services
                 }
                 else
                 {
-                    serProvider.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    serProvider.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                     return await Task.FromResult(serProvider);
                 }
 

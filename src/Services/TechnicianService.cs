@@ -524,7 +524,7 @@ namespace SOLRITRA.GrpcService.Services
                 }
                 else
                 {
-                    technicianDoc.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    technicianDoc.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                     return await Task.FromResult(technicianDoc);
                 }
             }
@@ -593,7 +593,7 @@ namespace SOLRITRA.GrpcService.Services
                 else
                 {
 
-                    response.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    response.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                     return await Task.FromResult(response);
                 }
             }
@@ -835,7 +835,7 @@ namespace SOLRITRA.GrpcService.Services
                         Message = "No se encontraron documentos para este Id.",
                         Error = new ErrorModel
                         {
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             Message = "No se encontraron documentos asociados con el Id proporcionado."
                         }
                     };
@@ -856,7 +856,7 @@ namespace SOLRITRA.GrpcService.Services
                     Message = "Error interno al procesar la solicitud.",
                     Error = new ErrorModel
                     {
-                        Code = 500,
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                         Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty)
                     }
                 };
@@ -886,7 +886,7 @@ namespace SOLRITRA.GrpcService.Services
                         Message = "No se encontraron documentos para este Id.",
                         Error = new ErrorModel
                         {
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             Message = "No se encontraron documentos asociados con el Id proporcionado."
                         }
                     };
@@ -907,7 +907,7 @@ namespace SOLRITRA.GrpcService.Services
                     Message = "Error interno al procesar la solicitud.",
                     Error = new ErrorModel
                     {
-                        Code = 500,
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                         Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty)
                     }
                 };
