@@ -55,10 +55,10 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (Technician != null)
                 {
-                    var User = new User();
+                    var technicianUser = new User();
                     if (!string.IsNullOrEmpty(request.TechnicianUserId))
                     {
-                        User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                        technicianUser = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
                     }
 
                     if (request.Status != 0)
@@ -80,7 +80,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     _db.Technicians.Update(Technician);
                     await _db.SaveChangesAsync();
-                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + User?.FirstName + User?.LastName + " actualizado con éxito." });
+                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + technicianUser?.FirstName + technicianUser?.LastName + " actualizado con éxito." });
                 }
 
                 return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = "Error actualizando .", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
@@ -375,13 +375,13 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var User = new User();
-                Management Management = null;
+                var technicianUser = new User();
+                Management assignedManagement = null;
                 SendNotification sendNotification = new SendNotification();
 
                 if (request.TechnicianUserId != null)
                 {
-                    User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                    technicianUser = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
                 }
 
                 if (request.ManagementId != null)
@@ -395,11 +395,11 @@ namespace SOLRITRA.GrpcService.Services
                         var management = await _db.Managements.Where(x => x.Residence == user.Residence).FirstOrDefaultAsync();
                         if (management != null)
                         {
-                            Management = management;
+                            assignedManagement = management;
                         }
                     }
                 }
-                var technician = new Technician { TechnicianId = Guid.NewGuid(), TechnicianUser = User, Management = Management, JobTitle = request.JobTitle, Description = request.Description, Status = request.Status, Priorities = request.Priorities, DateCreated = DateTime.Now };
+                var technician = new Technician { TechnicianId = Guid.NewGuid(), TechnicianUser = technicianUser, Management = assignedManagement, JobTitle = request.JobTitle, Description = request.Description, Status = request.Status, Priorities = request.Priorities, DateCreated = DateTime.Now };
                 _db.Technicians.Add(technician);
                 await _db.SaveChangesAsync();
 
@@ -414,11 +414,11 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 }
 
-                sendNotification.HitNotification(User.DeviceToken, request.JobTitle, request.Priorities.ToString());
-                WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(User.PhoneNumber, request.JobTitle, request.Priorities.ToString());
+                sendNotification.HitNotification(technicianUser.DeviceToken, request.JobTitle, request.Priorities.ToString());
+                WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(technicianUser.PhoneNumber, request.JobTitle, request.Priorities.ToString());
 
 
-                return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo creado para el técnico " + User?.FirstName + User?.LastName + " con éxito." });
+                return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo creado para el técnico " + technicianUser?.FirstName + technicianUser?.LastName + " con éxito." });
             }
             catch (Exception ex)
             {
@@ -441,16 +441,16 @@ namespace SOLRITRA.GrpcService.Services
                 var Technician = await _db.Technicians.Where(x => x.TechnicianId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
                 if (Technician != null)
                 {
-                    var User = new User();
-                    Management Management = null;
+                    var technicianUser = new User();
+                    Management assignedManagement = null;
                     if (!string.IsNullOrEmpty(request.TechnicianUserId))
                     {
-                        User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                        technicianUser = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
                     }
 
                     if (!string.IsNullOrEmpty(request.ManagementId))
                     {
-                        Management = await _db.Managements.FindAsync(Guid.Parse(request.ManagementId));
+                        assignedManagement = await _db.Managements.FindAsync(Guid.Parse(request.ManagementId));
                         var user = await _db.Users.Where(x => x.UserId == Guid.Parse(request.ManagementId))
                                                   .Include(r => r.Residence)
                                                   .FirstOrDefaultAsync();
@@ -460,13 +460,13 @@ namespace SOLRITRA.GrpcService.Services
                             var management = await _db.Managements.Where(x => x.Residence == user.Residence).FirstOrDefaultAsync();
                             if (management != null)
                             {
-                                Management = management;
+                                assignedManagement = management;
                             }
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(request.TechnicianUserId)) Technician.TechnicianUser = User; else Technician.TechnicianUser = Technician.TechnicianUser;
-                    if (!string.IsNullOrEmpty(request.ManagementId)) Technician.Management = Management; else Technician.Management = Technician.Management;
+                    if (!string.IsNullOrEmpty(request.TechnicianUserId)) Technician.TechnicianUser = technicianUser; else Technician.TechnicianUser = Technician.TechnicianUser;
+                    if (!string.IsNullOrEmpty(request.ManagementId)) Technician.Management = assignedManagement; else Technician.Management = Technician.Management;
                     if (!string.IsNullOrEmpty(request.JobTitle)) Technician.JobTitle = request.JobTitle; else Technician.JobTitle = Technician.JobTitle;
                     if (request.Description != null) Technician.Description = request.Description; else Technician.Description = Technician.Description;
                     if (request.Status != 0) Technician.Status = request.Status; else Technician.Status = Technician.Status;
@@ -486,7 +486,7 @@ namespace SOLRITRA.GrpcService.Services
                             await _db.SaveChangesAsync();
                         }
                     }
-                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + User?.FirstName + User?.LastName + " actualizado con éxito." });
+                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + technicianUser?.FirstName + technicianUser?.LastName + " actualizado con éxito." });
                 }
 
                 return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = "Error actualizando trabajo.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
