@@ -25,20 +25,20 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                SOLRITRA.Utility.Models.User User = null;
-                SOLRITRA.Utility.Models.Residence Residence = null;
+                SOLRITRA.Utility.Models.User user = null;
+                SOLRITRA.Utility.Models.Residence residence = null;
 
                 if(request.UserId != null && request.UserId != "" && request.ResidenceId != null && request.ResidenceId != "")
                 {
-                    User = await _db.Users.FindAsync(Guid.Parse(request.UserId));
-                    Residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
+                    user = await _db.Users.FindAsync(Guid.Parse(request.UserId));
+                    residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
 
                 SOLRITRA.Utility.Models.Complaint complaint = new SOLRITRA.Utility.Models.Complaint
                 {
                     ComplaintId = Guid.NewGuid(),
-                    User = User,
-                    Residence = Residence,
+                    User = user,
+                    Residence = residence,
                     Subject = request.Subject,
                     Message = request.Message,
                     Status = request.Status,
@@ -47,7 +47,7 @@ namespace SOLRITRA.GrpcService.Services
 
                 _db.Complaints.Add(complaint);
 
-                int op = await _db.SaveChangesAsync();
+                await _db.SaveChangesAsync();
 
                 if (request.ComplaintDocs.Count != 0)
                 {
@@ -68,7 +68,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 }
 
-                return await Task.FromResult(new ComplaintResponse { IsOk = true, Response = "Hola, " + User?.FirstName + " " + User?.LastName + " tu queja se creó con éxito." });
+                return await Task.FromResult(new ComplaintResponse { IsOk = true, Response = "Hola, " + user?.FirstName + " " + user?.LastName + " tu queja se creó con éxito." });
             }
             catch (Exception ex)
             {
@@ -150,7 +150,7 @@ namespace SOLRITRA.GrpcService.Services
                     return await Task.FromResult(response);
                 }
 
-                return await Task.FromResult(new ComplaintRequest { Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false } });
+                return await Task.FromResult(new ComplaintRequest { Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
             }
             catch (Exception ex)
             {
@@ -194,11 +194,11 @@ namespace SOLRITRA.GrpcService.Services
             try
             {
                 // Buscar el documento de la queja por el Id proporcionado
-                var complaintDocs = await _db.ComplaintDocs
+                var complaintDoc = await _db.ComplaintDocs
                     .Where(c => c.Complaint.ComplaintId == Guid.Parse(request.ComplaintId))
                     .FirstOrDefaultAsync();
 
-                if (complaintDocs == null)
+                if (complaintDoc == null)
                 {
                     return new ComplaintImageResponse
                     {
@@ -206,7 +206,7 @@ namespace SOLRITRA.GrpcService.Services
                         Message = "No se encontraron documentos para este Id.",
                         Error = new ErrorModel
                         {
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             Message = "No se encontraron documentos asociados con el Id proporcionado."
                         }
                     };
@@ -217,7 +217,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     IsOk = true,
                     Message = "Documentos obtenidos correctamente.",
-                    File = Google.Protobuf.ByteString.CopyFrom(complaintDocs.File)
+                    File = Google.Protobuf.ByteString.CopyFrom(complaintDoc.File)
                 };
             }
             catch (Exception ex)
@@ -229,7 +229,7 @@ namespace SOLRITRA.GrpcService.Services
                     Message = "Error interno al procesar la solicitud.",
                     Error = new ErrorModel
                     {
-                        Code = 500,
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                         Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty)
                     }
                 };
@@ -309,8 +309,8 @@ namespace SOLRITRA.GrpcService.Services
             {
                 List<ComplaintRequest> complaints = new List<ComplaintRequest>();
 
-                DateTime FromDate = DateTime.Parse(request.DateCreated);
-                DateTime ToDate = DateTime.Parse(request.DateModified);
+                DateTime fromDate = DateTime.Parse(request.DateCreated);
+                DateTime toDate = DateTime.Parse(request.DateModified);
 
                 Residence residence = new Residence();
 
@@ -319,22 +319,19 @@ namespace SOLRITRA.GrpcService.Services
                     residence = await _db.Residences.FindAsync(Guid.Parse(request.ResidenceId));
                 }
 
-                var result = await _db.Complaints.Include(u => u.User).Where(x => x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
+                var result = await _db.Complaints.Include(u => u.User).Where(x => x.Residence == residence && x.DateCreated.Date >= fromDate.Date && x.DateCreated.Date <= toDate.Date).ToListAsync();
 
                 if (request.Status == StatusModel.Pendiente)
                 {
-                    var result0 = await _db.Complaints.Include(u => u.User).Where(x => ((int)x.Status) == 2 && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
-                    result = result0;
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Pendiente && x.Residence == residence && x.DateCreated.Date >= fromDate.Date && x.DateCreated.Date <= toDate.Date).ToListAsync();
                 }
                 if (request.Status == StatusModel.Procesando)
                 {
-                    var result1 = await _db.Complaints.Include(u => u.User).Where(x => ((int)x.Status) == 6 && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
-                    result = result1;
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Procesando && x.Residence == residence && x.DateCreated.Date >= fromDate.Date && x.DateCreated.Date <= toDate.Date).ToListAsync();
                 }
                 if (request.Status == StatusModel.Activo)
                 {
-                    var result2 = await _db.Complaints.Include(u => u.User).Where(x => ((int)x.Status) == 1 && x.Residence == residence && x.DateCreated.Date >= FromDate.Date && x.DateCreated.Date <= ToDate.Date).ToListAsync();
-                    result = result2;
+                    result = await _db.Complaints.Include(u => u.User).Where(x => x.Status == StatusModel.Activo && x.Residence == residence && x.DateCreated.Date >= fromDate.Date && x.DateCreated.Date <= toDate.Date).ToListAsync();
                 }
 
                 if (result.Count != 0)
@@ -368,14 +365,14 @@ namespace SOLRITRA.GrpcService.Services
                         {
                             List<ComplaintDocsModel> documents = new List<ComplaintDocsModel>();
 
-                            foreach (var ccd in item.ComplaintDocs)
+                            foreach (var doc in item.ComplaintDocs)
                             {
                                 ComplaintDocsModel document = new ComplaintDocsModel
                                 {
-                                    ComplaintDocId = ccd.ComplaintDocId.ToString(),
-                                    File = Google.Protobuf.ByteString.CopyFrom(ccd?.File),
-                                    FileName = ccd?.FileName,
-                                    FileType = ccd?.FileType
+                                    ComplaintDocId = doc.ComplaintDocId.ToString(),
+                                    File = Google.Protobuf.ByteString.CopyFrom(doc?.File),
+                                    FileName = doc?.FileName,
+                                    FileType = doc?.FileType
                                 };
 
                                 documents.Add(document);
@@ -422,11 +419,11 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 });
 
-                List<SOLRITRA.Utility.Models.ComplaintDocs> ComplaintDocs = await _db.ComplaintDocs.Where(x => x.Complaint == ifExists).ToListAsync();
+                List<SOLRITRA.Utility.Models.ComplaintDocs> complaintDocs = await _db.ComplaintDocs.Where(x => x.Complaint == ifExists).ToListAsync();
 
-                if (ComplaintDocs.Count != 0)
+                if (complaintDocs.Count != 0)
                 {
-                    _db.ComplaintDocs.RemoveRange(ComplaintDocs);
+                    _db.ComplaintDocs.RemoveRange(complaintDocs);
 
                     await _db.SaveChangesAsync();
                 }

@@ -55,10 +55,10 @@ namespace SOLRITRA.GrpcService.Services
 
                 if (Technician != null)
                 {
-                    var User = new User();
+                    var technicianUser = new User();
                     if (!string.IsNullOrEmpty(request.TechnicianUserId))
                     {
-                        User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                        technicianUser = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
                     }
 
                     if (request.Status != 0)
@@ -80,7 +80,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     _db.Technicians.Update(Technician);
                     await _db.SaveChangesAsync();
-                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + User?.FirstName + User?.LastName + " actualizado con éxito." });
+                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + technicianUser?.FirstName + technicianUser?.LastName + " actualizado con éxito." });
                 }
 
                 return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = "Error actualizando .", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
@@ -171,7 +171,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<TechniciansList> GetPendingTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
             context.EnsureSelfOrStaff(request.TechnicianId);
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             try
@@ -185,7 +185,7 @@ namespace SOLRITRA.GrpcService.Services
                     foreach (var Technician in Technicians)
                     {
 
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
@@ -197,7 +197,7 @@ namespace SOLRITRA.GrpcService.Services
                             Status = Technician.Status,
                             DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
                         };
-                        Users.Add(response1);
+                        orders.Add(order);
                         var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
 
                         if (TechnicianDocs != null)
@@ -215,11 +215,11 @@ namespace SOLRITRA.GrpcService.Services
                                 };
                                 TechnicianDocsMap.Add(TechnicianDocModel);
                             }
-                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
                         }
                     }
 
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -245,7 +245,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<TechniciansList> GetActiveTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
             context.EnsureSelfOrStaff(request.TechnicianId);
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             try
@@ -259,7 +259,7 @@ namespace SOLRITRA.GrpcService.Services
                     foreach (var Technician in Technicians)
                     {
 
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
@@ -271,7 +271,7 @@ namespace SOLRITRA.GrpcService.Services
                             Status = Technician.Status,
                             DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
                         };
-                        Users.Add(response1);
+                        orders.Add(order);
                         var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
 
                         if (TechnicianDocs != null)
@@ -289,10 +289,10 @@ namespace SOLRITRA.GrpcService.Services
                                 };
                                 TechnicianDocsMap.Add(TechnicianDocModel);
                             }
-                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
                         }
                     }
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -318,7 +318,7 @@ namespace SOLRITRA.GrpcService.Services
         public override async Task<TechniciansList> GetCompleteTechnicianById(TechnicianLookupModel request, ServerCallContext context)
         {
             context.EnsureSelfOrStaff(request.TechnicianId);
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             try
@@ -331,7 +331,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     foreach (var Technician in Technicians)
                     {
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
@@ -345,9 +345,9 @@ namespace SOLRITRA.GrpcService.Services
                             DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy"),
                             DateModified = DateTime.Parse(Technician.DateModified.ToString()).ToString("dd/MM/yyyy")
                         };
-                        Users.Add(response1);
+                        orders.Add(order);
                     }
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -375,13 +375,13 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var User = new User();
-                Management Management = null;
+                var technicianUser = new User();
+                Management assignedManagement = null;
                 SendNotification sendNotification = new SendNotification();
 
                 if (request.TechnicianUserId != null)
                 {
-                    User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                    technicianUser = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
                 }
 
                 if (request.ManagementId != null)
@@ -395,11 +395,11 @@ namespace SOLRITRA.GrpcService.Services
                         var management = await _db.Managements.Where(x => x.Residence == user.Residence).FirstOrDefaultAsync();
                         if (management != null)
                         {
-                            Management = management;
+                            assignedManagement = management;
                         }
                     }
                 }
-                var technician = new Technician { TechnicianId = Guid.NewGuid(), TechnicianUser = User, Management = Management, JobTitle = request.JobTitle, Description = request.Description, Status = request.Status, Priorities = request.Priorities, DateCreated = DateTime.Now };
+                var technician = new Technician { TechnicianId = Guid.NewGuid(), TechnicianUser = technicianUser, Management = assignedManagement, JobTitle = request.JobTitle, Description = request.Description, Status = request.Status, Priorities = request.Priorities, DateCreated = DateTime.Now };
                 _db.Technicians.Add(technician);
                 await _db.SaveChangesAsync();
 
@@ -414,11 +414,11 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 }
 
-                sendNotification.HitNotification(User.DeviceToken, request.JobTitle, request.Priorities.ToString());
-                WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(User.PhoneNumber, request.JobTitle, request.Priorities.ToString());
+                sendNotification.HitNotification(technicianUser.DeviceToken, request.JobTitle, request.Priorities.ToString());
+                WhatsAppSender.WhatsAppService.WhatsAppNotificaciones(technicianUser.PhoneNumber, request.JobTitle, request.Priorities.ToString());
 
 
-                return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo creado para el técnico " + User?.FirstName + User?.LastName + " con éxito." });
+                return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo creado para el técnico " + technicianUser?.FirstName + technicianUser?.LastName + " con éxito." });
             }
             catch (Exception ex)
             {
@@ -441,16 +441,16 @@ namespace SOLRITRA.GrpcService.Services
                 var Technician = await _db.Technicians.Where(x => x.TechnicianId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
                 if (Technician != null)
                 {
-                    var User = new User();
-                    Management Management = null;
+                    var technicianUser = new User();
+                    Management assignedManagement = null;
                     if (!string.IsNullOrEmpty(request.TechnicianUserId))
                     {
-                        User = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
+                        technicianUser = await _db.Users.Where(x => x.UserId == Guid.Parse(request.TechnicianUserId)).FirstOrDefaultAsync();
                     }
 
                     if (!string.IsNullOrEmpty(request.ManagementId))
                     {
-                        Management = await _db.Managements.FindAsync(Guid.Parse(request.ManagementId));
+                        assignedManagement = await _db.Managements.FindAsync(Guid.Parse(request.ManagementId));
                         var user = await _db.Users.Where(x => x.UserId == Guid.Parse(request.ManagementId))
                                                   .Include(r => r.Residence)
                                                   .FirstOrDefaultAsync();
@@ -460,13 +460,13 @@ namespace SOLRITRA.GrpcService.Services
                             var management = await _db.Managements.Where(x => x.Residence == user.Residence).FirstOrDefaultAsync();
                             if (management != null)
                             {
-                                Management = management;
+                                assignedManagement = management;
                             }
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(request.TechnicianUserId)) Technician.TechnicianUser = User; else Technician.TechnicianUser = Technician.TechnicianUser;
-                    if (!string.IsNullOrEmpty(request.ManagementId)) Technician.Management = Management; else Technician.Management = Technician.Management;
+                    if (!string.IsNullOrEmpty(request.TechnicianUserId)) Technician.TechnicianUser = technicianUser; else Technician.TechnicianUser = Technician.TechnicianUser;
+                    if (!string.IsNullOrEmpty(request.ManagementId)) Technician.Management = assignedManagement; else Technician.Management = Technician.Management;
                     if (!string.IsNullOrEmpty(request.JobTitle)) Technician.JobTitle = request.JobTitle; else Technician.JobTitle = Technician.JobTitle;
                     if (request.Description != null) Technician.Description = request.Description; else Technician.Description = Technician.Description;
                     if (request.Status != 0) Technician.Status = request.Status; else Technician.Status = Technician.Status;
@@ -486,7 +486,7 @@ namespace SOLRITRA.GrpcService.Services
                             await _db.SaveChangesAsync();
                         }
                     }
-                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + User?.FirstName + User?.LastName + " actualizado con éxito." });
+                    return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + technicianUser?.FirstName + technicianUser?.LastName + " actualizado con éxito." });
                 }
 
                 return await Task.FromResult(new TechnicianResponse { IsOk = false, Error = new ErrorModel { Message = "Error actualizando trabajo.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false } });
@@ -510,22 +510,22 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var TechnicianDocsModel = new TechnicianDocsModel();
+                var technicianDoc = new TechnicianDocsModel();
                 var ifExists = await _db.TechnicianDocs.Where(i => i.TechnicianDocId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
 
                 if (ifExists != null)
                 {
-                    TechnicianDocsModel.TechnicianDocId = ifExists.TechnicianDocId.ToString();
-                    TechnicianDocsModel.FileType = ifExists.FileType;
-                    TechnicianDocsModel.FileName = ifExists.FileName;
-                    TechnicianDocsModel.File = ByteString.CopyFrom(ifExists.File);
+                    technicianDoc.TechnicianDocId = ifExists.TechnicianDocId.ToString();
+                    technicianDoc.FileType = ifExists.FileType;
+                    technicianDoc.FileName = ifExists.FileName;
+                    technicianDoc.File = ByteString.CopyFrom(ifExists.File);
 
-                    return await Task.FromResult(TechnicianDocsModel);
+                    return await Task.FromResult(technicianDoc);
                 }
                 else
                 {
-                    TechnicianDocsModel.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
-                    return await Task.FromResult(TechnicianDocsModel);
+                    technicianDoc.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
+                    return await Task.FromResult(technicianDoc);
                 }
             }
             catch (Exception ex)
@@ -593,7 +593,7 @@ namespace SOLRITRA.GrpcService.Services
                 else
                 {
 
-                    response.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    response.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                     return await Task.FromResult(response);
                 }
             }
@@ -613,7 +613,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<TechniciansList> GetAllTechnicians(Empty request, ServerCallContext context)
         {
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             try
@@ -626,7 +626,7 @@ namespace SOLRITRA.GrpcService.Services
                     foreach (var Technician in Technicians)
                     {
 
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString() ?? "",
@@ -642,9 +642,9 @@ namespace SOLRITRA.GrpcService.Services
                         };
                         if (Technician.Proof != null)
                         {
-                            response1.Proof = ByteString.CopyFrom(Technician.Proof);
+                            order.Proof = ByteString.CopyFrom(Technician.Proof);
                         }
-                        Users.Add(response1);
+                        orders.Add(order);
 
                         var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
 
@@ -663,10 +663,10 @@ namespace SOLRITRA.GrpcService.Services
                                 };
                                 TechnicianDocsMap.Add(TechnicianDocModel);
                             }
-                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
                         }
                     }
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -691,7 +691,7 @@ namespace SOLRITRA.GrpcService.Services
         [Authorize(Roles = "SuperAdministrator,Administrator,ManagementAdmin")]
         public override async Task<TechniciansList> GetAllTechniciansFilter(TechnicianRequest request, ServerCallContext context)
         {
-            var Users = new List<TechnicianRequest>();
+            var orders = new List<TechnicianRequest>();
 
             TechniciansList response = new TechniciansList();
             var fromDate = DateTime.Parse(request.DateCreated);
@@ -757,7 +757,7 @@ namespace SOLRITRA.GrpcService.Services
 
                     foreach (var Technician in Technicians)
                     {
-                        TechnicianRequest response1 = new TechnicianRequest
+                        TechnicianRequest order = new TechnicianRequest
                         {
                             TechnicianId = Technician.TechnicianId.ToString(),
                             TechnicianUserId = Technician.TechnicianUser?.UserId.ToString() ?? "",
@@ -773,9 +773,9 @@ namespace SOLRITRA.GrpcService.Services
                         };
                         if (Technician.Proof != null)
                         {
-                            response1.Proof = ByteString.CopyFrom(Technician.Proof);
+                            order.Proof = ByteString.CopyFrom(Technician.Proof);
                         }
-                        Users.Add(response1);
+                        orders.Add(order);
                         var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
 
                         if (TechnicianDocs != null)
@@ -793,10 +793,10 @@ namespace SOLRITRA.GrpcService.Services
                                 };
                                 TechnicianDocsMap.Add(TechnicianDocModel);
                             }
-                            response1.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
                         }
                     }
-                    response.Items.AddRange(Users);
+                    response.Items.AddRange(orders);
                     return await Task.FromResult(response);
                 }
                 else
@@ -824,10 +824,10 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var Technicians = await _db.Technicians
+                var technician = await _db.Technicians
                     .Where(i => i.TechnicianId == Guid.Parse(request.TechnicianId))
                     .FirstOrDefaultAsync();
-                if (Technicians == null)
+                if (technician == null)
                 {
                     return new TechnicianImageResponse
                     {
@@ -835,7 +835,7 @@ namespace SOLRITRA.GrpcService.Services
                         Message = "No se encontraron documentos para este Id.",
                         Error = new ErrorModel
                         {
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             Message = "No se encontraron documentos asociados con el Id proporcionado."
                         }
                     };
@@ -845,7 +845,7 @@ namespace SOLRITRA.GrpcService.Services
                 {
                     IsOk = true,
                     Message = "Documentos obtenidos correctamente.",
-                    File = ByteString.CopyFrom(Technicians.Proof)
+                    File = ByteString.CopyFrom(technician.Proof)
                 };
             }
             catch (Exception ex)
@@ -856,7 +856,7 @@ namespace SOLRITRA.GrpcService.Services
                     Message = "Error interno al procesar la solicitud.",
                     Error = new ErrorModel
                     {
-                        Code = 500,
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                         Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty)
                     }
                 };
@@ -886,7 +886,7 @@ namespace SOLRITRA.GrpcService.Services
                         Message = "No se encontraron documentos para este Id.",
                         Error = new ErrorModel
                         {
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             Message = "No se encontraron documentos asociados con el Id proporcionado."
                         }
                     };
@@ -907,7 +907,7 @@ namespace SOLRITRA.GrpcService.Services
                     Message = "Error interno al procesar la solicitud.",
                     Error = new ErrorModel
                     {
-                        Code = 500,
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                         Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty)
                     }
                 };
