@@ -77,17 +77,15 @@ namespace SOLRITRA.GrpcService.Services
                         await _db.SaveChangesAsync();
                     }
 
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = true,
                         Response = "Unidades creadas con éxito.",
                     });
-
-                    return result;
                 }
                 else
                 {
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = false,
                         Error = new ErrorModel
@@ -97,13 +95,11 @@ namespace SOLRITRA.GrpcService.Services
                             IsOk = false
                         }
                     });
-
-                    return result;
                 }
             }
             catch (Exception e)
             {
-                var result = await Task.FromResult(new UnitResponse
+                return await Task.FromResult(new UnitResponse
                 {
                     IsOk = false,
                     Error = new ErrorModel
@@ -113,8 +109,6 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     }
                 });
-
-                return result;
             }
         }
 
@@ -211,17 +205,15 @@ namespace SOLRITRA.GrpcService.Services
                     _db.Units.Update(unit);
                     await _db.SaveChangesAsync();
 
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = true,
                         Response = "Unidad actualizada con éxito.",
                     });
-
-                    return result;
                 }
                 else
                 {
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = false,
                         Error = new ErrorModel
@@ -231,13 +223,11 @@ namespace SOLRITRA.GrpcService.Services
                             IsOk = false
                         }
                     });
-
-                    return result;
                 }
             }
             catch (Exception e)
             {
-                var result = await Task.FromResult(new UnitResponse
+                return await Task.FromResult(new UnitResponse
                 {
                     IsOk = false,
                     Error = new ErrorModel
@@ -247,8 +237,6 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     }
                 });
-
-                return result;
             }
         }
 
@@ -272,17 +260,15 @@ namespace SOLRITRA.GrpcService.Services
                     _db.Units.Update(ifExists);
                     await _db.SaveChangesAsync();
 
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = true,
                         Response = "Inquilino activado con éxito.",
                     });
-
-                    return result;
                 }
                 else
                 {
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = false,
                         Error = new ErrorModel
@@ -292,13 +278,11 @@ namespace SOLRITRA.GrpcService.Services
                             IsOk = false
                         }
                     });
-
-                    return result;
                 }
             }
             catch (Exception e)
             {
-                var result = await Task.FromResult(new UnitResponse
+                return await Task.FromResult(new UnitResponse
                 {
                     IsOk = false,
                     Error = new ErrorModel
@@ -308,8 +292,6 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     }
                 });
-
-                return result;
             }
         }
 
@@ -446,9 +428,7 @@ namespace SOLRITRA.GrpcService.Services
                         unitRequestList.Items.Add(unitRequest);
                     }
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
                 else
                 {
@@ -459,9 +439,7 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
             }
             catch (Exception e)
@@ -473,9 +451,7 @@ namespace SOLRITRA.GrpcService.Services
                     IsOk = false
                 };
 
-                var result = await Task.FromResult(unitRequestList);
-
-                return result;
+                return await Task.FromResult(unitRequestList);
             }
         }
 
@@ -548,9 +524,7 @@ namespace SOLRITRA.GrpcService.Services
                         unitRequestList.Items.Add(unitRequest);
                     }
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
                 else
                 {
@@ -561,9 +535,7 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
             }
             catch (Exception e)
@@ -575,9 +547,7 @@ namespace SOLRITRA.GrpcService.Services
                     IsOk = false
                 };
 
-                var result = await Task.FromResult(unitRequestList);
-
-                return result;
+                return await Task.FromResult(unitRequestList);
             }
         }
 
@@ -650,9 +620,7 @@ namespace SOLRITRA.GrpcService.Services
                         unitRequestList.Items.Add(unitRequest);
                     }
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
                 else
                 {
@@ -663,9 +631,7 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
             }
             catch (Exception e)
@@ -677,9 +643,7 @@ namespace SOLRITRA.GrpcService.Services
                     IsOk = false
                 };
 
-                var result = await Task.FromResult(unitRequestList);
-
-                return result;
+                return await Task.FromResult(unitRequestList);
             }
         }
 
@@ -764,9 +728,7 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     }
                     
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
                 else
                 {
@@ -777,9 +739,7 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
             }
             catch (Exception e)
@@ -791,9 +751,7 @@ namespace SOLRITRA.GrpcService.Services
                     IsOk = false
                 };
 
-                var result = await Task.FromResult(unitRequestList);
-
-                return result;
+                return await Task.FromResult(unitRequestList);
             }
         }
 
@@ -873,9 +831,7 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     }
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
                 else
                 {
@@ -886,9 +842,7 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
             }
             catch (Exception e)
@@ -900,9 +854,7 @@ namespace SOLRITRA.GrpcService.Services
                     IsOk = false
                 };
 
-                var result = await Task.FromResult(unitRequestList);
-
-                return result;
+                return await Task.FromResult(unitRequestList);
             }
         }
 
@@ -982,9 +934,7 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     }
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
                 else
                 {
@@ -995,9 +945,7 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequestList);
-
-                    return result;
+                    return await Task.FromResult(unitRequestList);
                 }
             }
             catch (Exception e)
@@ -1009,9 +957,7 @@ namespace SOLRITRA.GrpcService.Services
                     IsOk = false
                 };
 
-                var result = await Task.FromResult(unitRequestList);
-
-                return result;
+                return await Task.FromResult(unitRequestList);
             }
         }
 
@@ -1074,9 +1020,7 @@ namespace SOLRITRA.GrpcService.Services
                         unitRequest.UnitDocs.Add(unitDocModels);
                     }
 
-                    var result = await Task.FromResult(unitRequest);
-
-                    return result;
+                    return await Task.FromResult(unitRequest);
                 }
                 else
                 {
@@ -1087,14 +1031,12 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(unitRequest);
-
-                    return result;
+                    return await Task.FromResult(unitRequest);
                 }
             }
             catch (Exception e)
             {
-                var result = await Task.FromResult(new UnitRequest
+                return await Task.FromResult(new UnitRequest
                 {
                     Error = new ErrorModel
                     {
@@ -1103,8 +1045,6 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     }
                 });
-
-                return result;
             }
         }
 
@@ -1151,9 +1091,7 @@ namespace SOLRITRA.GrpcService.Services
                         ownerTenantInfo.Tenant = tenantInfo;
                     }
 
-                    var result = await Task.FromResult(ownerTenantInfo);
-
-                    return result;
+                    return await Task.FromResult(ownerTenantInfo);
                 }
                 else
                 {
@@ -1164,9 +1102,7 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     };
 
-                    var result = await Task.FromResult(ownerTenantInfo);
-
-                    return result;
+                    return await Task.FromResult(ownerTenantInfo);
                 }
             }
             catch (Exception e)
@@ -1181,9 +1117,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 };
 
-                var result = await Task.FromResult(model);
-
-                return result;
+                return await Task.FromResult(model);
             }
         }
 
@@ -1209,9 +1143,7 @@ namespace SOLRITRA.GrpcService.Services
                         FileType = ifExists?.FileType
                     };
 
-                    var result = await Task.FromResult(unitDoc);
-
-                    return result;
+                    return await Task.FromResult(unitDoc);
                 }
                 else
                 {
@@ -1225,9 +1157,7 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     };
 
-                    var result = await Task.FromResult(unitDoc);
-
-                    return result;
+                    return await Task.FromResult(unitDoc);
                 }
             }
             catch (Exception e)
@@ -1242,9 +1172,7 @@ namespace SOLRITRA.GrpcService.Services
                     }
                 };
 
-                var result = await Task.FromResult(unitDoc);
-
-                return result;
+                return await Task.FromResult(unitDoc);
             }
         }
 
@@ -1274,17 +1202,15 @@ namespace SOLRITRA.GrpcService.Services
                     _db.Units.Remove(ifExists);
                     await _db.SaveChangesAsync();
 
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = true,
                         Response = "Unidad eliminada con éxito.",
                     });
-
-                    return result;
                 }
                 else
                 {
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = false,
                         Error = new ErrorModel
@@ -1294,13 +1220,11 @@ namespace SOLRITRA.GrpcService.Services
                             IsOk = false
                         }
                     });
-
-                    return result;
                 }
             }
             catch (Exception e)
             {
-                var result = await Task.FromResult(new UnitResponse
+                return await Task.FromResult(new UnitResponse
                 {
                     IsOk = false,
                     Error = new ErrorModel
@@ -1310,8 +1234,6 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     }
                 });
-
-                return result;
             }
         }
 
@@ -1358,17 +1280,15 @@ namespace SOLRITRA.GrpcService.Services
                         await _db.SaveChangesAsync();
                     }
 
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = true,
                         Response = "Unidad eliminada con éxito.",
                     });
-
-                    return result;
                 }
                 else
                 {
-                    var result = await Task.FromResult(new UnitResponse
+                    return await Task.FromResult(new UnitResponse
                     {
                         IsOk = false,
                         Error = new ErrorModel
@@ -1378,13 +1298,11 @@ namespace SOLRITRA.GrpcService.Services
                             IsOk = false
                         }
                     });
-
-                    return result;
                 }
             }
             catch (Exception e)
             {
-                var result = await Task.FromResult(new UnitResponse
+                return await Task.FromResult(new UnitResponse
                 {
                     IsOk = false,
                     Error = new ErrorModel
@@ -1394,8 +1312,6 @@ namespace SOLRITRA.GrpcService.Services
                         IsOk = false
                     }
                 });
-
-                return result;
             }
         }
     }
