@@ -51,9 +51,9 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var Technician = await _db.Technicians.Where(i => i.TechnicianId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
+                var technician = await _db.Technicians.Where(i => i.TechnicianId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
 
-                if (Technician != null)
+                if (technician != null)
                 {
                     var technicianUser = new User();
                     if (!string.IsNullOrEmpty(request.TechnicianUserId))
@@ -63,22 +63,22 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (request.Status != 0)
                     {
-                        Technician.Status = request.Status;
+                        technician.Status = request.Status;
                     }
                     else
                     {
-                        Technician.Status = Technician.Status;
+                        technician.Status = technician.Status;
                     }
 
-                    if (!string.IsNullOrEmpty(request.Remark)) Technician.Remark = request.Remark; else Technician.Remark = Technician.Remark;
-                    Technician.DateModified = DateTime.Now;
+                    if (!string.IsNullOrEmpty(request.Remark)) technician.Remark = request.Remark; else technician.Remark = technician.Remark;
+                    technician.DateModified = DateTime.Now;
 
                     if (!request.Proof.IsEmpty)
                     {
-                        Technician.Proof = request.Proof.ToByteArray();
+                        technician.Proof = request.Proof.ToByteArray();
                     }
 
-                    _db.Technicians.Update(Technician);
+                    _db.Technicians.Update(technician);
                     await _db.SaveChangesAsync();
                     return await Task.FromResult(new TechnicianResponse { IsOk = true, Response = "Trabajo del técnico " + technicianUser?.FirstName + technicianUser?.LastName + " actualizado con éxito." });
                 }
@@ -176,46 +176,46 @@ namespace SOLRITRA.GrpcService.Services
             TechniciansList response = new TechniciansList();
             try
             {
-                var Technicians = await _db.Technicians
+                var technicians = await _db.Technicians
                     .Where(i => i.TechnicianUser.UserId == Guid.Parse(request.TechnicianId) && i.Status == Status.Pending)
                     .ToListAsync();
 
-                if (Technicians.Count != 0)
+                if (technicians.Count != 0)
                 {
-                    foreach (var Technician in Technicians)
+                    foreach (var technician in technicians)
                     {
 
                         TechnicianRequest order = new TechnicianRequest
                         {
-                            TechnicianId = Technician.TechnicianId.ToString(),
-                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
-                            TechnicianName = Technician.TechnicianUser?.FirstName + " " + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.Name ?? "",
-                            JobTitle = Technician.JobTitle,
-                            Description = Technician.Description,
-                            Priorities = Technician.Priorities,
-                            Status = Technician.Status,
-                            DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
+                            TechnicianId = technician.TechnicianId.ToString(),
+                            TechnicianUserId = technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianName = technician.TechnicianUser?.FirstName + " " + technician.TechnicianUser?.LastName,
+                            ManagementId = technician.Management?.Name ?? "",
+                            JobTitle = technician.JobTitle,
+                            Description = technician.Description,
+                            Priorities = technician.Priorities,
+                            Status = technician.Status,
+                            DateCreated = DateTime.Parse(technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
                         };
                         orders.Add(order);
-                        var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
+                        var technicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == technician).ToListAsync();
 
-                        if (TechnicianDocs != null)
+                        if (technicianDocs != null)
                         {
-                            var TechnicianDocsMap = new List<TechnicianDocsModel>();
+                            var technicianDocsMap = new List<TechnicianDocsModel>();
 
-                            foreach (var TechnicianDoc in TechnicianDocs)
+                            foreach (var technicianDoc in technicianDocs)
                             {
-                                var TechnicianDocModel = new TechnicianDocsModel
+                                var technicianDocModel = new TechnicianDocsModel
                                 {
-                                    TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
-                                    FileName = TechnicianDoc.FileName,
-                                    File = ByteString.CopyFrom(TechnicianDoc?.File),
-                                    FileType = TechnicianDoc.FileType,
+                                    TechnicianDocId = technicianDoc.TechnicianDocId.ToString(),
+                                    FileName = technicianDoc.FileName,
+                                    File = ByteString.CopyFrom(technicianDoc?.File),
+                                    FileType = technicianDoc.FileType,
                                 };
-                                TechnicianDocsMap.Add(TechnicianDocModel);
+                                technicianDocsMap.Add(technicianDocModel);
                             }
-                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(technicianDocsMap);
                         }
                     }
 
@@ -250,46 +250,46 @@ namespace SOLRITRA.GrpcService.Services
             TechniciansList response = new TechniciansList();
             try
             {
-                var Technicians = await _db.Technicians
+                var technicians = await _db.Technicians
                     .Where(i => i.TechnicianUser.UserId == Guid.Parse(request.TechnicianId) && i.Status == Status.Active)
                     .ToListAsync();
 
-                if (Technicians.Count != 0)
+                if (technicians.Count != 0)
                 {
-                    foreach (var Technician in Technicians)
+                    foreach (var technician in technicians)
                     {
 
                         TechnicianRequest order = new TechnicianRequest
                         {
-                            TechnicianId = Technician.TechnicianId.ToString(),
-                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
-                            TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.Name ?? "",
-                            JobTitle = Technician.JobTitle,
-                            Description = Technician.Description,
-                            Priorities = Technician.Priorities,
-                            Status = Technician.Status,
-                            DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
+                            TechnicianId = technician.TechnicianId.ToString(),
+                            TechnicianUserId = technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianName = technician.TechnicianUser?.FirstName + technician.TechnicianUser?.LastName,
+                            ManagementId = technician.Management?.Name ?? "",
+                            JobTitle = technician.JobTitle,
+                            Description = technician.Description,
+                            Priorities = technician.Priorities,
+                            Status = technician.Status,
+                            DateCreated = DateTime.Parse(technician.DateCreated.ToString()).ToString("dd/MM/yyyy")
                         };
                         orders.Add(order);
-                        var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
+                        var technicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == technician).ToListAsync();
 
-                        if (TechnicianDocs != null)
+                        if (technicianDocs != null)
                         {
-                            var TechnicianDocsMap = new List<TechnicianDocsModel>();
+                            var technicianDocsMap = new List<TechnicianDocsModel>();
 
-                            foreach (var TechnicianDoc in TechnicianDocs)
+                            foreach (var technicianDoc in technicianDocs)
                             {
-                                var TechnicianDocModel = new TechnicianDocsModel
+                                var technicianDocModel = new TechnicianDocsModel
                                 {
-                                    TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
-                                    FileName = TechnicianDoc.FileName,
-                                    File = ByteString.CopyFrom(TechnicianDoc?.File),
-                                    FileType = TechnicianDoc.FileType,
+                                    TechnicianDocId = technicianDoc.TechnicianDocId.ToString(),
+                                    FileName = technicianDoc.FileName,
+                                    File = ByteString.CopyFrom(technicianDoc?.File),
+                                    FileType = technicianDoc.FileType,
                                 };
-                                TechnicianDocsMap.Add(TechnicianDocModel);
+                                technicianDocsMap.Add(technicianDocModel);
                             }
-                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(technicianDocsMap);
                         }
                     }
                     response.Items.AddRange(orders);
@@ -323,27 +323,27 @@ namespace SOLRITRA.GrpcService.Services
             TechniciansList response = new TechniciansList();
             try
             {
-                var Technicians = await _db.Technicians
+                var technicians = await _db.Technicians
                     .Where(i => i.TechnicianUser.UserId == Guid.Parse(request.TechnicianId) && i.Status == Status.Complete)
                     .ToListAsync();
 
-                if (Technicians.Count != 0)
+                if (technicians.Count != 0)
                 {
-                    foreach (var Technician in Technicians)
+                    foreach (var technician in technicians)
                     {
                         TechnicianRequest order = new TechnicianRequest
                         {
-                            TechnicianId = Technician.TechnicianId.ToString(),
-                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString(),
-                            TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.Name ?? "",
-                            JobTitle = Technician.JobTitle,
-                            Description = Technician.Description,
-                            Remark = Technician.Remark ?? "",
-                            Priorities = Technician.Priorities,
-                            Status = Technician.Status,
-                            DateCreated = DateTime.Parse(Technician.DateCreated.ToString()).ToString("dd/MM/yyyy"),
-                            DateModified = DateTime.Parse(Technician.DateModified.ToString()).ToString("dd/MM/yyyy")
+                            TechnicianId = technician.TechnicianId.ToString(),
+                            TechnicianUserId = technician.TechnicianUser?.UserId.ToString(),
+                            TechnicianName = technician.TechnicianUser?.FirstName + technician.TechnicianUser?.LastName,
+                            ManagementId = technician.Management?.Name ?? "",
+                            JobTitle = technician.JobTitle,
+                            Description = technician.Description,
+                            Remark = technician.Remark ?? "",
+                            Priorities = technician.Priorities,
+                            Status = technician.Status,
+                            DateCreated = DateTime.Parse(technician.DateCreated.ToString()).ToString("dd/MM/yyyy"),
+                            DateModified = DateTime.Parse(technician.DateModified.ToString()).ToString("dd/MM/yyyy")
                         };
                         orders.Add(order);
                     }
@@ -438,8 +438,8 @@ namespace SOLRITRA.GrpcService.Services
         {
             try
             {
-                var Technician = await _db.Technicians.Where(x => x.TechnicianId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
-                if (Technician != null)
+                var technician = await _db.Technicians.Where(x => x.TechnicianId == Guid.Parse(request.TechnicianId)).FirstOrDefaultAsync();
+                if (technician != null)
                 {
                     var technicianUser = new User();
                     Management assignedManagement = null;
@@ -465,23 +465,23 @@ namespace SOLRITRA.GrpcService.Services
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(request.TechnicianUserId)) Technician.TechnicianUser = technicianUser; else Technician.TechnicianUser = Technician.TechnicianUser;
-                    if (!string.IsNullOrEmpty(request.ManagementId)) Technician.Management = assignedManagement; else Technician.Management = Technician.Management;
-                    if (!string.IsNullOrEmpty(request.JobTitle)) Technician.JobTitle = request.JobTitle; else Technician.JobTitle = Technician.JobTitle;
-                    if (request.Description != null) Technician.Description = request.Description; else Technician.Description = Technician.Description;
-                    if (request.Status != 0) Technician.Status = request.Status; else Technician.Status = Technician.Status;
-                    if (request.Priorities != 0) Technician.Priorities = request.Priorities; else Technician.Priorities = Technician.Priorities;
-                    if (request.Remark != "") Technician.Remark = request.Remark; else Technician.Remark = Technician.Remark;
-                    Technician.DateModified = DateTime.Now;
+                    if (!string.IsNullOrEmpty(request.TechnicianUserId)) technician.TechnicianUser = technicianUser; else technician.TechnicianUser = technician.TechnicianUser;
+                    if (!string.IsNullOrEmpty(request.ManagementId)) technician.Management = assignedManagement; else technician.Management = technician.Management;
+                    if (!string.IsNullOrEmpty(request.JobTitle)) technician.JobTitle = request.JobTitle; else technician.JobTitle = technician.JobTitle;
+                    if (request.Description != null) technician.Description = request.Description; else technician.Description = technician.Description;
+                    if (request.Status != 0) technician.Status = request.Status; else technician.Status = technician.Status;
+                    if (request.Priorities != 0) technician.Priorities = request.Priorities; else technician.Priorities = technician.Priorities;
+                    if (request.Remark != "") technician.Remark = request.Remark; else technician.Remark = technician.Remark;
+                    technician.DateModified = DateTime.Now;
 
-                    _db.Technicians.Update(Technician);
+                    _db.Technicians.Update(technician);
                     await _db.SaveChangesAsync();
 
                     if (request.TechnicianDocs.Count != 0)
                     {
                         foreach (var item in request.TechnicianDocs)
                         {
-                            var technicianDocs = new TechnicianDocs { TechnicianDocId = Guid.NewGuid(), File = item.File.ToArray(), FileName = item.FileName, FileType = item.FileType, Technician = Technician };
+                            var technicianDocs = new TechnicianDocs { TechnicianDocId = Guid.NewGuid(), File = item.File.ToArray(), FileName = item.FileName, FileType = item.FileType, Technician = technician };
                             _db.TechnicianDocs.Add(technicianDocs);
                             await _db.SaveChangesAsync();
                         }
@@ -573,20 +573,20 @@ namespace SOLRITRA.GrpcService.Services
 
                     if (technicianDocs != null)
                     {
-                        var TechnicianDocsMap = new List<TechnicianDocsModel>();
+                        var technicianDocsMap = new List<TechnicianDocsModel>();
 
-                        foreach (var TechnicianDoc in technicianDocs)
+                        foreach (var technicianDoc in technicianDocs)
                         {
-                            var TechnicianDocModel = new TechnicianDocsModel
+                            var technicianDocModel = new TechnicianDocsModel
                             {
-                                TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
-                                FileName = TechnicianDoc.FileName,
-                                File = ByteString.CopyFrom(TechnicianDoc?.File),
-                                FileType = TechnicianDoc.FileType,
+                                TechnicianDocId = technicianDoc.TechnicianDocId.ToString(),
+                                FileName = technicianDoc.FileName,
+                                File = ByteString.CopyFrom(technicianDoc?.File),
+                                FileType = technicianDoc.FileType,
                             };
-                            TechnicianDocsMap.Add(TechnicianDocModel);
+                            technicianDocsMap.Add(technicianDocModel);
                         }
-                        response.TechnicianDocs.AddRange(TechnicianDocsMap);
+                        response.TechnicianDocs.AddRange(technicianDocsMap);
                     }
                     return await Task.FromResult(response);
                 }
@@ -619,51 +619,51 @@ namespace SOLRITRA.GrpcService.Services
             try
             {
 
-                var Technicians = await _db.Technicians.ToListAsync();
+                var technicians = await _db.Technicians.ToListAsync();
 
-                if (Technicians.Count != 0)
+                if (technicians.Count != 0)
                 {
-                    foreach (var Technician in Technicians)
+                    foreach (var technician in technicians)
                     {
 
                         TechnicianRequest order = new TechnicianRequest
                         {
-                            TechnicianId = Technician.TechnicianId.ToString(),
-                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString() ?? "",
-                            TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.ManagementId.ToString() ?? "",
-                            JobTitle = Technician.JobTitle,
-                            Description = Technician.Description,
-                            Remark = Technician.Remark ?? "",
-                            DateCreated = Technician.DateCreated.ToString(),
-                            DateModified = Technician.DateModified.ToString(),
-                            Status = Technician.Status,
-                            Priorities = Technician.Priorities
+                            TechnicianId = technician.TechnicianId.ToString(),
+                            TechnicianUserId = technician.TechnicianUser?.UserId.ToString() ?? "",
+                            TechnicianName = technician.TechnicianUser?.FirstName + technician.TechnicianUser?.LastName,
+                            ManagementId = technician.Management?.ManagementId.ToString() ?? "",
+                            JobTitle = technician.JobTitle,
+                            Description = technician.Description,
+                            Remark = technician.Remark ?? "",
+                            DateCreated = technician.DateCreated.ToString(),
+                            DateModified = technician.DateModified.ToString(),
+                            Status = technician.Status,
+                            Priorities = technician.Priorities
                         };
-                        if (Technician.Proof != null)
+                        if (technician.Proof != null)
                         {
-                            order.Proof = ByteString.CopyFrom(Technician.Proof);
+                            order.Proof = ByteString.CopyFrom(technician.Proof);
                         }
                         orders.Add(order);
 
-                        var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
+                        var technicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == technician).ToListAsync();
 
-                        if (TechnicianDocs != null)
+                        if (technicianDocs != null)
                         {
-                            var TechnicianDocsMap = new List<TechnicianDocsModel>();
+                            var technicianDocsMap = new List<TechnicianDocsModel>();
 
-                            foreach (var TechnicianDoc in TechnicianDocs)
+                            foreach (var technicianDoc in technicianDocs)
                             {
-                                var TechnicianDocModel = new TechnicianDocsModel
+                                var technicianDocModel = new TechnicianDocsModel
                                 {
-                                    TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
-                                    FileName = TechnicianDoc.FileName,
-                                    File = ByteString.CopyFrom(TechnicianDoc?.File),
-                                    FileType = TechnicianDoc.FileType,
+                                    TechnicianDocId = technicianDoc.TechnicianDocId.ToString(),
+                                    FileName = technicianDoc.FileName,
+                                    File = ByteString.CopyFrom(technicianDoc?.File),
+                                    FileType = technicianDoc.FileType,
                                 };
-                                TechnicianDocsMap.Add(TechnicianDocModel);
+                                technicianDocsMap.Add(technicianDocModel);
                             }
-                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(technicianDocsMap);
                         }
                     }
                     response.Items.AddRange(orders);
@@ -699,21 +699,21 @@ namespace SOLRITRA.GrpcService.Services
             if (string.IsNullOrEmpty(request.TechnicianUserId)) request.TechnicianUserId = Guid.Empty.ToString();
             try
             {
-                var Technicians = await _db.Technicians
+                var technicians = await _db.Technicians
                                     .Where(i => i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
                                     .ToListAsync();
 
                 if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities != 0 && request.Status != 0)
                 {
                     // Primero: Filtrado por TechnicianUser, Prioridad y Estado
-                    Technicians = await _db.Technicians
+                    technicians = await _db.Technicians
                                     .Where(i => i.Priorities == request.Priorities && i.Status == request.Status && i.TechnicianUser.UserId == Guid.Parse(request.TechnicianUserId) && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
                                     .ToListAsync();
                 }
                 if (request.Priorities != 0 && request.Status != 0 && request.TechnicianUserId == Guid.Empty.ToString())
                 {
                     // Filtrado por Prioridad y Estado
-                    Technicians = await _db.Technicians
+                    technicians = await _db.Technicians
                                     .Where(i => i.Priorities == request.Priorities && i.Status == request.Status && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
                                     .ToListAsync();
                 }
@@ -721,7 +721,7 @@ namespace SOLRITRA.GrpcService.Services
                 if (request.Priorities != 0 && request.Status == 0)
                 {
                     // Segundo: Filtrado por Prioridad
-                    Technicians = await _db.Technicians
+                    technicians = await _db.Technicians
                         .Where(i => i.Priorities == request.Priorities && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
                         .ToListAsync();
                 }
@@ -729,7 +729,7 @@ namespace SOLRITRA.GrpcService.Services
                 if (request.Status != 0 && request.Priorities == 0)
                 {
                     // Tercero: Filtrado por Estado
-                    Technicians = await _db.Technicians
+                    technicians = await _db.Technicians
                         .Where(i => i.Status == request.Status && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
                         .ToListAsync();
                 }
@@ -737,7 +737,7 @@ namespace SOLRITRA.GrpcService.Services
                 if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities == 0 && request.Status != 0)
                 {
                     // Cuarto: Filtrado por TechnicianUser y Estado
-                    Technicians = await _db.Technicians
+                    technicians = await _db.Technicians
                         .Where(i => i.Status == request.Status && i.TechnicianUser.UserId == Guid.Parse(request.TechnicianUserId) && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
                         .ToListAsync();
                 }
@@ -745,55 +745,55 @@ namespace SOLRITRA.GrpcService.Services
                 if (request.TechnicianUserId != Guid.Empty.ToString() && request.Priorities != 0 && request.Status == 0)
                 {
                     // Quinto: Filtrado por TechnicianUser y Prioridad
-                    Technicians = await _db.Technicians
+                    technicians = await _db.Technicians
                         .Where(i => i.Priorities == request.Priorities && i.TechnicianUser.UserId == Guid.Parse(request.TechnicianUserId) && i.DateCreated.Date >= fromDate.Date && i.DateCreated.Date <= toDate.Date)
                         .ToListAsync();
                 }
 
 
-                if (Technicians.Count != 0)
+                if (technicians.Count != 0)
                 {
 
 
-                    foreach (var Technician in Technicians)
+                    foreach (var technician in technicians)
                     {
                         TechnicianRequest order = new TechnicianRequest
                         {
-                            TechnicianId = Technician.TechnicianId.ToString(),
-                            TechnicianUserId = Technician.TechnicianUser?.UserId.ToString() ?? "",
-                            TechnicianName = Technician.TechnicianUser?.FirstName + Technician.TechnicianUser?.LastName,
-                            ManagementId = Technician.Management?.ManagementId.ToString() ?? "",
-                            JobTitle = Technician.JobTitle,
-                            Remark = Technician.Remark != null ? Technician.Remark : "",
-                            Description = Technician.Description,
-                            DateCreated = Technician.DateCreated.ToString(),
-                            DateModified = Technician.DateModified.ToString() != null ? Technician.DateModified.ToString() : "",
-                            Status = Technician.Status,
-                            Priorities = Technician.Priorities
+                            TechnicianId = technician.TechnicianId.ToString(),
+                            TechnicianUserId = technician.TechnicianUser?.UserId.ToString() ?? "",
+                            TechnicianName = technician.TechnicianUser?.FirstName + technician.TechnicianUser?.LastName,
+                            ManagementId = technician.Management?.ManagementId.ToString() ?? "",
+                            JobTitle = technician.JobTitle,
+                            Remark = technician.Remark != null ? technician.Remark : "",
+                            Description = technician.Description,
+                            DateCreated = technician.DateCreated.ToString(),
+                            DateModified = technician.DateModified.ToString() != null ? technician.DateModified.ToString() : "",
+                            Status = technician.Status,
+                            Priorities = technician.Priorities
                         };
-                        if (Technician.Proof != null)
+                        if (technician.Proof != null)
                         {
-                            order.Proof = ByteString.CopyFrom(Technician.Proof);
+                            order.Proof = ByteString.CopyFrom(technician.Proof);
                         }
                         orders.Add(order);
-                        var TechnicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == Technician).ToListAsync();
+                        var technicianDocs = await _db.TechnicianDocs.Where(i => i.Technician == technician).ToListAsync();
 
-                        if (TechnicianDocs != null)
+                        if (technicianDocs != null)
                         {
-                            var TechnicianDocsMap = new List<TechnicianDocsModel>();
+                            var technicianDocsMap = new List<TechnicianDocsModel>();
 
-                            foreach (var TechnicianDoc in TechnicianDocs)
+                            foreach (var technicianDoc in technicianDocs)
                             {
-                                var TechnicianDocModel = new TechnicianDocsModel
+                                var technicianDocModel = new TechnicianDocsModel
                                 {
-                                    TechnicianDocId = TechnicianDoc.TechnicianDocId.ToString(),
-                                    FileName = TechnicianDoc.FileName,
-                                    File = ByteString.CopyFrom(TechnicianDoc?.File),
-                                    FileType = TechnicianDoc.FileType,
+                                    TechnicianDocId = technicianDoc.TechnicianDocId.ToString(),
+                                    FileName = technicianDoc.FileName,
+                                    File = ByteString.CopyFrom(technicianDoc?.File),
+                                    FileType = technicianDoc.FileType,
                                 };
-                                TechnicianDocsMap.Add(TechnicianDocModel);
+                                technicianDocsMap.Add(technicianDocModel);
                             }
-                            order.TechnicianDocs.AddRange(TechnicianDocsMap);
+                            order.TechnicianDocs.AddRange(technicianDocsMap);
                         }
                     }
                     response.Items.AddRange(orders);
