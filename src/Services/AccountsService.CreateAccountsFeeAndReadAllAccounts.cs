@@ -38,7 +38,7 @@ namespace SOLRITRA.GrpcService.Services
                 }
                 else
                 {
-                    accountsResponse.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                    accountsResponse.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                 }
                 return await Task.FromResult(accountsResponse);
             }

@@ -1,3 +1,4 @@
+using System.Net;
 using Grpc.Core;
 using SOLRITRA.Utility.Models;
 using Microsoft.AspNetCore.Authorization;
@@ -106,7 +107,7 @@ namespace SOLRITRA.GrpcService.Services
                         Message = "Registro no encontrado",
                         Error = new ErrorModel
                         {
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             Message = "No se encontró una cuenta con el ID y tipo de pago proporcionados."
                         }
                     };
@@ -120,7 +121,7 @@ namespace SOLRITRA.GrpcService.Services
                         Message = "No se encontró una imagen asociada a este registro.",
                         Error = new ErrorModel
                         {
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             Message = "El registro no contiene una imagen de prueba de pago."
                         }
                     };
@@ -141,7 +142,7 @@ namespace SOLRITRA.GrpcService.Services
                     Message = "Error interno al procesar la solicitud.",
                     Error = new ErrorModel
                     {
-                        Code = 500,
+                        Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                         Message = ex.Message + (ex.InnerException != null ? " " + ex.InnerException.Message : string.Empty),
                         IsOk = false
                     }

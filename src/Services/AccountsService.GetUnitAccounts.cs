@@ -190,7 +190,7 @@ namespace SOLRITRA.GrpcService.Services
 				}
 				else
 				{							
-						acc.Error = new ErrorModel{ Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+						acc.Error = new ErrorModel{ Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
 						return await Task.FromResult(acc);
 				}
 			}

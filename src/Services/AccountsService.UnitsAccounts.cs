@@ -1,3 +1,4 @@
+using System.Net;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -188,10 +189,10 @@ namespace SOLRITRA.GrpcService.Services
                             }    
                         }
                         else
-                            response.Error = new ErrorModel() { Message = "Registro no encontrado", Code = 404, IsOk = false }; 
+                            response.Error = new ErrorModel() { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false }; 
                 }
                 else
-                    response.Error = new ErrorModel() { Message = "Registro no encontrado", Code = 404, IsOk = false }; 
+                    response.Error = new ErrorModel() { Message = "Registro no encontrado", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false }; 
 
                 return await Task.FromResult(response);
             }

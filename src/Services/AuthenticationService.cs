@@ -1,3 +1,4 @@
+using System.Net;
 using Grpc.Core;
 using System;
 using System.Collections.Generic;
@@ -38,7 +39,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Esa Cuenta No Existe o no está activa, contáctese con administración",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -50,7 +51,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Por favor activa tu cuenta primero",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -62,7 +63,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Contraseña incorrecta",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     });
@@ -78,7 +79,7 @@ namespace SOLRITRA.GrpcService.Services
                                 Error = new ErrorModel()
                                 {
                                     Message = "Por favor ingresa desde la Web.",
-                                    Code = 404,
+                                    Code = Convert.ToInt32(HttpStatusCode.NotFound),
                                     IsOk = false
                                 }
                             };
@@ -134,7 +135,7 @@ namespace SOLRITRA.GrpcService.Services
                        Error = new ErrorModel()
                        {
                            Message = "Inicie sesión a través de la app móvil.",
-                           Code = 404,
+                           Code = Convert.ToInt32(HttpStatusCode.NotFound),
                            IsOk = false
                        } 
                     };
@@ -166,7 +167,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Esa Cuenta No Existe o no está activa, contáctese con administración.",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -178,7 +179,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Por favor active su cuenta primero",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -190,7 +191,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Contraseña incorrecta",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     });
@@ -206,7 +207,7 @@ namespace SOLRITRA.GrpcService.Services
                                 Error = new ErrorModel()
                                 {
                                     Message = "Por favor inicie sesión desde la Web.",
-                                    Code = 404,
+                                    Code = Convert.ToInt32(HttpStatusCode.NotFound),
                                     IsOk = false
                                 }
                             };
@@ -252,7 +253,7 @@ namespace SOLRITRA.GrpcService.Services
                        Error = new ErrorModel()
                        {
                            Message = "Por favor inicie sesión desde la app móvil.",
-                           Code = 404,
+                           Code = Convert.ToInt32(HttpStatusCode.NotFound),
                            IsOk = false
                        } 
                     };
@@ -284,7 +285,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Esa Cuenta No Existe o no está activa, contáctese con administración",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -296,7 +297,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Por favor active su cuenta primero",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -308,7 +309,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Contraseña incorrecta",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     });
@@ -324,7 +325,7 @@ namespace SOLRITRA.GrpcService.Services
                                 Error = new ErrorModel()
                                 {
                                     Message = "Por favor inicie sesión desde la Web.",
-                                    Code = 404,
+                                    Code = Convert.ToInt32(HttpStatusCode.NotFound),
                                     IsOk = false
                                 }
                             };
@@ -370,7 +371,7 @@ namespace SOLRITRA.GrpcService.Services
                        Error = new ErrorModel()
                        {
                            Message = "Por favor inicie sesión desde la app móvil.",
-                           Code = 404,
+                           Code = Convert.ToInt32(HttpStatusCode.NotFound),
                            IsOk = false
                        } 
                     };
@@ -401,7 +402,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Esa Cuenta No Existe o no está activa, contáctese con administración",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -413,7 +414,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Por favor active su cuenta primero",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -429,7 +430,7 @@ namespace SOLRITRA.GrpcService.Services
                                 Error = new ErrorModel()
                                 {
                                     Message = "Por favor inicie sesión desde la Web.",
-                                    Code = 404,
+                                    Code = Convert.ToInt32(HttpStatusCode.NotFound),
                                     IsOk = false
                                 }
                             };
@@ -443,7 +444,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Contraseña incorrecta",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     });
@@ -499,7 +500,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Esa Cuenta No Existe",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -525,7 +526,7 @@ namespace SOLRITRA.GrpcService.Services
                             Error = new ErrorModel()
                             {
                                 Message = "Error al enviar el mensaje por WhatsApp.",
-                                Code = 500,
+                                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                                 IsOk = false
                             }
                         };
@@ -556,7 +557,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Código inválido o vencido",
-                            Code = 400,
+                            Code = Convert.ToInt32(HttpStatusCode.BadRequest),
                             IsOk = false
                         }
                     };
@@ -567,7 +568,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Esa Cuenta No Existe",
-                            Code = 404,
+                            Code = Convert.ToInt32(HttpStatusCode.NotFound),
                             IsOk = false
                         }
                     };
@@ -611,7 +612,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Credenciales Inválidas",
-                            Code = 400,
+                            Code = Convert.ToInt32(HttpStatusCode.BadRequest),
                             IsOk = false
                         }
                     };
@@ -653,7 +654,7 @@ namespace SOLRITRA.GrpcService.Services
                         Error = new ErrorModel()
                         {
                             Message = "Credenciales Inválidas",
-                            Code = 400,
+                            Code = Convert.ToInt32(HttpStatusCode.BadRequest),
                             IsOk = false
                         }
                     });

@@ -224,7 +224,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
             }
             else
             {
-                visit.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                visit.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                 return await Task.FromResult(visit);
             }
         }
@@ -278,7 +278,7 @@ public class CheckpointService : RpcCheckpoint.RpcCheckpointBase
             }
             else
             {
-                checkpoint.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                checkpoint.Error = new ErrorModel() { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                 return await Task.FromResult(checkpoint);
             }
         }

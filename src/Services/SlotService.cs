@@ -287,7 +287,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                 response.Error = new ErrorModel
                 {
                     Message = "Formato de fecha inválido. Use el formato d/M/yyyy.",
-                    Code = 400,
+                    Code = Convert.ToInt32(HttpStatusCode.BadRequest),
                     IsOk = false
                 };
                 return response;
@@ -299,7 +299,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                 response.Error = new ErrorModel
                 {
                     Message = "No puedes consultar horarios para una fecha pasada.",
-                    Code = 400,
+                    Code = Convert.ToInt32(HttpStatusCode.BadRequest),
                     IsOk = false
                 };
                 return response;
@@ -316,7 +316,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                 response.Error = new ErrorModel
                 {
                     Message = "El área social no está disponible.",
-                    Code = 404,
+                    Code = Convert.ToInt32(HttpStatusCode.NotFound),
                     IsOk = false
                 };
                 return response;
@@ -334,7 +334,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                 response.Error = new ErrorModel
                 {
                     Message = "No hay horarios disponibles para este día.",
-                    Code = 204, // No active slots found for selected day
+                    Code = Convert.ToInt32(HttpStatusCode.NoContent), // No active slots found for selected day
                     IsOk = false
                 };
                 return response;
@@ -361,7 +361,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                 response.Error = new ErrorModel
                 {
                     Message = "No hay horarios disponibles para este día.",
-                    Code = 204, // No active slots found for the date
+                    Code = Convert.ToInt32(HttpStatusCode.NoContent), // No active slots found for the date
                     IsOk = false
                 };
                 return response;
@@ -406,7 +406,7 @@ public class SlotService : RpcSlot.RpcSlotBase
                 response.Error = new ErrorModel
                 {
                     Message = "No hay horarios disponibles para este día.",
-                    Code = 204, // No available slots
+                    Code = Convert.ToInt32(HttpStatusCode.NoContent), // No available slots
                     IsOk = false
                 };
                 return response;
@@ -424,7 +424,7 @@ public class SlotService : RpcSlot.RpcSlotBase
             response.Error = new ErrorModel
             {
                 Message = ex.Message + " " + ex.InnerException?.Message,
-                Code = 500,
+                Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                 IsOk = false
             };
 

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Linq.Expressions;
 using System.Text.Json;
 using Grpc.Core;
@@ -32,7 +33,7 @@ namespace SOLRITRA.GrpcService.Services
                         model.Error = new ErrorModel
                         {
                             Message = "El código ya ha sido utilizado. El visitante ya ha hecho check-in.",
-                            Code = 400,
+                            Code = Convert.ToInt32(HttpStatusCode.BadRequest),
                             IsOk = false
                         };
                         return await Task.FromResult(model);
@@ -50,7 +51,7 @@ namespace SOLRITRA.GrpcService.Services
                             model.Error = new ErrorModel
                             {
                                 Message = "El código ha expirado. Han pasado más de 4 horas desde su generación.",
-                                Code = 400,
+                                Code = Convert.ToInt32(HttpStatusCode.BadRequest),
                                 IsOk = false
                             };
                             return await Task.FromResult(model);
@@ -61,7 +62,7 @@ namespace SOLRITRA.GrpcService.Services
                         model.Error = new ErrorModel
                         {
                             Message = "No se pudo verificar la fecha de creación del registro.",
-                            Code = 500,
+                            Code = Convert.ToInt32(HttpStatusCode.InternalServerError),
                             IsOk = false
                         };
                         return await Task.FromResult(model);
@@ -86,7 +87,7 @@ namespace SOLRITRA.GrpcService.Services
                     return await Task.FromResult(model);
                 }
 
-                model.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = 404, IsOk = false };
+                model.Error = new ErrorModel { Message = "Registro no encontrado. Id de solicitud inválido.", Code = Convert.ToInt32(HttpStatusCode.NotFound), IsOk = false };
                 return await Task.FromResult(model);
             }
             catch (Exception ex)
